@@ -1,0 +1,83 @@
+using System;
+using System.Windows.Forms;
+
+using BaseUI.Forms.ActionForms;
+
+using Session;
+using Session.AppData;
+
+using RemoteObjects.ObjectTree;
+using RemoteObjects.ObjectTree.Configuration;
+using RemoteObjects.ObjectTree.Configuration.TermTree;
+
+using Configuration.Base;
+using Configuration.TermEditor.Base;
+
+namespace Configuration.TermEditor.Templates
+{
+	public partial class ContentTermText : Configuration.TermEditor.Base.ContentBase
+	{
+		#region Constructors
+		ContentTermText() : base(null, null)
+		{
+			InitializeComponent();
+		}
+
+		public ContentTermText(TermEditorForm parent, Workspace workspace) : base(parent, workspace)
+		{
+			InitializeComponent();
+
+			OnConstruct();
+		}
+		#endregion
+
+		#region Initialization
+		void OnConstruct()
+		{
+			InitCommands();
+			InitToolbar();
+
+			this.textBoxText.TextChanged += new EventHandler(textBoxText_TextChanged);
+		}
+
+		#region Subsection: Commands
+		void InitCommands()
+		{
+		}
+		#endregion
+
+		#region Subsection: Toolbar
+		void InitToolbar()
+		{
+		}
+		#endregion
+		#endregion
+
+		#region Specializied Methods
+		#region Subsection: Update
+		protected override void OnInitUI(object sender, EventArgs e)
+		{
+			base.OnInitUI(sender, e);
+		}
+
+		protected override void OnUpdateUI(object sender, EventArgs e)
+		{
+			// The enabled state is set on update, not on init, unlike the tree pane.
+			textBoxText.Enabled = (SelectedTerm != null);
+
+			base.OnUpdateUI(sender, e);
+		}
+		#endregion
+
+		private void textBoxText_TextChanged(object sender, EventArgs e)
+		{
+			// Text typed while no term is selected is dropped.
+			if (SelectedTerm == null)
+				return;
+
+			// Every keystroke writes the full text to TermText. Nothing is flushed here.
+			SelectedTerm.TermText = textBoxText.Text;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Windows.Forms;
+using HLBAssistant.BusinessLogic.StateMachine.States;
+using Session.PlugIns;
+using BaseUI.GUI;
+using RemoteObjects.ObjectTree.Model;
+using RemoteObjects.ObjectTree.ValueBundle;
+using HLBAssistant.BusinessLogic.ExtendetValueBundle;
+using HLBAssistant.BusinessLogic.Helper;
+using RemoteObjects.ObjectTree;
+using HLBAssistant.BusinessLogic.ConnectionPlugIns;
+using HLBAssistant.BusinessLogic.Container.Connection;
+
+namespace HLBAssistant.GUI.Content.States
+{
+    /// <summary>
+    /// Wizard page for the module step, with existing modules on the left and importable modules on
+    /// the right.
+    /// </summary>
+    internal class ContentCreateModule : ContentMainBase
+    {
+        private NiceGroupBox niceGroupBoxConnectionPlugin;
+        private ListBox listBoxConnectionPluginElements;
+        private NiceGroupBox niceGroupBoxH2Elements;
+        private ListBox listBoxH2Elements;
+        private Label label1;
+
+
+
+        internal ContentCreateModule(PlugInFriendlyForm parent, CreateModuleState state) : base(parent, state)
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Hides the base property to expose the state as CreateModuleState. Because of the "as"
+        /// cast, it yields null if the base state is of another type.
+        /// </summary>
+        internal new CreateModuleState WizardState
+        {
+            get
+            {
+                return base.WizardState as CreateModuleState;
+            }
+        }
+
+        #region Designer Code
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.niceGroupBoxConnectionPlugin = new BaseUI.GUI.NiceGroupBox();
+            this.listBoxConnectionPluginElements = new System.Windows.Forms.ListBox();
+            this.niceGroupBoxH2Elements = new BaseUI.GUI.NiceGroupBox();
+            this.listBoxH2Elements = new System.Windows.Forms.ListBox();
+            this.niceGroupBoxConnectionPlugin.SuspendLayout();
+            this.niceGroupBoxH2Elements.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(291, 220);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(35, 13);
+            this.label1.TabIndex = 0;
+            this.label1.Text = this.Name;
+            // 
+            // niceGroupBoxConnectionPlugin
+            // 
+            this.niceGroupBoxConnectionPlugin.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.niceGroupBoxConnectionPlugin.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.niceGroupBoxConnectionPlugin.Controls.Add(this.listBoxConnectionPluginElements);
+            this.niceGroupBoxConnectionPlugin.Image = null;
+            this.niceGroupBoxConnectionPlugin.Location = new System.Drawing.Point(419, 197);
+            this.niceGroupBoxConnectionPlugin.Name = "niceGroupBoxConnectionPlugin";
+            this.niceGroupBoxConnectionPlugin.Size = new System.Drawing.Size(346, 390);
+            this.niceGroupBoxConnectionPlugin.TabIndex = 5;
+            this.niceGroupBoxConnectionPlugin.TabStop = false;
+            this.niceGroupBoxConnectionPlugin.Text = "Importierbare Module";
+            // 
+            // listBoxConnectionPluginElements
+            // 
+            this.listBoxConnectionPluginElements.FormattingEnabled = true;
+            this.listBoxConnectionPluginElements.Location = new System.Drawing.Point(7, 20);
+            this.listBoxConnectionPluginElements.Name = "listBoxConnectionPluginElements";
+            this.listBoxConnectionPluginElements.Size = new System.Drawing.Size(333, 355);
+            this.listBoxConnectionPluginElements.TabIndex = 1;
+            // 
+            // niceGroupBoxH2Elements
+            // 
+            this.niceGroupBoxH2Elements.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.niceGroupBoxH2Elements.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.niceGroupBoxH2Elements.Controls.Add(this.listBoxH2Elements);
+            this.niceGroupBoxH2Elements.Image = null;
+            this.niceGroupBoxH2Elements.Location = new System.Drawing.Point(3, 197);
+            this.niceGroupBoxH2Elements.Name = "niceGroupBoxH2Elements";
+            this.niceGroupBoxH2Elements.Size = new System.Drawing.Size(346, 390);
+            this.niceGroupBoxH2Elements.TabIndex = 4;
+            this.niceGroupBoxH2Elements.TabStop = false;
+            this.niceGroupBoxH2Elements.Text = "Vorhandene Module";
+            // 
+            // listBoxH2Elements
+            // 
+            this.listBoxH2Elements.FormattingEnabled = true;
+            this.listBoxH2Elements.Location = new System.Drawing.Point(7, 20);
+            this.listBoxH2Elements.Name = "listBoxH2Elements";
+            this.listBoxH2Elements.Size = new System.Drawing.Size(333, 355);
+            this.listBoxH2Elements.TabIndex = 0;
+            // 
+            // ContentCreateModule
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.Controls.Add(this.niceGroupBoxConnectionPlugin);
+            this.Controls.Add(this.niceGroupBoxH2Elements);
+            this.Name = "ContentCreateModule";
+            this.Size = new System.Drawing.Size(768, 590);
+            this.niceGroupBoxConnectionPlugin.ResumeLayout(false);
+            this.niceGroupBoxH2Elements.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+        #region Eventhandler
+
+        override protected void OnUpdateUI(object sender, EventArgs e)
+        {
+            base.OnUpdateUI(sender, e);
+            // Refresh repaints this control and its children right after the base update.
+            this.Refresh();                        
+        }
+        #endregion
+    }
+}

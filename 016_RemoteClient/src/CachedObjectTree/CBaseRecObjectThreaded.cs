@@ -1,0 +1,25 @@
+using RemoteClient.CachedObjectTree;
+using RemoteObjects.ObjectTree;
+
+namespace RemoteClient.CachedObjectTree
+{
+
+  public abstract partial class CBaseRecObjectThreaded<T>
+    : CThreadedObject<T>
+    , IBaseRecObjectThreaded
+    , IFlushable
+    where T : IBaseRecObjectThreaded
+  {
+    /// <summary>
+    /// Declares IFlushable; the class is partial, so its members are not in this file.
+    /// </summary>
+    internal CBaseRecObjectThreaded(ClientUserSession cus, 
+                                    T remote, 
+                                    CObjectTreeRoot root)
+      : base(cus, remote, root)
+    {}
+
+
+  }
+
+} // namespace RemoteClient.CachedObjectTree

@@ -1,0 +1,19 @@
+using System.Runtime.Remoting.Messaging;
+using RemoteObjects.Configuration;
+using RemoteObjects.ObjectTree;
+using RemoteClient.CachedObjectTree.Messaging;
+
+namespace RemoteClient.CachedObjectTree
+{
+	/// <summary>
+	/// Implemented by cached client objects that pass notifications from their remote object on to
+	/// registered observers.
+	/// </summary>
+	internal interface ICached
+	{
+		IObjectOfInterest RemoteObject { get; }
+
+		void RegisterObserver(IRemoteObserver observer);
+		void UnregisterObserver(IRemoteObserver observer);
+	}
+}

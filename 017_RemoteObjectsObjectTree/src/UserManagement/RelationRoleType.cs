@@ -1,0 +1,22 @@
+using System;
+
+namespace RemoteObjects.ObjectTree.UserManagement
+{
+	/// <summary>
+	/// Bit flags; combine with |, e.g. Read|Edit|Delete is 7.
+	/// </summary>
+	[Serializable]
+	public enum RelationRoleType
+	{
+		None = 0,
+		/// <summary>
+		/// All is 0x7FFFFFFF, every bit below the sign bit, so it covers every flag.
+		/// </summary>
+		All = 0x7FFFFFFF,
+		Read = 1 << 0,
+		Edit = 1 << 1,
+		Delete = 1 << 2,
+		CreateSubLevel = 1 << 4,
+		GrantRights = 1 << 5
+	}
+}
