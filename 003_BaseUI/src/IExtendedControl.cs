@@ -32,5 +32,12 @@ namespace BaseUI {
             
             void FlashAndFade (Control control, Color color);
         }
+
+        /// <summary>
+        /// Marks the nestable content controls (BaseUserControl).
+        /// </summary>
+        public interface IExtendedUserControl : IExtendedControl
+        {
+        }
     }
 }

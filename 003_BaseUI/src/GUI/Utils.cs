@@ -539,7 +539,7 @@ namespace BaseUI.GUI
         /// <summary>
         /// Returns the first DefaultItem on this level before looking into any submenu.
         /// </summary>
-        static public MenuItem FindDefaultMenuItem( Menu.MenuItemCollection items, bool searchAllChildren )
+        static public MenuItem FindDefaultMenuItem( System.Windows.Forms.Menu.MenuItemCollection items, bool searchAllChildren )
 		{
 			foreach( MenuItem item in items )
 			{
