@@ -77,4 +77,12 @@ namespace PlugIns.Interfaces
 		/// <returns><c>true</c> if the plug-in is shutted down successfully; <c>false</c>, otherwise.</returns>
 		bool ShutDown();
 	}
+
+	/// <summary>
+	/// <c>IPlugIn</c> is the type the plug-in manager searches for; the wrapper implements only
+	/// <c>IPlugInInterface</c> and is therefore not found as a plug-in itself.
+	/// </summary>
+	public interface IPlugIn : IPlugInInterface
+	{
+	}
 }
