@@ -94,11 +94,11 @@ namespace Security
 			do
 			{
 				outputMessage = null;
-				System.Diagnostics.Debug.WriteLine("ProcessMessage: BEFORE - ClientState: " + this._clientStateMachine.CurrentClientState.Name);
+				System.Diagnostics.Debug.WriteLine("ProcessMessage: BEFORE - ClientState: " + this._clientStateMachine.CurrentState.GetType().Name);
 				response = _clientStateMachine.ProcessMessage(inputMessage, out outputMessage);
-				System.Diagnostics.Debug.WriteLine("ProcessMessage: AFTER - ClientState: " + this._clientStateMachine.CurrentClientState.Name);
+				System.Diagnostics.Debug.WriteLine("ProcessMessage: AFTER - ClientState: " + this._clientStateMachine.CurrentState.GetType().Name);
 
-				if (response == ClientStateMachine.Response.MethodCall)
+				if (response == ClientStateMachine.Response.CallMethod)
 				{
 					System.Diagnostics.Debug.WriteLine("ProcessMessage() MethodCall");
 					this.CallMethod(outputMessage, msg, messageToSendHeaders, messageToSendStream, out inputMessage, out responseHeaders, out responseStream);
@@ -166,7 +166,7 @@ namespace Security
 
 			//Secure-State -> GenerateMethodCall (Request)
 			ClientStateMachine.Response response = _clientStateMachine.ProcessMessage(inputMessage, out outputMessage);
-			if (response != ClientStateMachine.Response.MethodCall)
+			if (response != ClientStateMachine.Response.CallMethod)
 			{
 				throw new Exceptions.SecuritySinkProtocolException("ClientSecuritySink bearbeitet einen OneWay AsyncProcessRequest(): Dabei ist der Statusübergang der StateMachine fehlgeschlagen!");
 			}
@@ -198,7 +198,7 @@ namespace Security
 				outputMessage = null;
 				response = _clientStateMachine.ProcessMessage(inputMessage, out outputMessage);
 
-				if (response == ClientStateMachine.Response.MethodCall)
+				if (response == ClientStateMachine.Response.CallMethod)
 				{
 					this.CallAsyncMethod(sinkStack, outputMessage, msg, headers, stream);
 				}
@@ -207,7 +207,7 @@ namespace Security
 					this.SendMessage(outputMessage, msg, out inputMessage);
 				}
 			}
-			while (response != ClientStateMachine.Response.MethodCall);
+			while (response != ClientStateMachine.Response.CallMethod);
 		}
 
 		private void CallAsyncMethod(IClientChannelSinkStack sinkStack, Security.Messages.H2Message inputMessage, IMessage msg, ITransportHeaders headers, Stream stream)

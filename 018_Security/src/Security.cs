@@ -119,7 +119,7 @@ namespace Security
 				outputMessage = null;
 				response = _serverStateMachine.ProcessMessage(inputMessage, out outputMessage);
 
-				if (response == Security.StateMachines.ServerStateMachine.Response.MethodCall)
+				if (response == Security.StateMachines.ServerStateMachine.Response.CallMethod)
 				{
 					serverProcessing = this.CallMethod(sinkStack, outputMessage, requestMsg, requestHeaders, requestStream, out responseMsg, out responseHeaders, out responseStream);
 				}
@@ -127,13 +127,13 @@ namespace Security
 				{
 					this.SendMessage(outputMessage, ref responseHeaders);
 				}
-				if (response == Security.StateMachines.ServerStateMachine.Response.MethodCall)
+				if (response == Security.StateMachines.ServerStateMachine.Response.CallMethod)
 				{
 					// The state machine's output after a method call becomes its next input, so
 					// the following state sees the call's result.
 					inputMessage = outputMessage;
 				}
-			} while (serverProcessing != ServerProcessing.Async && response == Security.StateMachines.ServerStateMachine.Response.MethodCall);
+			} while (serverProcessing != ServerProcessing.Async && response == Security.StateMachines.ServerStateMachine.Response.CallMethod);
 			return serverProcessing;
 		}
 
