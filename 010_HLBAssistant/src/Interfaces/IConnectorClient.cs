@@ -1,4 +1,4 @@
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Entities;
+using System;
 
 namespace HLBAssistant.Interfaces
 {
@@ -7,6 +7,11 @@ namespace HLBAssistant.Interfaces
     /// </summary>
     public interface IConnectorClient
     {
+        /// <summary>
+        /// Eigenschaft zur Bezeichnung des Plugins (Addins)
+        /// </summary>
+        string Name { get; }
+
         /// <summary>
         /// Resource connector.
         /// </summary>

@@ -15,6 +15,6 @@ namespace HLBAssistant.Interfaces
         /// <summary>
         /// Gets the current connection settings.
         /// </summary>
-        HLBAssistant.ConnectionSettings ConnectionSettings { get; }
+        ConnectionSettings ConnectionSettings { get; }
     }
 }

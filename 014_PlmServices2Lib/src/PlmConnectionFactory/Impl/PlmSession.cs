@@ -1,4 +1,3 @@
-using PlmServices2Lib.PublicClasses.NonGenerated;
 
 namespace PlmServices2Lib.PlmConnectionFactory.Impl {
     internal class PlmSession : IPlmSession {

@@ -101,6 +101,51 @@ namespace PlmServices2Lib.PlmGeneralConnection.Impl
             }
             _GeneralConnection.set_properties(_SessionId, null, properties);
         }
+
+        public PLM_processing_information[] Delete(Session_id session_id, Signature signature, string[] uids)
+        {
+            return _GeneralConnection.delete(session_id, signature, uids);
+        }
+
+        public PLM_processing_information[] Write(Session_id session_id, Signature signature, PLM_core_container data, bool fill_result_list)
+        {
+            return _GeneralConnection.write(session_id, signature, data, fill_result_list);
+        }
+
+        public PLM_processing_information[] ImportData(Session_id session_id, Signature signature, PLM_core_container data, PLM_property[] properties)
+        {
+            return _GeneralConnection.import_data(session_id, signature, data, properties);
+        }
+
+        public export_dataResponse ExportData(export_dataRequest request)
+        {
+            return ((PLM_general_connection)_GeneralConnection).export_data(request);
+        }
+
+        public get_download_URLResponse GetDownloadUrl(get_download_URLRequest request)
+        {
+            return ((PLM_general_connection)_GeneralConnection).get_download_URL(request);
+        }
+
+        public get_upload_URLResponse GetUploadUrl(get_upload_URLRequest request)
+        {
+            return ((PLM_general_connection)_GeneralConnection).get_upload_URL(request);
+        }
+
+        public get_export_data_properties_descriptorsResponse GetExportDataPropertiesDescriptors(get_export_data_properties_descriptorsRequest request)
+        {
+            return ((PLM_general_connection)_GeneralConnection).get_export_data_properties_descriptors(request);
+        }
+
+        public get_import_data_properties_descriptorsResponse GetImportDataPropertiesDescriptors(get_import_data_properties_descriptorsRequest request)
+        {
+            return ((PLM_general_connection)_GeneralConnection).get_import_data_properties_descriptors(request);
+        }
+
+        public get_property_descriptorsResponse GetPropertyDescriptors(get_property_descriptorsRequest request)
+        {
+            return ((PLM_general_connection)_GeneralConnection).get_property_descriptors(request);
+        }
         #endregion
     }
 }
