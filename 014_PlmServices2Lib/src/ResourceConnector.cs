@@ -41,7 +41,7 @@ namespace PlmServices2Lib
                 IPlmGeneralConnection instance = connFactory.GetGeneralConnection(username, password);
                 PLM_query query = new Item_selection_query();
                 PLM_container container = instance.Query(query) as PLM_container;
-                if (container != null)
+                if (container != null && container.Item != null)
                 {
                     //Iterate all the found items and them to the list as Resource classes
                     foreach (Item item in container.Item)
