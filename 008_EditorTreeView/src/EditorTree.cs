@@ -10,9 +10,6 @@ using System.Data;
 
 namespace EditorTreeView
 {
-	public delegate void EditorTreeCancelEventHandler(object sender, EditorTreeCancelEventArgs e);
-	public delegate void EditorNodeLabelEditEventHandler(object sender, EditorNodeLabelEditEventArgs e);
-	public delegate void EditorTreeEventHandler(object sender, EditorTreeEventArgs e);
 	public delegate void EditorNodeContextMenuEventHandler(object sender, EditorNodeContextMenuEventArgs e);
 
 	public class EditorTree : System.Windows.Forms.UserControl
@@ -175,8 +172,8 @@ namespace EditorTreeView
 			
 			clientDC = CreateGraphics();
 			memdc    = Win32Support.CreateCompatibleDC (hdc);
-			Win32Support.SelectObject(memdc, memBmp.GetHbitmap());
-			memDC = Graphics.FromHdc(memdc);
+			Win32Support.SelectObject(memdc, memBmp);
+			memDC = Graphics.FromImage(memBmp);
 			memDC.SmoothingMode = SmoothingMode.HighSpeed;
 		
 			// pens
@@ -2345,7 +2342,7 @@ this.ResumeLayout(false);
 				// show stuff
 				hMemdc = memDC.GetHdc();
 
-				Win32Support.BitBlt(hdc, 0, 0, this.Width, this.Height, hMemdc, 0, 0, Win32Support.TernaryRasterOperations.SRCCOPY);
+				Win32Support.BitBlt(hdc, 0, 0, this.Width, this.Height, memdc, 0, 0, Win32Support.TernaryRasterOperations.SRCCOPY);
 				memDC.ReleaseHdc (hMemdc);
 
 				this.UpdateScrollbars();
@@ -2784,6 +2781,7 @@ this.ResumeLayout(false);
 					
 				case 0x000F : // WM_PAINT				
 					
+					base.WndProc (ref message);
 					Win32Support.PAINTSTRUCT lpPaint = new Win32Support.PAINTSTRUCT();
 
 					hdc = Win32Support.BeginPaint(message.HWnd, ref lpPaint);
