@@ -8,7 +8,7 @@ namespace Session.PlugIns
 	/// <summary>
 	/// A context menu type for plug-ins; each constructor just forwards to the base menu.
 	/// </summary>
-	public class PlugInFriendlyContextMenu : ContextMenu
+	public class PlugInFriendlyContextMenu : BaseUI.Menu.ContextMenu
 	{
 		public PlugInFriendlyContextMenu()
 		{

@@ -132,9 +132,10 @@ namespace Session.PlugIns
 				// parts[0] is the file and parts[1] the type; an entry without ':' makes parts[1]
 				// throw IndexOutOfRangeException.
 				plug_in_parts = plug_in.Split(new char[] {':'}, StringSplitOptions.RemoveEmptyEntries);
-				pii = PlugInInfo.FromFileNameAndTypeName(plug_in_parts[0], plug_in_parts[1]);
-				// A failed entry does not stop the remaining ones from loading.
-				result &= (LoadPlugIn(pii) != null);
+				// The file is stored relative to the startup folder (see GetPlugInPatternString).
+				pii = PlugInInfo.FromFileNameAndTypeName(System.Windows.Forms.Application.StartupPath + "\\" + plug_in_parts[0], plug_in_parts[1]);
+				// A failed entry, such as a file that is gone, does not stop the remaining ones from loading.
+				result &= (pii != null && LoadPlugIn(pii) != null);
 			}
 			
 			return result;

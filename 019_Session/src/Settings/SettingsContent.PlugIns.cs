@@ -422,9 +422,9 @@ namespace Session.Settings
             if( null == e.Node ) remove_enabled = false;
             buttonRemove.Enabled = remove_enabled;
 
-            // Setup is enabled only when the node's tag itself implements the plug-in interface
-            // and reports that it can be set up.
-            I.IGenericPlugIn plugin1 = e.Node.Tag as I.IGenericPlugIn;
+            // Setup is enabled only when the node's plug-in is loaded and reports that it can be
+            // set up.
+            I.IGenericPlugIn plugin1 = GetLoadedGenericPlugIn( e.Node );
             buttonSetup.Enabled = null != plugin1 && plugin1.SetupAble;
         }
 
@@ -433,10 +433,21 @@ namespace Session.Settings
             TreeNode node = treeViewLoadedPlugIns.SelectedNode;
             if( null == node ) return;
 
-            I.IGenericPlugIn plugin = node.Tag as I.IGenericPlugIn;
+            I.IGenericPlugIn plugin = GetLoadedGenericPlugIn( node );
             if( null == plugin ) return;
 
             plugin.Setup();
+        }
+
+        // The nodes are tagged with PlugInInfo; the plug-in object is the loaded one of the session.
+        private I.IGenericPlugIn GetLoadedGenericPlugIn( TreeNode node )
+        {
+            IEnumerator<PlugInWrapper> loaded = Session.PlugIns.LoadedPlugIns;
+            while( loaded.MoveNext() )
+            {
+                if( loaded.Current.PlugInInfo.Equals( node.Tag ) ) return loaded.Current.PlugIn as I.IGenericPlugIn;
+            }
+            return null;
         }
         #endregion
 

@@ -201,6 +201,8 @@ namespace Session.Settings
 				// and result reports whether all succeeded.
 				result &= ctrl.ApplyChanges();
 			}
+			// the pages only set the values; write them to the chosen store
+			_settings.Flush();
 			return base.ApplyChanges() && result;
 		}
 		

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Session.UI;
 using BaseUI.GUI;
 using BaseGeneric.Settings;
 using Session.PlugIns;

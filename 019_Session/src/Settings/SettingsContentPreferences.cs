@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Session.UI;
 using System.Globalization;
 using BaseUI.GUI;
 using BaseGeneric.Session;

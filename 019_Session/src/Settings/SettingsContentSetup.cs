@@ -185,14 +185,14 @@ namespace Session.Settings
 		protected override void OnInitUI(object sender, EventArgs e)
 		{
 			// update data location radio buttons
-			this.radioButtonLocalFile.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.CurrentUser || _settings.DataLocation == BaseGeneric.Settings.Settings.Location.LocalMachine;
+			this.radioButtonLocalFile.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.FILE_CURRENT_USER || _settings.DataLocation == BaseGeneric.Settings.Settings.Location.FILE_LOCAL_MACHINE;
 			// At most one outer button ends up checked. If DataLocation is none of the four
 			// values, neither is checked and both panels are disabled.
-			this.radioButtonRegistry.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.RegCurrentUser || _settings.DataLocation == BaseGeneric.Settings.Settings.Location.RegLocalMachine;
-			this.radioButtonLocalFileCurrentUser.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.CurrentUser;
-			this.radioButtonLocalFileAllUsers.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.LocalMachine;
-			this.radioButtonRegistryCurrentUser.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.RegCurrentUser;
-			this.radioButtonRegistryAllUsers.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.RegLocalMachine;
+			this.radioButtonRegistry.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.REGISTRY_CURRENT_USER || _settings.DataLocation == BaseGeneric.Settings.Settings.Location.REGISTRY_LOCAL_MACHINE;
+			this.radioButtonLocalFileCurrentUser.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.FILE_CURRENT_USER;
+			this.radioButtonLocalFileAllUsers.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.FILE_LOCAL_MACHINE;
+			this.radioButtonRegistryCurrentUser.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.REGISTRY_CURRENT_USER;
+			this.radioButtonRegistryAllUsers.Checked = _settings.DataLocation == BaseGeneric.Settings.Settings.Location.REGISTRY_LOCAL_MACHINE;
 			
 			// enable/disable panels
 			this.panelLocalFile.Enabled = this.radioButtonLocalFile.Checked;
@@ -232,13 +232,13 @@ namespace Session.Settings
 			// The old store is cleared only when the selection moves away from it; choosing the
 			// current location again keeps its data. Clearing runs before the new store is
 			// created.
-			if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.CurrentUser && (!this.radioButtonLocalFile.Checked || !this.radioButtonLocalFileCurrentUser.Checked)) {
+			if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.FILE_CURRENT_USER && (!this.radioButtonLocalFile.Checked || !this.radioButtonLocalFileCurrentUser.Checked)) {
 				_settings.ClearFileCurrentUser();
-			} else if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.LocalMachine && (!this.radioButtonLocalFile.Checked || !this.radioButtonLocalFileAllUsers.Checked)) {
+			} else if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.FILE_LOCAL_MACHINE && (!this.radioButtonLocalFile.Checked || !this.radioButtonLocalFileAllUsers.Checked)) {
 				_settings.ClearFileLocalMachine();
-			} else if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.RegCurrentUser && (!this.radioButtonRegistry.Checked || !this.radioButtonRegistryCurrentUser.Checked)) {
+			} else if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.REGISTRY_CURRENT_USER && (!this.radioButtonRegistry.Checked || !this.radioButtonRegistryCurrentUser.Checked)) {
 				_settings.ClearRegCurrentUser();
-			} else if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.RegLocalMachine && (!this.radioButtonRegistry.Checked || !this.radioButtonRegistryAllUsers.Checked)) {
+			} else if (_settings.DataLocation == BaseGeneric.Settings.Settings.Location.REGISTRY_LOCAL_MACHINE && (!this.radioButtonRegistry.Checked || !this.radioButtonRegistryAllUsers.Checked)) {
 				_settings.ClearRegLocalMachine();
 			}
 			// ValidInput has passed, so exactly one create call runs here.
@@ -256,8 +256,9 @@ namespace Session.Settings
 				}
 			}
 			
-			// flush new data location
-			if (_settings.DetermineDataLocation() != BaseGeneric.Settings.Settings.Location.NoData) {
+			// flush new data location; all entries are written, as the new store is empty
+			if (_settings.DetermineDataLocation() != BaseGeneric.Settings.Settings.Location.NONE) {
+				_settings.SetAllDirty();
 				_settings.Flush();
 			}
 			
