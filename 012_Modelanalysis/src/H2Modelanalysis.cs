@@ -9,7 +9,6 @@ using PlugIns;
 using BaseUI.GUI;
 using H2Toolset.MainFrame;
 using H2Toolset.DatabaseExplorer;
-using RemoteObjects.ObjectTree.Base;
 using RemoteObjects.ObjectTree.Model;
 
 using Modelanalysis.Reportdesigner;

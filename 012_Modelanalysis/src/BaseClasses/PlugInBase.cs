@@ -6,16 +6,7 @@ using System.Windows.Forms;
 using BaseUI;
 using BaseUI.GUI;
 
-using RemoteObjects.ErrorLog;
-using RemoteObjects.Utils;
-using RemoteObjects.ObjectTree.Base;
 using RemoteObjects.ObjectTree.Language;
-using RemoteObjects.ObjectTree.Type;
-using RemoteObjects.ObjectTree.Type.Base.DataType;
-using RemoteObjects.ObjectTree.Type.Base.DiscreteType;
-using RemoteObjects.ObjectTree.Type.Base.DynamicType;
-using RemoteObjects.ObjectTree.Type.SpecializedType;
-using RemoteObjects.ObjectTree.Model.Filter.Subset;
 using RemoteObjects.ObjectTree.Model;
 
 #endregion

@@ -297,9 +297,19 @@ namespace Modelanalysis.Clusteranalysis
             this.numericUpDown1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.numericUpDown1.Enabled = false;
             this.numericUpDown1.Location = new System.Drawing.Point(131, 46);
+            this.numericUpDown1.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
             this.numericUpDown1.Name = "numericUpDown1";
             this.numericUpDown1.Size = new System.Drawing.Size(32, 20);
             this.numericUpDown1.TabIndex = 11;
+            this.numericUpDown1.Value = new decimal(new int[] {
+            2,
+            0,
+            0,
+            0});
             // 
             // checkBoxZuordnung
             // 
@@ -449,6 +459,8 @@ namespace Modelanalysis.Clusteranalysis
             this.comboBoxStartpartition.Items.AddRange(new object[] {
             "Deterministisch",
             "Zufallsbasiert"});
+            this.comboBoxStartpartition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxStartpartition.SelectedIndex = 1;
             this.comboBoxStartpartition.Location = new System.Drawing.Point(151, 86);
             this.comboBoxStartpartition.Name = "comboBoxStartpartition";
             this.comboBoxStartpartition.Size = new System.Drawing.Size(110, 21);

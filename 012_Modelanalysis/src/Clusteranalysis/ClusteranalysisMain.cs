@@ -7,20 +7,15 @@ using RemoteObjects;
 using Session;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.Masks;
 
 using H2Toolset;
-using Session.MiscUtils;
 
 using Generation;
-using RemoteObjects.Utils;
 using RemoteObjects.ObjectTree;
 using Session.PlugIns;
 using Modelanalysis.Clusteranalysis.Settings;
 using Modelanalysis.Clusteranalysis.Utils;
-using Modelanalysis.Clusteranalysis.Dist;
 using Modelanalysis.Clusteranalysis;
-using Modelanalysis.Clusteranalysis.Similarity;
 
 namespace Modelanalysis.Clusteranalysis
 {

@@ -858,7 +858,7 @@ namespace Modelanalysis.Reportdesigner {
                 }
             }
 
-            if (System.IO.File.Exists(Application.StartupPath + " \\PlugIns\\Clusteranalysen.xml")) {
+            if (System.IO.File.Exists(Application.StartupPath + "\\PlugIns\\Clusteranalysen.xml")) {
                 readClusterXml();
             } else {
                 treeViewCluBO.Nodes.Add("Für das gewählte Modell wurde noch keine Clusteranalyse gespeichert");
@@ -897,7 +897,7 @@ namespace Modelanalysis.Reportdesigner {
 
             // Cluster items can only be dragged when the cluster file exists. Otherwise the tree
             // holds just the notice text.
-            if (System.IO.File.Exists(Application.StartupPath + " \\PlugIns\\Clusteranalysen.xml")) {
+            if (System.IO.File.Exists(Application.StartupPath + "\\PlugIns\\Clusteranalysen.xml")) {
                 DoDragDrop(e.Item, DragDropEffects.Copy);
             }
         }
@@ -1067,7 +1067,7 @@ namespace Modelanalysis.Reportdesigner {
             XmlDocument xmlDocCluster = new XmlDocument();
             // With no resolver, the document loads without fetching external DTDs or entities.
             xmlDocCluster.XmlResolver = null;
-            xmlDocCluster.Load(Application.StartupPath + " \\PlugIns\\Clusteranalysen.xml");
+            xmlDocCluster.Load(Application.StartupPath + "\\PlugIns\\Clusteranalysen.xml");
 
             XmlElement rootElement = xmlDocCluster.DocumentElement;
             XmlNode bezugsClusterNode = rootElement.FirstChild;

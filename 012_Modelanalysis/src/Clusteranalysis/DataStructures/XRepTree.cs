@@ -41,6 +41,34 @@ namespace Modelanalysis.Clusteranalysis.DataStructures
             }
             return false;
         }
+
+        // Two paths are equal when they hold the same values in the same order.
+        public override bool Equals(object obj)
+        {
+            TreePath<T> other = obj as TreePath<T>;
+            if (other == null || other.elements.Length != elements.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < elements.Length; i++)
+            {
+                if (!Equals(elements[i], other.elements[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public override int GetHashCode()
+        {
+            int hash = elements.Length;
+            foreach (T element in elements)
+            {
+                hash = hash * 31 + (element == null ? 0 : element.GetHashCode());
+            }
+            return hash;
+        }
     
         public string getPathString()
         {

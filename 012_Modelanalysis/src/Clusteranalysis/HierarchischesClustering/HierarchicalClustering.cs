@@ -63,9 +63,9 @@ namespace Modelanalysis.Clusteranalysis.HierarchischesClustering
                     alpha1 = 0.5;
                     alpha2 = 0.5;
                     if (_settings.ClusterRateUsed.Equals("Ähnlichkeit"))
-                        gamma = -0.5;
-                    else
                         gamma = 0.5;
+                    else
+                        gamma = -0.5;
                     break;
                 case "Average - Linkage":
                     alpha1 = 0.5;
@@ -75,9 +75,9 @@ namespace Modelanalysis.Clusteranalysis.HierarchischesClustering
                     alpha1 = 0.5;
                     alpha2 = 0.5;
                     if (_settings.ClusterRateUsed.Equals("Ähnlichkeit"))
-                        gamma = 0.5;
-                    else
                         gamma = -0.5;
+                    else
+                        gamma = 0.5;
                     break;
                 default:
                     alpha1 = 0;
@@ -244,7 +244,7 @@ namespace Modelanalysis.Clusteranalysis.HierarchischesClustering
                     }
                 }
             }
-            heterogenity = heterogenity + heterogenity / 2;
+            heterogenity = heterogenity / 2;
             cluster.Heterogenity = heterogenity;
         }
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Session.PlugIns;
-using Session.PlugIns.Forms;
 
 using Modelanalysis.Clusteranalysis.Settings;
 namespace Modelanalysis.Clusteranalysis.HierarchischesClustering

@@ -228,7 +228,7 @@ namespace Modelanalysis.Clusteranalysis.HierarchischesClustering
 		/// Parameterless constructor kept private so the control is only built with its settings
 		/// parent.
 		/// </summary>
-		private HierarchicalMethodSettingsContent() : base(null) { }
+		private HierarchicalMethodSettingsContent() : base((PlugInFriendlySettingsForm)null) { }
 
 		public HierarchicalMethodSettingsContent(HierarchicalMethodSettings parent) : base(parent)
 		{

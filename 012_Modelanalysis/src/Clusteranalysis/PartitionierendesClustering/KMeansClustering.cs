@@ -310,8 +310,10 @@ namespace Modelanalysis.Clusteranalysis.PartitionierendesClustering
 			// Korrektur, da Matrix symmetrisch
 			heterogenityValue = heterogenityValue / 2;
 
-			// Divides by member count; an empty cluster gives 0/0, which is NaN for doubles.
+			// Divides by member count; an empty cluster has heterogeneity 0.
 			// Example: members with pair distances 2 and 4 and 6 give (2+4+6) / 3 = 4.
+			if (cluster.Members.Count == 0)
+				return 0.0;
 			return (heterogenityValue / cluster.Members.Count);
 		}
 		#endregion

@@ -11,16 +11,9 @@ using Modelanalysis.Clusteranalysis.Utils;
 using Modelanalysis.Clusteranalysis.DataStructures;
 
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.Type;
-using RemoteObjects.ObjectTree.Type.SpecializedType;
-using RemoteObjects.ObjectTree.Type.Base.DataType;
-using RemoteObjects.ObjectTree.Type.Base.DiscreteType;
-using RemoteObjects.ObjectTree.Type.Base.DynamicType;
-using RemoteObjects.ObjectTree.Base;
 using RemoteObjects.ObjectTree.Language;
 
 using System.Xml;
-using Session.PlugIns.Forms.Dialogs;
 
 namespace Modelanalysis.Clusteranalysis.Reports
 {
@@ -194,11 +187,11 @@ namespace Modelanalysis.Clusteranalysis.Reports
 
             // Results are appended to the file if it exists, and Modelle is taken to be the root's
             // first child. Otherwise a new root Clusteranalysen with a Modelle child is built.
-            if (File.Exists(Application.StartupPath + " \\PlugIns\\Clusteranalysen.xml"))
+            if (File.Exists(Application.StartupPath + "\\PlugIns\\Clusteranalysen.xml"))
             {
                 document = new XmlDocument();
                 document.XmlResolver = null;
-                document.Load(Application.StartupPath + " \\PlugIns\\Clusteranalysen.xml");
+                document.Load(Application.StartupPath + "\\PlugIns\\Clusteranalysen.xml");
 
                 root = document.DocumentElement;
                 all = root.FirstChild;
@@ -238,9 +231,9 @@ namespace Modelanalysis.Clusteranalysis.Reports
 
             #region schreiben
             DateTime date = System.DateTime.Now.Date;
-            // The element name includes the current date in the current culture's short date
-            // format.
-            XmlNode analyse = document.CreateElement("Clusteranalyse_" + date.ToShortDateString());            
+            // The element name includes the current date as dd.MM.yyyy; a culture's short date
+            // may hold characters not allowed in XML names.
+            XmlNode analyse = document.CreateElement("Clusteranalyse_" + date.ToString("dd.MM.yyyy"));            
             model.AppendChild(analyse);
 
             analyse.AppendChild(document.CreateElement("Clusterobjekt")).InnerText = _data.ClusterObjectType;
@@ -275,7 +268,7 @@ namespace Modelanalysis.Clusteranalysis.Reports
             }
             #endregion
 
-            document.Save(Application.StartupPath + " \\PlugIns\\Clusteranalysen.xml");
+            document.Save(Application.StartupPath + "\\PlugIns\\Clusteranalysen.xml");
             MessageBox.Show("Ergebnisse wurden erfolgreich gespeichert", "Speichern erfolgreich");
             #endregion
         }

@@ -275,8 +275,8 @@ namespace Modelanalysis.Clusteranalysis.Reports
             // Publishes the drawn row order so other parts of the data see the same numbering.
             _data.SortedObjects = _objectSearchList;
 
-            // Disposes the Graphics that belongs to the paint event args.
-            g.Dispose();
+            // The Graphics belongs to the paint event; only the own font is disposed.
+            font.Dispose();
         }
 
         #region Hilfsmethoden

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using Session.PlugIns;
-using Session.PlugIns.Forms;
 
 using BaseUI.GUI;
 using RemoteObjects.ObjectTree.Model;
@@ -190,7 +189,7 @@ namespace Modelanalysis.Clusteranalysis.Reports
             DrawXAxis(g, font);
             DrawYAxis(g, font);
             DrawDiagram(g);
-            g.Dispose();
+            font.Dispose();
         }
 
         #region Component Designer generierter Code

@@ -192,10 +192,9 @@ namespace Modelanalysis.Clusteranalysis.Utils
                                     {
                                         foreach (Node<string> node1 in graphNode1.Neighbors)
                                         {
-                                            // Neighbours are compared by reference, so it only
-                                            // matches when both graphs hold the same node
-                                            // instance.
-                                            if (graphNode2.Neighbors.Contains(node1))
+                                            // Neighbours are compared by value, each graph holds
+                                            // its own node instances.
+                                            if (graphNode2.Neighbors.FindByValue(node1.Value) != null)
                                             {
                                                 simi++;
                                                 break;
@@ -241,8 +240,7 @@ namespace Modelanalysis.Clusteranalysis.Utils
                             {
                                 foreach (TreePath<string> pathY in ClusterY.ClusterRepresentative.SetOfPaths)
                                 {
-                                    // TreePath defines no Equals override, so paths match only
-                                    // when they are the same instance.
+                                    // Paths match when they hold the same values from the root.
                                     if (pathX.Equals(pathY))
                                     {
                                         simi++;
@@ -343,9 +341,9 @@ namespace Modelanalysis.Clusteranalysis.Utils
                                                 }
 
 
-                                                // The match is always checked against object i, even
-                                                // in the branch where j holds the feature.
-                                                if (ou_Tochter != null && hasHierarchyMatch(_data.ClusterObjects[i], ou_Tochter.Name, hirarchie[1], hirarchie[3]))
+                                                // The match is checked against object j, the one
+                                                // lacking the feature.
+                                                if (ou_Tochter != null && hasHierarchyMatch(_data.ClusterObjects[j], ou_Tochter.Name, hirarchie[1], hirarchie[3]))
                                                 {
                                                     // A hierarchy match adds its weight to the numerator
                                                     // but still only 1 to the denominator, so a weight

@@ -282,7 +282,7 @@ namespace Modelanalysis.Clusteranalysis.Utils
                 // Upward lookup takes the first occurrence in the context that has a direct child
                 // with the same name as oo.
                 IContext context = _settings.Language.FindContext(contextName);
-                IList<IObjectOccurrence> list = _settings.Model.GetContextualObjectOccurrences(context);
+                ICollection<IObjectOccurrence> list = _settings.Model.GetContextualObjectOccurrences(context);
                 IEnumerator<IObjectOccurrence> listOOs = list.GetEnumerator();
                 while (listOOs.MoveNext())
                 {
