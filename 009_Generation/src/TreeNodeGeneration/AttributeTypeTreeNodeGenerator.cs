@@ -33,7 +33,7 @@ namespace Generation.TreeNodeGeneration
             node.ToolTipText = ((IAttributeType_BusinessLogic) _at).Type2String();
 
             if (((IAttributeType_Data) _at).Type == RemoteObjects.ObjectTree.Language.ValueType.Enumeration ||
-                ((IAttributeType_Data) _at).Type == RemoteObjects.ObjectTree.Language.ValueType.Set)
+                ((IAttributeType_Data) _at).Type == RemoteObjects.ObjectTree.Language.ValueType.MultiEnumeration)
             {
                 // A separator line, then one line per value; for values "a" and "b" the tooltip
                 // becomes type, "-------", "a", "b".

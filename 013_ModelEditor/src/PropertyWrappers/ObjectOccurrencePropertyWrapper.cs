@@ -78,7 +78,7 @@ namespace ModelEditor.PropertyWrappers
 			foreach (IAttribute attribute in Obj.Attributes) {
 				CustomProperty property = new CustomProperty(attribute.Name, attribute.Value, true, "Attribute", attribute.AttributeType.Description, true);
 
-				if (attribute.AttributeType.Type == RemoteObjects.ObjectTree.Language.ValueType.ENUM) {
+				if (attribute.AttributeType.Type == RemoteObjects.ObjectTree.Language.ValueType.Enumeration) {
 					ArrayList choices = new ArrayList();
 					// The leading empty entry lets an enum attribute be set back to no value.
 					choices.Add("");

@@ -3,14 +3,18 @@ namespace RemoteObjects.ObjectTree.Configuration
 	using System;
 	
 	/// <summary>
-	/// Values are single bits (1, 2, 4) so they can be combined as flags, e.g. Characteristic |
-	/// Other is 5.
+	/// Values are single bits (1, 2, 4) so they can be combined as flags, e.g. CHARACTERISTIC |
+	/// OTHER is 5.
 	/// </summary>
 	[Serializable]
 	public enum ConfigParamType
 	{
-		Characteristic = 1,
-		Perspective    = 1 << 1,
-		Other          = 1 << 2,
+		NONE           = 0,
+		CHARACTERISTIC = 1,
+		PERSPECTIVE    = 1 << 1,
+		OTHER          = 1 << 2,
+		ALL            = CHARACTERISTIC | PERSPECTIVE | OTHER,
+		characteristic = CHARACTERISTIC,
+		perspective    = PERSPECTIVE,
 	}
 }

@@ -15,6 +15,15 @@ namespace RemoteObjects.ObjectTree.Language
 		Definition,
 		Occurrence,
 		OccurrenceExplicit,
-		DefinitionExplicit
+		DefinitionExplicit,
+		/// <summary>
+		/// Names the callers use for an occurrence whose children are those of its defining
+		/// occurrence.
+		/// </summary>
+		FULL = Occurrence,
+		WhiteBox = Occurrence,
+		Inline = Occurrence,
+		References = Occurrence,
+		CONTEXT = Occurrence
 	}
 }

@@ -9,8 +9,8 @@ namespace RemoteObjects.ObjectTree.Language
 	public enum ValueType
 	{
 		Boolean,
-		Selection,
-		MultipleChoice,
+		Enumeration,
+		MultiEnumeration,
 		Text
 	}
 }

@@ -10,13 +10,13 @@ namespace RemoteObjects.ObjectTree.UserManagement
 	{
 		None = 0,
 		/// <summary>
-		/// All is 0x7FFFFFFF, every bit below the sign bit, so it covers every flag.
+		/// Admin is 0x7FFFFFFF, every bit below the sign bit, so it covers every flag.
 		/// </summary>
-		All = 0x7FFFFFFF,
+		Admin = 0x7FFFFFFF,
 		Read = 1 << 0,
-		Edit = 1 << 1,
+		Change = 1 << 1,
 		Delete = 1 << 2,
-		CreateSubLevel = 1 << 4,
-		GrantRights = 1 << 5
+		CreateSublevel = 1 << 4,
+		Grant = 1 << 5
 	}
 }

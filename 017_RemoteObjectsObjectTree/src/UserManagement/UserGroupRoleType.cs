@@ -19,7 +19,11 @@ namespace RemoteObjects.ObjectTree.UserManagement
 		CreateUserGroups = 1 << 4,
 		EditUserGroups = 1 << 5,
 		DeleteUserGroups = 1 << 6,
-		GrantRights = 1 << 7,
-		CreateProjects = 1 << 8
+		Grant = 1 << 7,
+		CreateProjects = 1 << 8,
+		UserGroup_Edit = CreateUserGroups,
+		UserGroup_Data = EditUserGroups,
+		UserGroup_Delete = DeleteUserGroups,
+		Users_Edit = EditUsers
 	}
 }

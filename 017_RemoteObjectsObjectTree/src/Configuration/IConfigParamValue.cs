@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree.Configuration
+{
+	/// <summary>
+	/// Value of a configuration parameter.
+	/// </summary>
+	public interface IConfigParamValue : IBaseTreeObject, IConfigParamValue_Data
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree.Configuration
+{
+	/// <summary>
+	/// Relation between two configuration parameter values.
+	/// </summary>
+	public interface IConfigParamValueOntology : IBaseTreeObject, IConfigParamValueOntology_Data
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree.Configuration
+{
+	/// <summary>
+	/// Set of images of a language.
+	/// </summary>
+	public interface IImageSet : IBaseTreeObject, IImageSet_Data
+	{
+	}
+}

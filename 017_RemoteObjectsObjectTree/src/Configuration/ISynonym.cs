@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree.Configuration
+{
+	/// <summary>
+	/// Synonym of a term.
+	/// </summary>
+	public interface ISynonym : IBaseTreeObject, ISynonym_Data
+	{
+	}
+}

@@ -1,0 +1,15 @@
+namespace RemoteObjects.ObjectTree.Configuration.TermTree
+{
+	using System.Collections.Generic;
+
+	/// <summary>
+	/// Node of a term's expression tree; ToString gives the text shown for the node.
+	/// </summary>
+	public abstract class ExpressionNode
+	{
+		public virtual IEnumerator<ExpressionNode> GetChildNodes()
+		{
+			return new List<ExpressionNode>().GetEnumerator();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree
+{
+	/// <summary>
+	/// Data side of an object that others can watch; the kinds below add their properties.
+	/// </summary>
+	public interface IObjectOfInterest_Data
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree
+{
+	/// <summary>
+	/// Tree object that knows its root.
+	/// </summary>
+	public interface IRootedObject : IDeletableObject, IRootedObject_Data
+	{
+	}
+}

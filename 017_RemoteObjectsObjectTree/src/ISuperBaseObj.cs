@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree
+{
+	/// <summary>
+	/// Tree object with a qualified name.
+	/// </summary>
+	public interface ISuperBaseObj : IObjectOfInterest, ISuperBaseObj_Data
+	{
+	}
+}

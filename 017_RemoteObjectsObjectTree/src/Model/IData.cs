@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree.Model
+{
+	/// <summary>
+	/// Data held by an object definition.
+	/// </summary>
+	public interface IData : IBaseTreeObject, IData_Data
+	{
+	}
+}

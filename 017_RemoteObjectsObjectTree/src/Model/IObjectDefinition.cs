@@ -1,0 +1,9 @@
+namespace RemoteObjects.ObjectTree.Model
+{
+	/// <summary>
+	/// Object definition of a model.
+	/// </summary>
+	public interface IObjectDefinition : IBaseTreeObject, IObjectDefinition_BusinessLogic, IObjectDefinition_Data
+	{
+	}
+}
