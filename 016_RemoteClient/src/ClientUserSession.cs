@@ -37,6 +37,17 @@ namespace RemoteClient
 		/// </summary>
 		public IRemotingConnection RemotingConnection { get { return _remote_connection; } }
 
+		public ClientUserSession(IRemoteUserSession remoteUserSession, IRemotingConnection connection)
+		{
+			_remote_user_session = remoteUserSession;
+			_remote_connection = connection;
+			_observers = new Dictionary<IObjectOfInterest, List<IRemoteObserver>>();
+			_changes = new Queue<IList<IObjectOfInterest>>();
+			_observer_locker = new ReaderWriterLock();
+			_changes_locker = new ReaderWriterLock();
+			_getRemoteChanges = new GetRemoteChangesDelegate(_remote_user_session.GetRemoteChanges);
+		}
+
 		public void ShutDown()
 		{
 			try

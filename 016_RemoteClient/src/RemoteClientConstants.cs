@@ -19,7 +19,7 @@ namespace RemoteClient
 		/// </summary>
 		internal const int ClientRemotingConfig_TcpPortStandardValue = 31337;
 		internal const int ClientRemotingConfig_HttpPortStandardValue = 31336;
-		internal const string ClientRemotingConfig_ImpersonationLevelStandardValue = "Identify";
+		internal const string ClientRemotingConfig_ImpersonationLevelStandardValue = "identify";
 
 		/// <summary>
 		/// Channel names end in "_" so a suffix can be added to keep each registered channel name

@@ -70,7 +70,7 @@ namespace RemoteClient {
 				// Username and password are copied into the shared provider properties only for
 				// the Identify impersonation level. This changes the provider's dictionary for
 				// every later connection that uses it.
-				if (!(String.IsNullOrEmpty(impersonationLevel)) && impersonationLevel.Equals("Identify")) {
+				if (!(String.IsNullOrEmpty(impersonationLevel)) && impersonationLevel.Equals("identify")) {
 					_remotingConnectionProvider.AuthenticationClientChannelProperties["username"] = _credentials.UserName;
 					_remotingConnectionProvider.AuthenticationClientChannelProperties["password"] = _credentials.Password;
 				}

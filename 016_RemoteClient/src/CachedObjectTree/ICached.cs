@@ -1,7 +1,5 @@
 using System.Runtime.Remoting.Messaging;
-using RemoteObjects.Configuration;
 using RemoteObjects.ObjectTree;
-using RemoteClient.CachedObjectTree.Messaging;
 
 namespace RemoteClient.CachedObjectTree
 {

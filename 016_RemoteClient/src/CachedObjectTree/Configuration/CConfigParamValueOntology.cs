@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RemoteObjects;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Configuration;
-using RemoteObjects.AssistObjectData;
 
 
 namespace RemoteClient.CachedObjectTree.Configuration

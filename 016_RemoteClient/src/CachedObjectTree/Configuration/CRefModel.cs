@@ -4,7 +4,6 @@ using RemoteClient.CachedObjectTree.Language;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Configuration;
 using RemoteObjects.ObjectTree.Language;
-using RemoteObjects.Util;
 
 namespace RemoteClient.CachedObjectTree.Configuration
 {

@@ -4,7 +4,6 @@ using RemoteObjects;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Configuration;
 using RemoteObjects.ObjectTree.Configuration.TermTree;
-using RemoteObjects.AssistObjectData;
 
 
 namespace RemoteClient.CachedObjectTree.Configuration

@@ -4,7 +4,6 @@ using RemoteObjects;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Configuration;
-using RemoteObjects.AssistObjectData;
 
 
 namespace RemoteClient.CachedObjectTree.Language

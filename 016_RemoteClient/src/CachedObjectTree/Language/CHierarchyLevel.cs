@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RemoteObjects;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Language;
-using RemoteObjects.AssistObjectData;
 
 
 namespace RemoteClient.CachedObjectTree.Language

@@ -256,7 +256,7 @@ namespace RemoteClient.CachedObjectTree.Language
 		{
 			private IHierarchyLevelSet _hierarchy_level_set;
 			
-			internal Child(ClientUserSession cus, T remote, CHierarchyLevelSet hierarchy_level_set):base(cus, remote, hierarchy_level_set.Language)
+			internal Child(ClientUserSession cus, T remote, CHierarchyLevelSet hierarchy_level_set):base(cus, remote, (CLanguage)hierarchy_level_set.Language)
 			{
 				_hierarchy_level_set = hierarchy_level_set;
 			}

@@ -12,13 +12,10 @@ namespace RemoteClient.CachedObjectTree.Language
 	using RemoteObjects.ObjectTree.Language;
 	using RemoteObjects.ObjectTree.Configuration;
 	using RemoteObjects.ObjectTree.Model;
-	using RemoteObjects.ObjectTree.Security;
-	using RemoteObjects.Utility;
 	using RemoteClient.CachedObjectTree.Configuration;
 	using RemoteClient.CachedObjectTree.Model;
 
 using RemoteClient.CachedObjectTree.Language;
-using RemoteClient.CachedObjectTree.Application;
 	
 	/// <summary>
 	/// Client-side proxy for a remote ILanguage. Scalar values and child collections are fetched

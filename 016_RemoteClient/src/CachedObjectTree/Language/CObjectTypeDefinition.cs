@@ -4,10 +4,8 @@ using System.Runtime.Remoting.Messaging;
 
 using Remote = RemoteObjects.ObjectTree.Language.IObjectTypeDefinition;
 using RemoteObjects.ObjectTree;
-using RemoteObjects.ObjectTree.Data;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.BusinessLogic;
 
 namespace RemoteClient.CachedObjectTree.Language {
   public sealed class CObjectTypeDefinition

@@ -370,7 +370,7 @@ namespace RemoteClient.CachedObjectTree.Model
 		{
 			private IObjectDefinition _object_definition;
 			
-			internal Child(ClientUserSession cus, T remote, CObjectDefinition od):base(cus, remote, od.Model)
+			internal Child(ClientUserSession cus, T remote, CObjectDefinition od):base(cus, remote, (CModel)od.Model)
 			{
 				_object_definition = od;
 			}

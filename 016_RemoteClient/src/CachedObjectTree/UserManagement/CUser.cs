@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Configuration;
-using RemoteObjects.ObjectTree.Items;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
 using RemoteObjects.ObjectTree.UserManagement;
