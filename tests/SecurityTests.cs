@@ -1,0 +1,78 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Serialization.Formatters;
+using System.Threading;
+using Security;
+using Security.Exceptions;
+using Xunit;
+
+namespace Tests
+{
+    public class SecurityTests
+    {
+        public class Greeter : MarshalByRefObject
+        {
+            public string Greet()
+            {
+                H2Principal caller = (H2Principal)Thread.CurrentPrincipal;
+                return caller.Identity.Name + (caller.IsInRole("Modellierer") ? " (Modellierer)" : "");
+            }
+        }
+
+        class Users : IAuthenticationHandler
+        {
+            public bool IsConnectingIdentityAuthorized(string username, string password, out IDictionary<int, string> databases, out string[] roles)
+            {
+                databases = new Dictionary<int, string> { { 1, "Modelle" } };
+                roles = new[] { "Modellierer" };
+                return username == "anna" && password == "geheim";
+            }
+
+            public bool IsConnectingEndpointAuthorized(EndPoint endpoint) { return true; }
+        }
+
+        [Fact]
+        public void TheSinksLetTheRightPasswordThroughAndRefuseAWrongOne()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            SecurityServerChannelSinkProvider server_sinks = new SecurityServerChannelSinkProvider(new Hashtable { { "authenticationHandler", new Users() } }, null);
+            server_sinks.Next = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
+            TcpServerChannel server = new TcpServerChannel(new Hashtable { { "name", "server" + port }, { "port", port }, { "bindTo", "127.0.0.1" } }, server_sinks);
+            BinaryClientFormatterSinkProvider client_sinks = new BinaryClientFormatterSinkProvider();
+            client_sinks.Next = new SecurityClientChannelSinkProvider(new Hashtable(), null);
+            TcpClientChannel client = new TcpClientChannel(new Hashtable { { "name", "client" + port } }, client_sinks);
+            ChannelServices.RegisterChannel(server, false);
+            ChannelServices.RegisterChannel(client, false);
+            System.Security.Principal.IPrincipal saved = Thread.CurrentPrincipal;
+            try
+            {
+                RemotingServices.Marshal(new Greeter(), "Greeter.rem");
+                Greeter greeter = (Greeter)Activator.GetObject(typeof(Greeter), "tcp://127.0.0.1:" + port + "/Greeter.rem");
+
+                Thread.CurrentPrincipal = new H2Principal(new H2Identity("anna", "geheim", "127.0.0.1"));
+                Assert.Equal("anna@127.0.0.1 (Modellierer)", greeter.Greet());
+                Assert.NotEqual(Guid.Empty, ((H2Principal)Thread.CurrentPrincipal).SessionGuid);
+                Assert.Equal("anna@127.0.0.1 (Modellierer)", greeter.Greet());
+
+                Thread.CurrentPrincipal = new H2Principal(new H2Identity("anna", "falsch", "127.0.0.1"));
+                Assert.Throws<SecuritySinkInvalidCredentialsException>(() => greeter.Greet());
+            }
+            finally
+            {
+                Thread.CurrentPrincipal = saved;
+                ChannelServices.UnregisterChannel(client);
+                ChannelServices.UnregisterChannel(server);
+            }
+        }
+    }
+}
