@@ -268,13 +268,14 @@ namespace RemoteClient.CachedObjectTree.Language
          QualifiedName = (string)values["QualifiedName"];
          Deleted = (bool)values["Deleted"];
          _id.Value = (int)values["ID"];
-         // Only the empty-name case is written to the cache; any other name from the server is not
-         // stored here.
+         // A name equal to the child type's name is cached as empty, as the setter stores it.
+         string name = Remote.Name;
          if (_child_object_type_definition != null
-             && _child_object_type_definition.Name.Equals(Remote.Name))
+             && _child_object_type_definition.Name.Equals(name))
          {
-            _name.Value = "";
+            name = "";
          }
+         _name.Value = name;
          _description.Value = (string)values["Description"];
          _max_cardinality.Value = (int)values["MaxCardinality"];
          _min_cardinality.Value = (int)values["MinCardinality"];
@@ -332,9 +333,8 @@ namespace RemoteClient.CachedObjectTree.Language
          {
             if (_defining_context_rule == null || dcr.ID != _defining_context_rule.ID)
             {
-               // The rule is looked up through the child object type definition, not through the
-               // server ID.
-               _defining_context_rule = Context.FindContextRule(null, false, _child_object_type_definition);
+               // The rule is looked up by the server's ID in the defining context.
+               _defining_context_rule = DefiningContext.FindContextRule(dcr.ID);
             }
          }
          else

@@ -9,8 +9,8 @@ using RemoteObjects.ObjectTree.Language;
 namespace RemoteClient.CachedObjectTree.Language
 {
 	/// <summary>
-	/// Cached hierarchy level set; levels are kept in a SortedList keyed by level ID, so positions
-	/// follow ascending ID order.
+	/// Cached hierarchy level set; levels are kept in a SortedList keyed by hierarchy index, in the
+	/// server's order (index 0 = top).
 	/// </summary>
 	public sealed class CHierarchyLevelSet : CLanguage.Child<IHierarchyLevelSet>, IHierarchyLevelSet 
 	{
@@ -96,8 +96,6 @@ namespace RemoteClient.CachedObjectTree.Language
 				if (_hierarchy_levels.Count == 0)
 					return null;
 
-				// The top level is the one with the lowest ID, not necessarily the first level on
-				// the server.
 				return _hierarchy_levels.Values[0];
 			}
 		}
@@ -126,8 +124,6 @@ namespace RemoteClient.CachedObjectTree.Language
 				if (index >= _hierarchy_levels.Count)
 					throw new ArgumentOutOfRangeException();
 				
-				// Indexes into the ID-sorted values; after a move this order may differ from the
-				// server's own order, because keys are IDs.
 				return _hierarchy_levels.Values[index]; 
 			}
 		}
@@ -166,10 +162,8 @@ namespace RemoteClient.CachedObjectTree.Language
 				IHierarchyLevel o = Remote[i];
 				id = o.ID;
 
-				if (old_hierarchy_levels != null && old_hierarchy_levels.ContainsKey(id))
-					_hierarchy_levels.Add(id, old_hierarchy_levels[id]);	
-				else
-					_hierarchy_levels.Add(id, new CHierarchyLevel(Cus, o, this));
+				IHierarchyLevel cl = (old_hierarchy_levels == null) ? null : FindObjByID(old_hierarchy_levels.Values.GetEnumerator(), id);
+				_hierarchy_levels.Add(i, cl != null ? cl : new CHierarchyLevel(Cus, o, this));
 			}
 		}
 
@@ -184,7 +178,7 @@ namespace RemoteClient.CachedObjectTree.Language
 				IHierarchyLevel cl = new CHierarchyLevel(Cus, l, this);
 				// The level is added directly and then reloaded; the reload keeps this wrapper
 				// because its ID is now in the old list.
-				_hierarchy_levels.Add(cl.ID, cl);
+				AddToList(_hierarchy_levels, cl);
 
 				RefreshHierarchyLevels();
 				NotifyObservers();
