@@ -25,7 +25,6 @@ namespace H2Toolset.MainFrame
 
 			SplitContainer split = new SplitContainer();
 			split.Dock = DockStyle.Fill;
-			split.SplitterDistance = 300;
 
 			_database_explorer = new H2Toolset.DatabaseExplorer.DatabaseExplorer(session);
 			_database_explorer.Dock = DockStyle.Fill;
@@ -35,6 +34,7 @@ namespace H2Toolset.MainFrame
 			_property_grid.Dock = DockStyle.Fill;
 			split.Panel2.Controls.Add(_property_grid);
 			Controls.Add(split);
+			split.SplitterDistance = 300;
 
 			MenuItem menu_file = new MenuItem("&Datei");
 			menu_file.MenuItems.Add(new MenuItem("&Einstellungen...", new EventHandler(MenuSettings_Click)));
