@@ -46,7 +46,7 @@ namespace Modelanalysis.Reportdesigner
             this.dataGridViewBericht.Dock = DockStyle.Fill;
 
             this.panelButtons.Dock = DockStyle.Bottom;
-            this.panelButtons.Height = 40;
+            this.panelButtons.Size = new Size(700, 40);
             this.panelButtons.Controls.AddRange(new Control[] { this.labelName, this.textBoxName, this.buttonSpeichern, this.buttonSchliessen });
 
             this.labelName.Text = "Berichtsname";

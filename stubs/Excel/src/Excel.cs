@@ -22,14 +22,20 @@ namespace Microsoft.Office.Interop.Excel
     {
     }
 
-    public class Workbooks : List<_Workbook>
+    public class Workbooks
     {
+        private List<_Workbook> _items = new List<_Workbook>();
+
         /// <summary>A new workbook holds three empty sheets, the first one active.</summary>
         public _Workbook Add(object template)
         {
             _Workbook workbook = new _Workbook();
-            Add(workbook);
+            _items.Add(workbook);
             return workbook;
+        }
+        public int Count
+        {
+            get { return _items.Count; }
         }
     }
 

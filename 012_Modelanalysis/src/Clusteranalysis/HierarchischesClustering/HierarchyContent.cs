@@ -207,7 +207,7 @@ namespace Modelanalysis.Clusteranalysis.HierarchischesClustering
 		{
 			this.ApplyChanges();
 			_parent.SetContent("Methode", null);
-			_parent.InitUI();
+			_parent.Content.InitUI();
 		}
 	}
 }

@@ -41,24 +41,24 @@ namespace Modelanalysis.Clusteranalysis.Reports
             this.tabControlReport.Dock = DockStyle.Fill;
 
             this.panelButtons.Dock = DockStyle.Bottom;
-            this.panelButtons.Height = 40;
+            this.panelButtons.Size = new Size(690, 40);
             this.panelButtons.Controls.AddRange(new Control[] { this.labelAnzahl, this.numericUpDownAnzahl,
                 this.buttonSpeichern, this.buttonExcel, this.buttonSchliessen });
 
             this.labelAnzahl.Text = "Anzahl Cluster";
             this.labelAnzahl.Location = new Point(8, 12);
-            this.labelAnzahl.Size = new Size(80, 15);
-            this.numericUpDownAnzahl.Location = new Point(92, 9);
+            this.labelAnzahl.AutoSize = true;
+            this.numericUpDownAnzahl.Location = new Point(100, 9);
             this.numericUpDownAnzahl.Size = new Size(50, 20);
             this.numericUpDownAnzahl.ValueChanged += new EventHandler(this.numericUpDownAnzahl_ValueChanged);
 
             this.buttonSpeichern.Text = "Speichern";
-            this.buttonSpeichern.Location = new Point(160, 8);
+            this.buttonSpeichern.Location = new Point(168, 8);
             this.buttonSpeichern.Size = new Size(90, 23);
             this.buttonSpeichern.Click += new EventHandler(this.buttonSpeichern_Click);
 
             this.buttonExcel.Text = "Excel-Export";
-            this.buttonExcel.Location = new Point(256, 8);
+            this.buttonExcel.Location = new Point(264, 8);
             this.buttonExcel.Size = new Size(90, 23);
             this.buttonExcel.Click += new EventHandler(this.buttonExcel_Click);
 

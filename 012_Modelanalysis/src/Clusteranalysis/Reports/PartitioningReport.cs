@@ -41,6 +41,7 @@ namespace Modelanalysis.Clusteranalysis.Reports
             this.SuspendLayout();
 
             this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.Size = new Size(600, 400);
             this.splitContainer.SplitterDistance = 300;
 
             this.listViewHeterogenitaet.View = View.Details;
@@ -63,7 +64,7 @@ namespace Modelanalysis.Clusteranalysis.Reports
             this.splitContainer.Panel2.Controls.Add(this.listViewHeterogenitaet);
 
             this.panelButtons.Dock = DockStyle.Bottom;
-            this.panelButtons.Height = 40;
+            this.panelButtons.Size = new Size(600, 40);
             this.panelButtons.Controls.Add(this.buttonSpeichern);
             this.panelButtons.Controls.Add(this.buttonSchliessen);
 
