@@ -2,16 +2,13 @@ using System;
 
 using H2Toolset.PlugIns;
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.Category;
 
 using BaseUI.Menu;
 using System.Windows.Forms;
 
 namespace CommunityPlugin {
-    using Session.Interfaces;
     using H2Toolset.DatabaseExplorer;
     using Session.PlugIns;
-    using RemoteObjects.ObjectTree.Branch;
     using Fenster;
 
     public class CommunityPlugin : GenericPlugIn
@@ -22,9 +19,9 @@ namespace CommunityPlugin {
             get { return "CommunityPlugin"; }
         }
 
-        public override PlugIns.Version Version
+        public override global::PlugIns.Version Version
         {
-            get { return new PlugIns.Version("0.0.0.1"); }
+            get { return new global::PlugIns.Version("0.0.0.1"); }
         }
 
         public override string Author
@@ -37,7 +34,7 @@ namespace CommunityPlugin {
             get { return ""; }
         }
 
-        public override bool Init(PlugIns.Interfaces.IHost host)
+        public override bool Init(global::PlugIns.Interfaces.IHost host)
         {
             return base.Init(host);
         }

@@ -895,9 +895,9 @@ namespace CommunityPlugin
                     string edit_erlaubt = "true";
                     if (spracheditNeinradioButton.Checked == true) edit_erlaubt = "false";
 
-                    if (!database.DBschreiben("INSERT INTO thread (moderator, headline, modell, editor, sprachedit) VALUES ('" + functions.addslashes(globale_daten.get_User()) + "', '" + functions.addslashes(ueberschrifttextBox.Text) + " (Kontext: " + functions.addslashes(contextcomboBox.SelectedItem.ToString()) + ")', '" + functions.addslashes(_model.Name) + "', '" + sprachedit + "', '" + edit_erlaubt + "')"))
+                    if (!database.DBschreiben("INSERT INTO thread (moderator, headline, modell, editor, sprachedit) VALUES ('" + functions.addslashes(Convert.ToString(globale_daten.get_User())) + "', '" + functions.addslashes(ueberschrifttextBox.Text) + " (Kontext: " + functions.addslashes(contextcomboBox.SelectedItem.ToString()) + ")', '" + functions.addslashes(_model.Name) + "', '" + sprachedit + "', '" + edit_erlaubt + "')"))
                     {
-                        if (!database.DBschreiben("INSERT INTO thread (moderator, headline, modell, editor) VALUES ('" + functions.addslashes(globale_daten.get_User()) + "', '" + functions.addslashes(ueberschrifttextBox.Text) + " (Kontext: " + functions.addslashes(contextcomboBox.SelectedItem.ToString()) + ")', '" + functions.addslashes(_model.Name) + "', '" + sprachedit + "')"))
+                        if (!database.DBschreiben("INSERT INTO thread (moderator, headline, modell, editor) VALUES ('" + functions.addslashes(Convert.ToString(globale_daten.get_User())) + "', '" + functions.addslashes(ueberschrifttextBox.Text) + " (Kontext: " + functions.addslashes(contextcomboBox.SelectedItem.ToString()) + ")', '" + functions.addslashes(_model.Name) + "', '" + sprachedit + "')"))
                         {
                             MessageBox.Show("Es ist ein Fehler beim Speichern des Modells aufgetreten.\nBitte versuchen Sie es erneut.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             this.Cursor = Cursors.Default;
@@ -942,7 +942,7 @@ namespace CommunityPlugin
                 }
 
                 string aktuelleszeit = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second;
-                if (!database.DBschreiben("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES ('0', '" + functions.addslashes(globale_daten.get_User()) + "', '" + threadID + "', 'frage', '" + fragenID + "', '" + aktuelleszeit + "')"))
+                if (!database.DBschreiben("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES ('0', '" + functions.addslashes(Convert.ToString(globale_daten.get_User())) + "', '" + threadID + "', 'frage', '" + fragenID + "', '" + aktuelleszeit + "')"))
                 {
                     MessageBox.Show("Es ist ein Fehler beim Speichern des Modells aufgetreten.\nBitte versuchen Sie es erneut.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Cursor = Cursors.Default;

@@ -1,5 +1,3 @@
-using RemoteObjects.ObjectTree.Category;
-
 namespace CommunityPlugin
 {
     /// <summary>

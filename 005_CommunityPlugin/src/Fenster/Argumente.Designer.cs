@@ -30,7 +30,7 @@ namespace CommunityPlugin.Fenster
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CommunityPlugin.Fenster.Argumente));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Argumente));
 			this.argrichTextBox = new System.Windows.Forms.RichTextBox();
 			this.SuspendLayout();
 			// 

@@ -453,10 +453,8 @@ namespace CommunityPlugin.Fenster
 			
 			tdes.IV = new byte[8]; // We use an init vector of 8 zeros.
 			
-			//PasswordDeriveBytes does an MD5 hash - then takes first N bytes for the key
-			//N for DES = 8 bytes, TripleDES = 16bytes
-			PasswordDeriveBytes secretKey = new PasswordDeriveBytes(password, new byte[0]);
-			tdes.Key = secretKey.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
+			//The key is the MD5 hash of the password (UTF-8), 16 bytes for TripleDES
+			tdes.Key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(password));
 
 			MemoryStream msEncrypt = new MemoryStream(plainMessage.Length * 2);
 			CryptoStream csEncrypt = new CryptoStream(msEncrypt, tdes.CreateEncryptor(), CryptoStreamMode.Write);
@@ -474,10 +472,8 @@ namespace CommunityPlugin.Fenster
 		{
 			TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
 			tdes.IV = new byte[8]; 
-			//Creates a MD5 Hash out of a string and uses the first N bytes of hash as Key
-			//N is 8 bytes for DES and 16 for Triple3DES
-			PasswordDeriveBytes secretKey = new PasswordDeriveBytes(password, new byte[0]);
-			tdes.Key = secretKey.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
+			//The key is the MD5 hash of the password (UTF-8), 16 bytes for TripleDES
+			tdes.Key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(password));
 			byte[] encryptedBytes = Convert.FromBase64String(encryptedBase64);
 			MemoryStream msDecrypt = new MemoryStream(encryptedBase64.Length);
 			CryptoStream csDecrypt = new CryptoStream(msDecrypt, tdes.CreateDecryptor(), CryptoStreamMode.Write);

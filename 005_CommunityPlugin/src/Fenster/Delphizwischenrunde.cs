@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Base.Data;
 using System.IO;
 using System.Globalization;
 using System.Xml;
+using System.Linq;
 
 namespace CommunityPlugin.Fenster
 {
@@ -239,12 +239,12 @@ namespace CommunityPlugin.Fenster
                         doc.XmlResolver = null;
                         XmlNode node;
 
-                        if (File.Exists(Application.StartupPath + " \\PlugIns\\teilmodellqualität.xml"))
+                        if (File.Exists(Application.StartupPath + "\\PlugIns\\teilmodellqualität.xml"))
                         {
                             bool fehler = false;
                             try
                             {
-                                doc.Load(Application.StartupPath + " \\PlugIns\\teilmodellqualität.xml");
+                                doc.Load(Application.StartupPath + "\\PlugIns\\teilmodellqualität.xml");
                             }
                             catch
                             {
@@ -267,14 +267,14 @@ namespace CommunityPlugin.Fenster
                         XmlNode valueModell = null;
                         foreach (XmlNode node1 in node.ChildNodes)
                         {
-                            if (node1.Name.Equals("Modell-" + modellname))
+                            if (node1.Name.Equals("Modell-" + XmlConvert.EncodeLocalName(modellname)))
                             {
                                 valueModell = node1;
                             }
                         }
                         if (valueModell == null)
                         {
-                            valueModell = doc.CreateElement("Modell-" + modellname);
+                            valueModell = doc.CreateElement("Modell-" + XmlConvert.EncodeLocalName(modellname));
                             node.AppendChild(valueModell);
                         }
 
@@ -310,7 +310,7 @@ namespace CommunityPlugin.Fenster
 
 
 
-                                foreach (XmlNode node2 in node_fuer_array.ChildNodes)
+                                foreach (XmlNode node2 in node_fuer_array.ChildNodes.Cast<XmlNode>().ToList())
                                 {
                                     if (node2.FirstChild != null && node2.FirstChild.InnerText.Equals(frage))
                                     {
@@ -339,7 +339,7 @@ namespace CommunityPlugin.Fenster
                                 }
                             }
                         }
-                        doc.Save(Application.StartupPath + " \\PlugIns\\teilmodellqualität.xml");
+                        doc.Save(Application.StartupPath + "\\PlugIns\\teilmodellqualität.xml");
                         MessageBox.Show("Es wurden Ergebnisse bzgl der Qualität in eine XML-Datei für das Controlling exportiert.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         dbfunctions.DBclose();
                     }
