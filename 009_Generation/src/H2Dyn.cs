@@ -219,6 +219,8 @@ namespace Generation
             int index = il.Images.IndexOfKey(key);
             if (index < 0)
             {
+                // the shared list holds the key only once it was asked for
+                H2Std.GetImageIndex(key);
                 il.Images.Add(key, H2Std.ImageList.Images[key]);
                 index = il.Images.IndexOfKey(key);
             }
