@@ -152,7 +152,7 @@ namespace RemoteServer
 				if (u == null)
 					return false;
 				u.DemandChange();
-				if (!ValidName(name) || (Server.FindUser(name) ?? u) != u)
+				if (!u.NameFree(name))
 					return false;
 				u.SetName(name);
 				UsersChanged();
@@ -233,7 +233,7 @@ namespace RemoteServer
 				if (g == null)
 					return false;
 				g.DemandChange();
-				if (!ValidName(name) || (FindGroup(name) ?? g) != g)
+				if (!g.NameFree(name))
 					return false;
 				g.SetName(name);
 				UsersChanged();

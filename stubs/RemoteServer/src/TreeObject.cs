@@ -88,9 +88,20 @@ namespace RemoteServer
 				lock (Server.Sync)
 				{
 					DemandChange();
+					if (!NameFree(value))
+						throw new ArgumentException("Der Name \"" + value + "\" ist leer oder bereits vergeben.");
 					SetName(value);
 				}
 			}
+		}
+
+		/// <summary>
+		/// A name must not be empty; kinds whose names identify them among their siblings check
+		/// those too.
+		/// </summary>
+		internal virtual bool NameFree(string name)
+		{
+			return name != null && name.Trim().Length > 0;
 		}
 
 		internal void SetName(string name)

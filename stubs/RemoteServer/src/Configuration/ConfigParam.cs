@@ -26,6 +26,11 @@ namespace RemoteServer.Configuration
 			_type = type;
 		}
 
+		internal override bool NameFree(string name)
+		{
+			return ((RefModel)Parent).ConfigParamNameFree(this, name, _mnemonic);
+		}
+
 		internal override void Delete()
 		{
 			foreach (ConfigParamValue v in ValueList)
@@ -127,7 +132,7 @@ namespace RemoteServer.Configuration
 
 		#region values
 
-		private bool ValueNameFree(ConfigParamValue self, string name, string mnemonic)
+		internal bool ValueNameFree(ConfigParamValue self, string name, string mnemonic)
 		{
 			return name != null && name.Trim().Length > 0 && !ValueList.Any(v => v != self
 				&& (Configuration.RefModel.Same(v.Name, name) || Configuration.RefModel.Same(v.Mnemonic, mnemonic)
@@ -231,6 +236,11 @@ namespace RemoteServer.Configuration
 			values["Mnemonic"] = _mnemonic;
 			values["Image"] = _image;
 			return values;
+		}
+
+		internal override bool NameFree(string name)
+		{
+			return ((ConfigParam)Parent).ValueNameFree(this, name, _mnemonic);
 		}
 
 		public IRefModel RefModel

@@ -30,6 +30,11 @@ namespace RemoteServer.Configuration
 			get { return this; }
 		}
 
+		internal override bool NameFree(string name)
+		{
+			return base.NameFree(name) && (Root.FindRefModel(name) ?? this) == this;
+		}
+
 		public override IDictionary<string, object> GetAllValueObjects()
 		{
 			IDictionary<string, object> values = base.GetAllValueObjects();
@@ -161,7 +166,7 @@ namespace RemoteServer.Configuration
 		/// <summary>
 		/// Name and mnemonic each identify one parameter of the reference model.
 		/// </summary>
-		private bool ConfigParamNameFree(ConfigParam self, string name, string mnemonic)
+		internal bool ConfigParamNameFree(ConfigParam self, string name, string mnemonic)
 		{
 			return ValidName(name) && !_config_params.Any(cp => cp != self
 				&& (Same(cp.Name, name) || Same(cp.Name, mnemonic) || Same(cp.Mnemonic, name) || Same(cp.Mnemonic, mnemonic)));
@@ -363,7 +368,7 @@ namespace RemoteServer.Configuration
 
 		#region terms
 
-		private bool TermNameFree(Term self, string name)
+		internal bool TermNameFree(Term self, string name)
 		{
 			return ValidName(name) && !_terms.Any(t => t != self && t.Name == name);
 		}

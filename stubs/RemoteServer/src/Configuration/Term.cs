@@ -1,6 +1,7 @@
 // Stand-in for the remote server that is not in this repository: terms of a reference model and image sets of a language.
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 using RemoteObjects.ObjectTree.Configuration;
 using RemoteObjects.ObjectTree.Language;
@@ -26,6 +27,11 @@ namespace RemoteServer.Configuration
 			values["Image"] = Image;
 			values["TermText"] = _term_text;
 			return values;
+		}
+
+		internal override bool NameFree(string name)
+		{
+			return ((RefModel)Parent).TermNameFree(this, name);
 		}
 
 		public IRefModel RefModel
@@ -84,6 +90,11 @@ namespace RemoteServer.Configuration
 		internal ImageSet(TreeObject language, string name)
 			: base(language.Root, language, name)
 		{ }
+
+		internal override bool NameFree(string name)
+		{
+			return base.NameFree(name) && !((ILanguage)Parent).ImageSets.Any(s => s != this && s.Name == name);
+		}
 
 		public ILanguage Language
 		{

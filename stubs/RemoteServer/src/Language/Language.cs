@@ -30,6 +30,11 @@ namespace RemoteServer.Language
 			_lock = new EditorLock(this);
 		}
 
+		internal override bool NameFree(string name)
+		{
+			return base.NameFree(name) && (RefModel.FindLanguage(name) ?? this) == this;
+		}
+
 		internal override TreeObject RightsHolder
 		{
 			get { return this; }

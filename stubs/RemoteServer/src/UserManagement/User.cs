@@ -42,6 +42,11 @@ namespace RemoteServer.UserManagement
 			Server.Demand(Server.CurrentUser == this || Server.HasRole(UserGroupRoleType.EditUsers), "Benutzer bearbeiten");
 		}
 
+		internal override bool NameFree(string name)
+		{
+			return base.NameFree(name) && (Server.FindUser(name) ?? this) == this;
+		}
+
 		private void Changed()
 		{
 			NotifyObservers();

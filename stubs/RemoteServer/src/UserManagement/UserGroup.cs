@@ -29,6 +29,11 @@ namespace RemoteServer.UserManagement
 			Server.DemandRole(UserGroupRoleType.EditUserGroups, "Benutzergruppen bearbeiten");
 		}
 
+		internal override bool NameFree(string name)
+		{
+			return base.NameFree(name) && !Server.UserGroups.Any(g => g != this && g.Name == name);
+		}
+
 		public override IDictionary<string, object> GetAllValueObjects()
 		{
 			IDictionary<string, object> values = base.GetAllValueObjects();
