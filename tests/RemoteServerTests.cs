@@ -71,14 +71,15 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Logs on as the program does: a principal on the thread, then the provider's connection
-		/// (a settings file that does not exist gives the defaults).
+		/// Logs on as the program does: a principal on the thread, then a connection of the
+		/// provider reading the program's shipped remoting settings.
 		/// </summary>
 		private IRemotingConnection Connect(string user, string password)
 		{
 			H2Principal principal = new H2Principal(new H2Identity(user, password, "127.0.0.1"));
 			Thread.CurrentPrincipal = principal;
-			RemotingConnectionProvider provider = new RemotingConnectionProvider(Path.Combine(Path.GetTempPath(), "keine.ini"));
+			RemotingConnectionProvider provider = new RemotingConnectionProvider(Path.Combine(Path.GetDirectoryName(typeof(RemoteServerTests).Assembly.Location),
+				"..", "..", "H2Toolset", "Settings", "ClientRemotingConfig.ini"));
 			IRemotingConnection connection = provider.CreateConnection(_server.Port, RemotingChannel.TCP, ref principal);
 			connection.Connect();
 			_connections.Add(connection);
