@@ -130,9 +130,13 @@ namespace RemoteServer
 			get { return _parent; }
 		}
 
+		/// <summary>
+		/// The path of kinds and names from the reference model down; the client uses it as an
+		/// image key, so objects of different kinds with the same name must differ here.
+		/// </summary>
 		public string QualifiedName
 		{
-			get { return _parent == null ? _name : _parent.QualifiedName + "." + _name; }
+			get { return (_parent == null ? "" : _parent.QualifiedName + ".") + GetType().Name + ":" + _name; }
 		}
 
 		public override string ToString()
