@@ -148,6 +148,7 @@ namespace UserManagement.Content
             this.textBoxName.Name = "textBoxName";
             this.textBoxName.Size = new System.Drawing.Size(200, 20);
             this.textBoxName.TabIndex = 10;
+            this.textBoxName.TextChanged += new System.EventHandler(this.textBoxName_TextChanged);
             this.textBoxName.Leave += new System.EventHandler(this.textBoxName_Leave);
             // 
             // pictureBoxUser
