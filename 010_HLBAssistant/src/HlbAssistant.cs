@@ -110,7 +110,7 @@ namespace HLBAssistant
             TreeNode selectedTreeNode = db_explorer.TreeView.SelectedNode;
 
             // Check if the selected tag is a model by the type and if the language name is 'HLB'
-            IModel modelselector = selectedTreeNode.Tag as IModel;
+            IModel modelselector = selectedTreeNode == null ? null : selectedTreeNode.Tag as IModel;
             // Case-sensitive match on the language name "HLB". Any other node leaves the menu
             // untouched.
             if (modelselector == null || modelselector.Language.Name.Equals("HLB") == false)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Session.PlugIns;
 using RemoteObjects.ObjectTree.Language;
 using System.Windows.Forms;
-using HLBAssistant.BusinessLogic.ExtendetValueBundle;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 using HLBAssistant.BusinessLogic.StateMachine;
 using HlbLanguage.Service;

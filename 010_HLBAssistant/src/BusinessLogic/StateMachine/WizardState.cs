@@ -1,7 +1,6 @@
 using System;
 using HLBAssistant.GUI.Content;
 using HLBAssistant.BusinessLogic.StateMachine;
-using Session.Security.Authentication;
 using Session.PlugIns;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -40,7 +40,7 @@ namespace HLBAssistant.GUI.Content
         /// Konstruktor wird für den Designer benötigt
         /// </summary>
         private ContentMainBase()
-            : base(null)
+            : base((PlugInFriendlyForm)null)
         {
         }
 

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BaseUI.GUI;
-using HLBAssistant.BusinessLogic.Connection;
-using HLBAssistant.BusinessLogic.FileOperations;
-using HLBAssistant.Forms;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 using HLBAssistant.BusinessLogic.StateMachine;
 using Session.PlugIns;

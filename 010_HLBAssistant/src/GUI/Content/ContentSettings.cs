@@ -26,7 +26,7 @@ namespace HLBAssistant.GUI.Content
         private NiceGroupBox niceGroupBox1;
 
         public ContentSettings()
-            : base(null)
+            : base((PlugInFriendlySettingsForm)null)
         {
         }
 
@@ -125,7 +125,7 @@ namespace HLBAssistant.GUI.Content
             this.textBox_Connection_ConnectionString.Name = "textBox_Connection_ConnectionString";
             this.textBox_Connection_ConnectionString.Size = new System.Drawing.Size(334, 20);
             this.textBox_Connection_ConnectionString.TabIndex = 0;
-            this.textBox_Connection_ConnectionString.Text = "http://192.168.1.254:8080/axis2/services/PLM_connection_factory";
+            this.textBox_Connection_ConnectionString.Text = "http://127.0.0.1:8080/axis2/services/PLM_connection_factory";
             // 
             // niceGroupBox2
             // 

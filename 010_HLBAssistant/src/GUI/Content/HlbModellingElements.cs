@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Session.PlugIns;
-using RemoteObjects.Objects;
 using HLBAssistant.BusinessLogic.StateMachine;
 
 namespace HLBAssistant.GUI.Content

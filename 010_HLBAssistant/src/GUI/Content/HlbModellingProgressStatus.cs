@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Session.PlugIns;
 using HLBAssistant.BusinessLogic.StateMachine;
-using RemoteObjects.Objects;
 
 namespace HLBAssistant.GUI.Content
 {

@@ -1,8 +1,6 @@
 using HLBAssistant.BusinessLogic.StateMachine.States;
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Entities;    
 using HLBAssistant.Interfaces;
 using Session.PlugIns;
-using HLBAssistant.BusinessLogic.PlugIns;
 
 namespace HLBAssistant.BusinessLogic.StateMachine.States
 {

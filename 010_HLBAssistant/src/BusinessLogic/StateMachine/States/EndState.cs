@@ -1,9 +1,7 @@
 using System;
 using HLBAssistant.BusinessLogic.StateMachine.States;
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Entities;    
 using HLBAssistant.Interfaces;
 using Session.PlugIns;
-using HLBAssistant.BusinessLogic.PlugIns;
 
 namespace HLBAssistant.BusinessLogic.StateMachine.States
 {

@@ -3,14 +3,8 @@ using Session.PlugIns;
 using HLBAssistant.GUI.Content.States;
 using BaseUI.GUI;
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.ValueBundle;
 using RemoteObjects.ObjectTree;
 using System.Windows.Forms;
-using HLBAssistant.BusinessLogic.HlbSQL;
-using HLBAssistant.BusinessLogic.ExtendetValueBundle;
-using HLBAssistant.BusinessLogic.Helper;
-using HLBAssistant.BusinessLogic.ConnectionPlugIns;
-using HLBAssistant.BusinessLogic.Container.Connection;
 using RemoteObjects.ObjectTree.Language;
 
 namespace HLBAssistant.BusinessLogic.StateMachine.States

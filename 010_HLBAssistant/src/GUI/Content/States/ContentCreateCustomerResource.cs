@@ -2,13 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Entities;
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Persistence;
-using H2Toolset.ServiceLib.HLBService.Types;
 using HLBAssistant.Interfaces;
 using Session;
 using Session.PlugIns;
-using HLBAssistant.BusinessLogic.PlugIns;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 using BaseUI.GUI;
 

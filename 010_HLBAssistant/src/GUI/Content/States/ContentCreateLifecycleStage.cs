@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using HlbLanguage;
 using HlbLanguage.Service;
-using Session.Controls;
 using Session.PlugIns;
 using HLBAssistant.BusinessLogic.StateMachine;
 using HLBAssistant.BusinessLogic.StateMachine.States;

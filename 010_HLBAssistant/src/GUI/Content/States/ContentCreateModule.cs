@@ -4,12 +4,7 @@ using HLBAssistant.BusinessLogic.StateMachine.States;
 using Session.PlugIns;
 using BaseUI.GUI;
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.ValueBundle;
-using HLBAssistant.BusinessLogic.ExtendetValueBundle;
-using HLBAssistant.BusinessLogic.Helper;
 using RemoteObjects.ObjectTree;
-using HLBAssistant.BusinessLogic.ConnectionPlugIns;
-using HLBAssistant.BusinessLogic.Container.Connection;
 
 namespace HLBAssistant.GUI.Content.States
 {

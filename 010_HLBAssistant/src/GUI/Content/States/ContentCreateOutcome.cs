@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Session.PlugIns;
-using RemoteObjects.Objects;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 
 namespace HLBAssistant.GUI.Content.States

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using HLBAssistant.BusinessLogic.Connection;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 using HlbLanguage;
 using HlbLanguage.Service;
-using Session.Controls;
 using Session.PlugIns;
 using HLBAssistant.BusinessLogic.StateMachine;
 

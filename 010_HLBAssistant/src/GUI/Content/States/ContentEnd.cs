@@ -2,13 +2,9 @@ using System;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Entities;
-using H2Toolset.ServiceLib.HLBService.DataAccessLayer.Persistence;
-using H2Toolset.ServiceLib.HLBService.Types;
 using HLBAssistant.BusinessLogic.StateMachine;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 using Session.PlugIns;
-using HLBAssistant.BusinessLogic.PlugIns;
 using BaseUI.GUI;
 
 namespace HLBAssistant.GUI.Content.States
