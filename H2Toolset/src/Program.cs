@@ -15,6 +15,7 @@ namespace H2Toolset
 			Application.EnableVisualStyles();
 
 			MainForm main_wnd = Start(new object());
+			main_wnd.Shown += delegate { main_wnd.LogOn(); };
 			Application.Run(main_wnd);
 
 			main_wnd.Session.PlugIns.UnloadAllPlugIns();

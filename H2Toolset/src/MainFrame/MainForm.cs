@@ -2,6 +2,7 @@ namespace H2Toolset.MainFrame
 {
 	using System;
 	using System.Windows.Forms;
+	using global::Session.AppData;
 	using global::Session.PlugIns;
 	using global::Session.Settings;
 
@@ -14,6 +15,9 @@ namespace H2Toolset.MainFrame
 		private global::Session.Session _session;
 		private H2Toolset.DatabaseExplorer.DatabaseExplorer _database_explorer;
 		private PropertyGrid _property_grid;
+		private Workspace _workspace;
+		private MenuItem _menu_log_on;
+		private MenuItem _menu_log_off;
 
 		public MainForm(global::Session.Session session)
 		{
@@ -37,6 +41,12 @@ namespace H2Toolset.MainFrame
 			split.SplitterDistance = 300;
 
 			MenuItem menu_file = new MenuItem("&Datei");
+			_menu_log_on = new MenuItem("&Verbinden...", new EventHandler(MenuLogOn_Click));
+			_menu_log_off = new MenuItem("&Trennen", new EventHandler(MenuLogOff_Click));
+			_menu_log_off.Enabled = false;
+			menu_file.MenuItems.Add(_menu_log_on);
+			menu_file.MenuItems.Add(_menu_log_off);
+			menu_file.MenuItems.Add(new MenuItem("-"));
 			menu_file.MenuItems.Add(new MenuItem("&Einstellungen...", new EventHandler(MenuSettings_Click)));
 			menu_file.MenuItems.Add(new MenuItem("-"));
 			menu_file.MenuItems.Add(new MenuItem("&Beenden", new EventHandler(MenuQuit_Click)));
@@ -56,6 +66,62 @@ namespace H2Toolset.MainFrame
 		public PropertyGrid PropertyGrid
 		{
 			get { return _property_grid; }
+		}
+
+		/// <summary>
+		/// The connected workspace, null while not logged on.
+		/// </summary>
+		public Workspace Workspace
+		{
+			get { return _workspace; }
+			set {
+				_workspace = value;
+				_database_explorer.Workspace = value;
+				_menu_log_on.Enabled = (value == null);
+				_menu_log_off.Enabled = (value != null);
+				Text = (value == null) ? "H2Toolset" : "H2Toolset - " + value.CurrentServer.Name + " - " + value.Title;
+			}
+		}
+
+		/// <summary>
+		/// Opens the log-on dialog and shows the connected workspace.
+		/// </summary>
+		public void LogOn()
+		{
+			LogOnForm log_on = new LogOnForm(_session);
+			if (log_on.ShowDialog(this) == DialogResult.OK) {
+				Workspace = log_on.Workspace;
+			}
+		}
+
+		/// <summary>
+		/// Disconnects from the server, releasing the locks held.
+		/// </summary>
+		public void LogOff()
+		{
+			Workspace workspace = _workspace;
+			if (workspace == null) {
+				return;
+			}
+			Workspace = null;
+			workspace.DisconnectFromServer();
+			_session.AppData.CloseWorkspace(workspace);
+		}
+
+		private void MenuLogOn_Click(object sender, EventArgs e)
+		{
+			LogOn();
+		}
+
+		private void MenuLogOff_Click(object sender, EventArgs e)
+		{
+			LogOff();
+		}
+
+		protected override void OnClosed(EventArgs e)
+		{
+			LogOff();
+			base.OnClosed(e);
 		}
 
 		private void MenuSettings_Click(object sender, EventArgs e)

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using H2Toolset;
+using H2Toolset.MainFrame;
+using H2Toolset.PlugIns;
+using PlugIns;
+using RemoteClient;
+using RemoteObjects.Connection;
+using RemoteObjects.ObjectTree;
+using RemoteObjects.ObjectTree.Configuration;
+using RemoteObjects.ObjectTree.Language;
+using RemoteObjects.ObjectTree.Model;
+using Security;
+using Session.PlugIns;
+using Session.Settings;
+using Xunit;
+using Explorer = H2Toolset.DatabaseExplorer.DatabaseExplorer;
+
+namespace Tests
+{
+	/// <summary>
+	/// A plug-in that keeps what the explorer hands to its context-menu callback.
+	/// </summary>
+	public class ExplorerTestPlugIn : GenericPlugIn
+	{
+		internal Explorer Explorer;
+		internal TreeNode Selected;
+
+		public override string Name { get { return "Explorertest"; } }
+
+		protected override void OnDatabaseExplorerContextMenuPopup(Explorer db_explorer, PlugInFriendlyContextMenu context_menu)
+		{
+			Explorer = db_explorer;
+			Selected = db_explorer.TreeView.SelectedNode;
+			context_menu.MenuItems.Add("Testbefehl");
+		}
+	}
+
+	/// <summary>
+	/// The main program's log-on dialog and database explorer against the remote server stand-in.
+	/// </summary>
+	public class ExplorerTests : IClassFixture<RemoteServerProcess>, IDisposable
+	{
+		private readonly RemoteServerProcess _server;
+		private readonly MainForm _main;
+		private readonly ServerEntry _entry;
+		private readonly int _shipped_port;
+
+		public ExplorerTests(RemoteServerProcess server)
+		{
+			_server = server;
+			_main = Program.Start(new object());
+			_entry = _main.Session.ServerEntryList.Values.Single();
+			_shipped_port = _entry.Port;
+			_entry.Port = _server.Port;
+			_main.Show();
+		}
+
+		public void Dispose()
+		{
+			_main.Close();
+			// the log-on remembers the server entry in the shipped Serverlist.ini
+			_entry.Port = _shipped_port;
+			_entry.Flush();
+		}
+
+		private Explorer Explorer
+		{
+			get { return _main.DatabaseExplorer; }
+		}
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+
+		private TreeNode Node(object tag)
+		{
+			TreeNode node = Explorer.FindNode(Explorer.TreeView.Nodes, tag);
+			Assert.NotNull(node);
+			return node;
+		}
+
+		/// <summary>
+		/// Selects the node, pops the explorer's context menu up and returns its item texts.
+		/// </summary>
+		private Menu.MenuItemCollection PopUp(TreeNode node)
+		{
+			Explorer.TreeView.SelectedNode = node;
+			ContextMenu menu = Explorer.TreeView.ContextMenu;
+			typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+			return menu.MenuItems;
+		}
+
+		private void Click(TreeNode node, string command)
+		{
+			PopUp(node).Cast<MenuItem>().Single(i => i.Text == command).PerformClick();
+		}
+
+		private void LogOn()
+		{
+			_main.Workspace = LogOnForm.LogOn(_main.Session, _entry, "admin", "geheim");
+		}
+
+		[Fact]
+		public void DialogRefusesAWrongPasswordAndThenLogsOnToTheServersDatabases()
+		{
+			LogOnForm form = new LogOnForm(_main.Session);
+			form.Show();
+			Assert.Equal("admin", Find<TextBox>(form, "textBoxUser").Text);
+
+			Find<TextBox>(form, "textBoxPassword").Text = "falsch";
+			Find<Button>(form, "buttonOK").PerformClick();
+			Assert.Null(form.Workspace);
+			Assert.True(form.Visible);
+			Assert.Contains("Passwort falsch", Find<Label>(form, "labelError").Text);
+
+			Find<TextBox>(form, "textBoxPassword").Text = "geheim";
+			Find<Button>(form, "buttonOK").PerformClick();
+			Assert.NotNull(form.Workspace);
+			Assert.False(form.Visible);
+
+			_main.Workspace = form.Workspace;
+			TreeNodeCollection dbs = Explorer.TreeView.Nodes;
+			Assert.Equal(new[] { "Modelle", "Archiv" }, dbs.Cast<TreeNode>().Select(n => n.Text));
+			Assert.Same(form.Workspace.CurrentModelDB, dbs[0].Tag);
+			Assert.Contains("admin", dbs[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Benutzer").Nodes.Cast<TreeNode>().Select(n => n.Text));
+			Assert.Equal(0, dbs[1].Nodes.Count);
+
+			_main.LogOff();
+			Assert.Equal(0, Explorer.TreeView.Nodes.Count);
+		}
+
+		[Fact]
+		public void TreeFollowsChangesOfAnotherSessionAfterThePoll()
+		{
+			LogOn();
+			H2Principal principal = new H2Principal(new H2Identity("admin", "geheim", "127.0.0.1"));
+			Thread.CurrentPrincipal = principal;
+			IRemotingConnection other = _main.Session.ConnectionProvider.CreateConnection(_server.Port, RemotingChannel.TCP, ref principal);
+			other.Connect();
+			IObjectTreeRoot root = other.ClientUserSession.GetObjectTreeRoot(other.ClientUserSession.GetDBs()[0], false);
+			root.NewRefModel("Von nebenan");
+			other.ClientUserSession.ShutDown();
+			other.Disconnect();
+
+			Thread.CurrentPrincipal = _main.Workspace.Connection.Principal;
+			Assert.DoesNotContain("Von nebenan", Explorer.TreeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+			_main.Workspace.ClientUserSession.GetRemoteChangesSynchronously(null, EventArgs.Empty);
+			Assert.Contains("Von nebenan", Explorer.TreeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+		}
+	}
+}
