@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommunityPlugin;
+using CommunityPlugin.Fenster;
+using Session.PlugIns;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A community database on the MariaDB that 005_CommunityPlugin/setup-mariadb.sh starts
+    /// (127.0.0.1:3306, user community), created through "Neue Community" and dropped at the end.
+    /// </summary>
+    public class CommunityDb : IDisposable
+    {
+        public const string Server = "127.0.0.1", Port = "3306", User = "community", Password = "community";
+        public readonly string Name = "community_test_" + Process.GetCurrentProcess().Id;
+
+        public CommunityDb()
+        {
+            Exec("", "DROP DATABASE IF EXISTS " + Name);
+            bool done = false;
+            Ui.Drive(f =>
+            {
+                if (!(f is DB_new_Server) || done) return;
+                done = true;
+                Ui.Type(f, "hosttextBox", Server);
+                Ui.Type(f, "usertextBox", User);
+                Ui.Type(f, "passtextBox", Password);
+                Ui.Type(f, "datenbanktextBox", Name);
+                Ui.Click(f, "anlegenbutton");
+            }, () => new DB_new_Server().ShowDialog());
+        }
+
+        static string ConnectionString(string db)
+        {
+            return "DRIVER={MySQL ODBC 3.51 Driver};SERVER=" + Server + ";PORT=" + Port + ";DATABASE=" + db + ";USER=" + User + ";PASSWORD=" + Password + ";OPTION=3;";
+        }
+
+        static int Exec(string db, string sql, params object[] values)
+        {
+            using (OdbcConnection c = new OdbcConnection(ConnectionString(db)))
+            {
+                c.Open();
+                OdbcCommand command = new OdbcCommand(sql, c);
+                foreach (object v in values) command.Parameters.AddWithValue("?", v);
+                command.ExecuteNonQuery();
+                command = new OdbcCommand("SELECT LAST_INSERT_ID()", c);
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        /// <summary>Runs a statement with ? parameters, returns the new row's ID.</summary>
+        public int Exec(string sql, params object[] values)
+        {
+            return Exec(Name, sql, values);
+        }
+
+        public DataTable Query(string sql, params object[] values)
+        {
+            DataTable table = new DataTable();
+            using (OdbcConnection c = new OdbcConnection(ConnectionString(Name)))
+            {
+                OdbcCommand command = new OdbcCommand(sql, c);
+                foreach (object v in values) command.Parameters.AddWithValue("?", v);
+                new OdbcDataAdapter(command).Fill(table);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// Logs on through the dialog that the first GlobalData.Instance() opens: the server fields,
+        /// "Neu registrieren" for nick, then each password in turn. Returns the message box captions.
+        /// </summary>
+        public List<string> LogOn(string nick, string password, params string[] tries)
+        {
+            typeof(GlobalData).GetField("_instanz", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            int step = 0;
+            List<string> boxes = Ui.Drive(f =>
+            {
+                if (f is DB_Server && step == 0)
+                {
+                    step = 1;
+                    Ui.Type(f, "hosttextBox", Server);
+                    Ui.Type(f, "porttextBox", Port);
+                    Ui.Type(f, "datenbanktextBox", Name);
+                    Ui.Type(f, "userTextBox", User);
+                    Ui.Type(f, "passtextBox", Password);
+                    Ui.Click(f, "anmeldebutton");
+                }
+                else if (f is Userneu && step == 1)
+                {
+                    step = 2;
+                    Ui.Type(f, "nicktextBox", nick);
+                    Ui.Type(f, "vornametextBox", "Anna");
+                    Ui.Type(f, "nachnametextBox", "Müller");
+                    Ui.Type(f, "passtextBox", password);
+                    Ui.Type(f, "pass2textBox", password);
+                    Ui.Click(f, "registrierenbutton");
+                }
+                else if (f is DB_Server && step >= 2 && step - 2 <= tries.Length && Application.OpenForms.Count == 1)
+                {
+                    Ui.Type(f, "commusertextBox", nick);
+                    Ui.Type(f, "commpasstextBox", step - 2 < tries.Length ? tries[step - 2] : password);
+                    step++;
+                    Ui.Click(f, "sendButton");
+                }
+            }, () => GlobalData.Instance());
+            LoggedOn = GlobalData.Instance().get_User() != 0;
+            return boxes;
+        }
+
+        public bool LoggedOn;
+
+        public int UserID(string nick)
+        {
+            return Convert.ToInt32(Query("SELECT ID FROM user WHERE nick = ?", nick).Rows[0][0]);
+        }
+
+        public void Dispose()
+        {
+            Exec("", "DROP DATABASE IF EXISTS " + Name);
+        }
+    }
+
+    /// <summary>Drives the plug-in's forms through their controls, by the controls' names.</summary>
+    static class Ui
+    {
+        /// <summary>
+        /// Runs action (which shows modal dialogs) while a timer hands every open form to handler,
+        /// posted so that a dialog the handler opens runs its own loop, and closes message boxes.
+        /// Returns the captions of the message boxes; after 30 s every form is closed.
+        /// </summary>
+        public static List<string> Drive(Action<Form> handler, Action action)
+        {
+            List<string> boxes = new List<string>();
+            HashSet<Form> closed = new HashSet<Form>();
+            Stopwatch watch = Stopwatch.StartNew();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (watch.Elapsed.TotalSeconds > 30) f.Close();
+                    else if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        if (closed.Add(f)) { boxes.Add(f.Text); f.Close(); }
+                    }
+                    else f.BeginInvoke(new Action(() => handler(f)));
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.True(watch.Elapsed.TotalSeconds <= 30, "dialog not finished: " + string.Join(", ", boxes));
+            return boxes;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Type(Control parent, string name, string text)
+        {
+            Find<TextBox>(parent, name).Text = text;
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+        }
+    }
+
+    public class CommunityTests : IClassFixture<CommunityDb>
+    {
+        readonly CommunityDb db;
+
+        public CommunityTests(CommunityDb db)
+        {
+            this.db = db;
+        }
+
+        int LoggedOnUser()
+        {
+            if (!db.LoggedOn) db.LogOn("bert", "bert1");
+            return GlobalData.Instance().get_User();
+        }
+
+        int Thread(int user)
+        {
+            int thread = db.Exec("INSERT INTO thread (moderator, headline, modell, editor) VALUES (?, 'Prozess prüfen', 'Vertrieb', 'sprache')", user);
+            int modell = db.Exec("INSERT INTO modell (name) VALUES ('Startmodell')");
+            int frage = db.Exec("INSERT INTO frage (text, erlaeuterung, modellID) VALUES ('Fehlt ein Schritt?', '', ?)", modell);
+            db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (0, ?, ?, 'frage', ?, NOW())", user, thread, frage);
+            return thread;
+        }
+
+        [Fact]
+        public void RegisteredUserLogsOnAndAWrongPasswordIsRefused()
+        {
+            List<string> boxes = db.LogOn("anna", "geheim", "falsch");
+
+            // registered (Hinweis), the wrong password refused (Fehler), then logged on
+            Assert.Equal(new[] { "Hinweis", "Fehler" }, boxes);
+            Assert.Equal(db.UserID("anna"), GlobalData.Instance().get_User());
+            Assert.NotEqual("geheim", db.Query("SELECT passwort FROM user WHERE nick = 'anna'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void VoteWithTwoAnswersIsStoredUnderThePost()
+        {
+            int user = LoggedOnUser();
+            int thread = Thread(user);
+            int post = Convert.ToInt32(db.Query("SELECT ID FROM beitrag WHERE threadID = ?", thread).Rows[0][0]);
+
+            Abstimmungstart form = new Abstimmungstart(thread, post);
+            form.Show();
+            Ui.Type(form, "FragetextBox", "Welche Variante?");
+            Ui.Type(form, "antworttextBox", "A");
+            Ui.Click(form, "AntworthinzuButton");
+            // one answer is not enough for a question
+            Assert.Equal(new[] { "Fehler" }, Ui.Drive(f => { }, () => Ui.Click(form, "FragehinzuButton")));
+            Assert.Empty(Ui.Find<ListBox>(form, "FragenlistBox").Items);
+            Ui.Type(form, "antworttextBox", "B");
+            Ui.Click(form, "AntworthinzuButton");
+            Ui.Click(form, "FragehinzuButton");
+            Ui.Click(form, "startbutton");
+            Assert.False(form.Visible);
+
+            DataRow vote = db.Query("SELECT ID, ersteller FROM abstimmung").Rows.Cast<DataRow>().Last();
+            Assert.Equal(user, Convert.ToInt32(vote["ersteller"]));
+            DataRow question = db.Query("SELECT ID, text FROM abstimmungfrage WHERE abstimmungID = ?", vote["ID"]).Rows.Cast<DataRow>().Single();
+            Assert.Equal("Welche Variante?", question["text"]);
+            Assert.Equal(new[] { "A", "B" }, db.Query("SELECT text FROM abstimmungantwort WHERE frageID = ? ORDER BY ID", question["ID"]).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            // the vote's post hangs under the given post, the question's post under the vote's
+            DataRow votePost = db.Query("SELECT ID, beitragID FROM beitrag WHERE typ = 'abstimmung' AND verweisID = ?", vote["ID"]).Rows[0];
+            Assert.Equal(post, Convert.ToInt32(votePost["beitragID"]));
+            Assert.Equal(votePost["ID"], db.Query("SELECT beitragID FROM beitrag WHERE typ = 'abstimmungfrage' AND verweisID = ?", question["ID"]).Rows[0][0]);
+        }
+
+        [Fact]
+        public void DelphiInterimRoundStoresTheNextRound()
+        {
+            int user = LoggedOnUser();
+            int thread = Thread(user);
+            int delphi = db.Exec("INSERT INTO delphi (ersteller) VALUES (?)", user);
+            int delphiPost = db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (0, ?, ?, 'delphi', ?, NOW())", user, thread, delphi);
+            int scale = db.Exec("INSERT INTO delphiskala (von, bis, vontext, bistext) VALUES (1, 5, 'schlecht', 'gut')");
+            int question = db.Exec("INSERT INTO delphifrage (delphiID, runde, status, typ, text, verweis) VALUES (?, 1, 1, 'skala', 'Wie vollständig ist das Modell?', ?)", delphi, scale);
+            db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (?, ?, ?, 'delphifrage', ?, NOW())", delphiPost, user, thread, question);
+            db.Exec("INSERT INTO delphiuserantwort (frageID, userID, wahl, argument) VALUES (?, 1, '2', 'zu grob'), (?, 2, '4', NULL)", question, question);
+
+            Delphizwischenrunde form = new Delphizwischenrunde(delphi);
+            form.Show();
+            ListView questions = Ui.Find<ListView>(form, "FragenlistView");
+            questions.Items.Cast<ListViewItem>().Single().Focused = true;
+            typeof(ListView).GetMethod("OnItemActivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(questions, new object[] { EventArgs.Empty });
+            Assert.Contains("Arithmetisches Mittel: 3", Ui.Find<RichTextBox>(form, "ergebnisrichTextBox").Text);
+
+            // the same question again in round 2, then "Speichern"
+            Ui.Click(form, "fragespeichernbutton");
+            Assert.True(Ui.Find<Button>(form, "fertigbutton").Enabled);
+            Ui.Click(form, "fertigbutton");
+            Assert.False(form.Visible);
+
+            DataRow next = db.Query("SELECT ID, runde, typ, text, verweis FROM delphifrage WHERE delphiID = ? AND ueberfrage = ?", delphi, question).Rows.Cast<DataRow>().Single();
+            Assert.Equal(2, Convert.ToInt32(next["runde"]));
+            Assert.Equal("skala", next["typ"]);
+            Assert.Equal("Wie vollständig ist das Modell?", next["text"]);
+            Assert.Equal("schlecht", db.Query("SELECT vontext FROM delphiskala WHERE ID = ?", next["verweis"]).Rows[0][0]);
+            Assert.Equal(delphiPost, Convert.ToInt32(db.Query("SELECT beitragID FROM beitrag WHERE typ = 'delphifrage' AND verweisID = ?", next["ID"]).Rows[0][0]));
+            Assert.Empty(db.Query("SELECT ID FROM delphi WHERE ersteller = 'tmp'").Rows);
+        }
+
+        [Fact]
+        public void ZurDiskussionOpensTheCommunityWindowWithThreadsAndPosts()
+        {
+            int user = LoggedOnUser();
+            int thread = Thread(user);
+            int delphi = db.Exec("INSERT INTO delphi (ersteller) VALUES (?)", user);
+            int post = Convert.ToInt32(db.Query("SELECT ID FROM beitrag WHERE threadID = ?", thread).Rows[0][0]);
+            db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (?, ?, ?, 'delphi', ?, NOW())", post, user, thread, delphi);
+
+            CommunityPlugin.CommunityPlugin plugIn = new CommunityPlugin.CommunityPlugin();
+            H2Toolset.DatabaseExplorer.DatabaseExplorer explorer = new H2Toolset.DatabaseExplorer.DatabaseExplorer(null);
+            PlugInFriendlyContextMenu menu = new PlugInFriendlyContextMenu();
+            typeof(CommunityPlugin.CommunityPlugin).GetMethod("OnDatabaseExplorerContextMenuPopup", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(plugIn, new object[] { explorer, menu });
+            menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Zur Diskussion").PerformClick();
+
+            Communityfenster window = Application.OpenForms.OfType<Communityfenster>().Single();
+            TreeNode threadNode = Ui.Find<TreeView>(window, "threadtreeView").Nodes.Cast<TreeNode>().Last();
+            Assert.Equal("Prozess prüfen [Vertrieb]", threadNode.Text);
+            TreeNode question = threadNode.Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("Frage: Fehlt ein Schritt?", question.Text);
+            Ui.Find<TreeView>(window, "threadtreeView").SelectedNode = question.Nodes.Cast<TreeNode>().Single(n => n.Text == "Delphi");
+            Assert.True(Ui.Find<Button>(window, "delphibutton").Enabled);
+            Assert.False(Ui.Find<Button>(window, "argumentebutton").Enabled);
+            window.Close();
+        }
+    }
+}
