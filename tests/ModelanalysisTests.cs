@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+using Modelanalysis.Clusteranalysis.DataStructures;
+using Modelanalysis.Clusteranalysis.HierarchischesClustering;
+using Modelanalysis.Clusteranalysis.PartitionierendesClustering;
+using Modelanalysis.Clusteranalysis.Utils;
+using RemoteObjects.ObjectTree.Model;
+using Xunit;
+
+using ClusterSettings = Modelanalysis.Clusteranalysis.Settings.Settings;
+
+namespace Tests
+{
+	/// <summary>
+	/// The cluster-analysis algorithms of 012 on small hand-made matrices and trees.
+	/// </summary>
+	public class ModelanalysisTests
+	{
+		// Five objects on a line at 0, 1, 3, 6.5 and 11; the distance is their difference.
+		private static readonly double[] Points = { 0, 1, 3, 6.5, 11 };
+
+		/// <summary>
+		/// Settings without a model: the algorithms read only the chosen strings.
+		/// </summary>
+		private static ClusterSettings NewSettings(string rate, string method)
+		{
+			ClusterSettings settings = (ClusterSettings)FormatterServices.GetUninitializedObject(typeof(ClusterSettings));
+			settings.HierarchyList = new List<string[]>();
+			settings.ClusterRateUsed = rate;
+			settings.ClusterMethod = method;
+			return settings;
+		}
+
+		private static ClusteringData LineData(bool similarity)
+		{
+			int n = Points.Length;
+			double[,] matrix = new double[n, n];
+			for (int i = 0; i < n; i++)
+			{
+				for (int j = 0; j < n; j++)
+				{
+					double distance = Math.Abs(Points[i] - Points[j]);
+					matrix[i, j] = i == j ? -1 : (similarity ? 1 - distance / 11 : distance);
+				}
+			}
+			ClusteringData data = new ClusteringData();
+			data.ClusterObjects = new IObjectOccurrence[n];
+			data.NumberOfClusters = n;
+			data.DistanceSimilarityMatrix = matrix;
+			data.SavedDistanceSimilarityMatrix = (double[,])matrix.Clone();
+			data.ResultSetMatrix = new double[n - 1, 6];
+			return data;
+		}
+
+		[Theory]
+		[InlineData("Single - Linkage", "Distanz", new double[] { 0, 1, 0, 2, 0, 3, 0, 4 }, new double[] { 1, 2, 3.5, 4.5 })]
+		[InlineData("Complete - Linkage", "Distanz", new double[] { 0, 1, 0, 2, 3, 4, 0, 3 }, new double[] { 1, 3, 4.5, 11 })]
+		[InlineData("Single - Linkage", "Ähnlichkeit", new double[] { 0, 1, 0, 2, 0, 3, 0, 4 }, new double[] { 0.91, 0.82, 0.68, 0.59 })]
+		[InlineData("Complete - Linkage", "Ähnlichkeit", new double[] { 0, 1, 0, 2, 3, 4, 0, 3 }, new double[] { 0.91, 0.73, 0.59, 0 })]
+		public void HierarchicalLinkageGivesItsMergeOrder(string method, string rate, double[] pairs, double[] values)
+		{
+			ClusteringData data = LineData(rate == "Ähnlichkeit");
+			new HierarchicalClustering(NewSettings(rate, method), data).startAlgorithm(new ProgressBar());
+
+			for (int step = 0; step < values.Length; step++)
+			{
+				Assert.Equal(pairs[2 * step], data.ResultSetMatrix[step, 1]);
+				Assert.Equal(pairs[2 * step + 1], data.ResultSetMatrix[step, 2]);
+				Assert.Equal(values[step], data.ResultSetMatrix[step, 3], 2);
+			}
+			// Heterogeneity of {0,1,2}: the sum of its pair distances 1 + 3 + 2.
+			if (rate == "Distanz")
+			{
+				Assert.Equal(6, data.ResultSetMatrix[1, 4], 2);
+			}
+			Assert.Equal(1, data.NumberOfClusters);
+		}
+
+		[Fact]
+		public void KMeansLowersHeterogeneity()
+		{
+			ClusteringData data = LineData(false);
+			ClusterSettings settings = NewSettings("Distanz", "K-Means Algorithmus");
+			settings.DesiredNumberOfClusters = 2;
+			settings.PartitionalClusterGeneration = "Deterministisch";
+
+			// The deterministic start deals the objects out in turn: {0,2,4} and {1,3}; the
+			// heterogeneity of a cluster is its pair-distance sum over its size.
+			double start = (3 + 11 + 8) / 3.0 + 5.5 / 2;
+
+			new KMeansClustering(settings, data).startAlgorithm(new ProgressBar());
+
+			Assert.Equal(new List<int> { 3, 4 }, Sorted(data.Clusters[0].Members));
+			Assert.Equal(new List<int> { 0, 1, 2 }, Sorted(data.Clusters[1].Members));
+			double end = data.Clusters[0].Heterogenity + data.Clusters[1].Heterogenity;
+			Assert.Equal(4.5 / 2 + 6 / 3.0, end, 6);
+			Assert.True(end < start);
+			Assert.Equal(0, data.KMeansRunOverview[data.KMeansRunOverview.Count]);
+		}
+
+		private static List<int> Sorted(List<int> members)
+		{
+			List<int> list = new List<int>(members);
+			list.Sort();
+			return list;
+		}
+
+		/// <summary>
+		/// A tree root - A - last, built anew for every call as each object gets its own tree.
+		/// </summary>
+		private static XRepTree<string> Tree(string name, string last)
+		{
+			XRepTree<string> tree = new XRepTree<string>(name);
+			TreeNode<string> root = new TreeNode<string>("Prozess");
+			tree.Root = root;
+			tree.Add(root);
+			TreeNode<string> a = new TreeNode<string>("A", root);
+			root.Childs.Add(a);
+			tree.Add(a);
+			TreeNode<string> b = new TreeNode<string>(last, a);
+			a.Childs.Add(b);
+			tree.Add(b);
+			return tree;
+		}
+
+		[Fact]
+		public void XRepPathDistanceOfIdenticalTreesIsZero()
+		{
+			ClusteringData data = new ClusteringData();
+			data.ClusterObjects = new IObjectOccurrence[3];
+			data.XRepClusters = new XRepCluster[] {
+				new XRepCluster(Tree("x", "B")), new XRepCluster(Tree("y", "B")), new XRepCluster(Tree("z", "C")) };
+			ClusterSettings settings = NewSettings("Distanz", "XRep Algorithmus");
+			settings.ClusterDistaceRate = "Pfadbasierte Distanz";
+
+			new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(new ProgressBar());
+
+			Assert.Equal(0, data.DistanceSimilarityMatrix[0, 1], 6);
+			// Two of three paths shared: 1 - 2/3.
+			Assert.Equal(1 / 3.0, data.DistanceSimilarityMatrix[0, 2], 6);
+		}
+	}
+}
