@@ -39,6 +39,7 @@ EOF
 
 if ! mysqladmin --protocol=socket ping >/dev/null 2>&1; then
     mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
+    rm -f /run/mysqld/mysqld.pid /run/mysqld/mysqld.sock   # left by a killed server
     service mariadb start >/dev/null 2>&1 || (mysqld_safe >/dev/null 2>&1 &)
     for i in $(seq 1 60); do
         mysqladmin --protocol=socket ping >/dev/null 2>&1 && break
