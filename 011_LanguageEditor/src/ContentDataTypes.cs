@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Language;
 
-using LanguageEditor.Undo;
-using LanguageEditor.DragDrop;
 using LanguageEditor.PropertyWrappers;
 using LanguageEditor.Templates;
 using LanguageEditor.Base;
@@ -15,7 +13,7 @@ namespace LanguageEditor
     /// <summary>
     /// Designer-only constructor with no owner; it builds no child panels.
     /// </summary>
-    private ContentDataTypes() : base(null) { InitializeComponent(); }
+    private ContentDataTypes() : base((LanguageEditorForm)null) { InitializeComponent(); }
 
     internal ContentDataTypes(LanguageEditorForm owner) : base(owner)
     {

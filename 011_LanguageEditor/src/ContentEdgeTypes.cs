@@ -7,7 +7,7 @@ namespace LanguageEditor
 	{
 		#region private ctor
 		private ContentEdgeTypes()
-			: base(null)
+			: base((LanguageEditorForm)null)
 		{
 			InitializeComponent();
 		}

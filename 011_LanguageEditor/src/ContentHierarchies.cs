@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using RemoteObjects.ObjectTree.Language.Contexts;
 
 namespace LanguageEditor
 {
@@ -7,7 +6,7 @@ namespace LanguageEditor
 	{
 		#region private ctor
 		private ContentHierarchies()
-			: base(null)
+			: base((LanguageEditorForm)null)
 		{
 			InitializeComponent();
 		}

@@ -60,6 +60,7 @@ namespace BaseUI.GUI
 				TraversePreOrder( node.Nodes, functor );
 			}
 		}
+		static public void TraversePreOrder( TreeNodeCollection nodes, TraverseFunction callback ) { TraversePreOrder( nodes, new TraverseFunctor( callback ) ); }
 
 		/// <summary>
 		/// Visits all children before their node, so a callback may remove the node's children

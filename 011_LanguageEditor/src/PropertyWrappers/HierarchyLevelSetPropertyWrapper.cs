@@ -27,7 +27,7 @@ namespace LanguageEditor.PropertyWrappers {
 
         #region General Tab
         [Category("Allgemeine Einstellungen")]
-        public String Name {
+        public string Name {
             get {
                 return Obj.Name;
             }
@@ -50,7 +50,7 @@ namespace LanguageEditor.PropertyWrappers {
         }
 
         [Category("Allgemeine Einstellungen")]
-        public String Description {
+        public string Description {
             get {
                 return Obj.Description;
             }
@@ -64,7 +64,7 @@ namespace LanguageEditor.PropertyWrappers {
         #region Additional Information Tab
         [Category("Zusatzinformationen")]
         [ReadOnly(true)]
-        public String RefModel {
+        public string RefModel {
             get {
                 // Reads through RefModel, so this getter assumes the set has a referenced model.
                 return Obj.RefModel.Name;
@@ -73,7 +73,7 @@ namespace LanguageEditor.PropertyWrappers {
 
         [Category("Zusatzinformationen")]
         [ReadOnly(true)]
-        public String Language {
+        public string Language {
             get {
                 // Reads through Language, so this getter assumes the set has a language.
                 return Obj.Language.Name;

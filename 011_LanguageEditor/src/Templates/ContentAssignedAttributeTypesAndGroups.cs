@@ -6,7 +6,9 @@ using System.Windows.Forms;
 
 using BaseUI.GUI;
 using BaseUI.Menu;
+using Utils = BaseUI.GUI.Utils;
 using Generation;
+using TreeNodeGeneration = Generation.TreeNodeGeneration;
 using LanguageEditor.Base;
 using LanguageEditor.Properties;
 using RemoteObjects.Exceptions;
@@ -34,7 +36,7 @@ namespace LanguageEditor.Templates
         private Color _tree_view_back_color;
 
         private ContentAssignedAttributeTypesAndGroups()
-            : base(null)
+            : base((LanguageEditorForm)null)
         {
             InitializeComponent();
         }

@@ -9,11 +9,13 @@ using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.Exceptions;
 
 using Generation;
+using ListViewItemGeneration = Generation.ListViewItemGeneration;
 
 using LanguageEditor.Base;
 
 using BaseUI.GUI;
 using BaseUI.Menu;
+using Utils = BaseUI.GUI.Utils;
 using BaseGeneric.Utils;
 
 namespace LanguageEditor.Templates {
@@ -36,7 +38,7 @@ namespace LanguageEditor.Templates {
         /// <summary>
         /// default construction
         /// </summary>
-        ContentAssignedEdgeTypes() : base(null) {
+        ContentAssignedEdgeTypes() : base((LanguageEditorForm)null) {
             InitializeComponent();
         }
 

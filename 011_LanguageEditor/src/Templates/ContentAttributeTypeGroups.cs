@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using BaseUI.Menu;
 using BaseUI.GUI;
+using Utils = BaseUI.GUI.Utils;
 
 using RemoteObjects;
 using RemoteObjects.ObjectTree;
@@ -193,11 +194,11 @@ namespace LanguageEditor.Templates
 			{
 				// The node is searched for by its tag across the whole tree; an attribute type
 				// that sits in several groups matches only the node that is found first.
-				UpdateTreeNodeATG(treeViewATGs.Nodes.FindTreeNodeByTag(atg, true));
+				UpdateTreeNodeATG(Utils.FindTreeNodeByTag(treeViewATGs.Nodes, atg, true));
 			}
 			else if(at != null)
 			{
-				UpdateTreeNodeAT(treeViewATGs.Nodes.FindTreeNodeByTag(at, true));
+				UpdateTreeNodeAT(Utils.FindTreeNodeByTag(treeViewATGs.Nodes, at, true));
 			}
 		}
 
@@ -270,7 +271,7 @@ namespace LanguageEditor.Templates
 			PreConformation(treeViewATGs);
 			
 			// Update the unique tree nodes
-			parent_node.Nodes.ConformTreeNodeCollection(treeViewATGs.Nodes, true, true);
+			Utils.ConformTreeNodeCollection(parent_node.Nodes, treeViewATGs.Nodes, true, true);
 
 			PostConformation(treeViewATGs);
 			this.UpdateUI();
@@ -291,7 +292,7 @@ namespace LanguageEditor.Templates
 			PreConformation(treeViewATGs);
 			
 			// Conform the unique tree node
-			new_node.ConformTreeNode(node, true, true);
+			Utils.ConformTreeNode(new_node, node, true, true);
 
 			PostConformation(treeViewATGs);
 			this.UpdateUI();
@@ -312,7 +313,7 @@ namespace LanguageEditor.Templates
 			PreConformation(treeViewATGs);
 			
 			// Conform the unique tree node
-			new_node.ConformTreeNode(node, true, true);
+			Utils.ConformTreeNode(new_node, node, true, true);
 
 			PostConformation(treeViewATGs);
 			this.UpdateUI();

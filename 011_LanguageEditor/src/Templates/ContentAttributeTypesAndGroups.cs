@@ -9,7 +9,9 @@ namespace LanguageEditor.Templates
 
   using BaseUI.GUI;
   using BaseUI.Menu;
+  using Utils = BaseUI.GUI.Utils;
   using Generation;
+  using TreeNodeGeneration = Generation.TreeNodeGeneration;
   using LanguageEditor.PropertyWrappers;
   using RemoteObjects;
   using RemoteObjects.Exceptions;
@@ -258,7 +260,7 @@ namespace LanguageEditor.Templates
     /// Parameterless constructor with no owner, used only to run InitializeComponent.
     /// </summary>
     private ContentAttributeTypesAndGroups()
-      : base(null)
+      : base((LanguageEditorForm)null)
     {
       InitializeComponent();
     }

@@ -11,6 +11,7 @@ using Session.PlugIns;
 
 using BaseUI.GUI;
 using BaseUI.Menu;
+using Utils = BaseUI.GUI.Utils;
 
 using RemoteObjects;
 using RemoteObjects.Exceptions;
@@ -312,7 +313,7 @@ namespace LanguageEditor.Templates
 		/// Should not be called.
 		/// </summary>
 		private ContentContexts():
-			base( null )
+			base( (LanguageEditorForm)null )
 		{
 			this.InitializeComponent();
 		}
@@ -425,7 +426,7 @@ namespace LanguageEditor.Templates
 			{
 				// A change to an object type only refreshes the rule nodes whose child object type
 				// is that instance; reference equality is used.
-				BaseUI.GUI.Utils.TraverseFunctor update = delegate( TreeNode tn )
+				BaseUI.GUI.Utils.TraverseFunction update = delegate( TreeNode tn )
 				{
 					if( tn.Tag is IContextRule )
 					{
@@ -472,7 +473,7 @@ namespace LanguageEditor.Templates
 		{
 			base.PreConformation( tree_view );
 
-			BaseUI.GUI.Utils.TraverseFunctor action = delegate( TreeNode node )
+			BaseUI.GUI.Utils.TraverseFunction action = delegate( TreeNode node )
 			{
 				if( node.Tag is IContextRule )
 				{
@@ -494,7 +495,7 @@ namespace LanguageEditor.Templates
 			base.PostConformation( tree_view );
 
 			// Collapse empty TreeNodes and those of rules with a defining context
-			BaseUI.GUI.Utils.TraverseFunctor action = delegate( TreeNode node )
+			BaseUI.GUI.Utils.TraverseFunction action = delegate( TreeNode node )
 			{
 				// Nodes without a tag are placeholders and stay collapsed. Rules with a defining
 				// context are collapsed too, so their subtrees are not generated until expanded.

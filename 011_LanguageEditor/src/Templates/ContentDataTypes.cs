@@ -47,7 +47,7 @@ namespace LanguageEditor.Templates
     /// and list setup.
     /// </summary>
     private ContentDataTypes()
-      : base(null)
+      : base((LanguageEditorForm)null)
     {
       // Dieser Aufruf ist für den Windows Form-Designer erforderlich.
       InitializeComponent();

@@ -9,6 +9,7 @@ using RemoteObjects.ObjectTree.Language;
 
 using BaseUI.GUI;
 using BaseUI.Menu;
+using Utils = BaseUI.GUI.Utils;
 
 using LanguageEditor.Base;
 using LanguageEditor.PropertyWrappers;
@@ -217,7 +218,7 @@ namespace LanguageEditor.Templates
 		/// Constructor, that only exists to satisfy the designer!
 		/// Would produce undesirable effects, if used.
 		/// </summary>
-		private ContentEdgeTypes() : base(null)
+		private ContentEdgeTypes() : base((LanguageEditorForm)null)
 		{
 			InitializeComponent();
 		}

@@ -24,7 +24,7 @@ namespace LanguageEditor.Templates
 		/// Only for the designer; runtime code uses the constructor that takes an owner.
 		/// </summary>
 		private ContentHierarchyLevelSets()
-			: base(null)	// only for designer-support
+			: base((LanguageEditorForm)null)	// only for designer-support
 		{
 			InitializeComponent();
 		}

@@ -272,7 +272,7 @@ namespace LanguageEditor.Templates
         /// and list setup.
         /// </summary>
         private ContentObjectTypeDefinitions()
-            : base(null)
+            : base((LanguageEditorForm)null)
         {
             InitializeComponent();
         }

@@ -169,7 +169,7 @@ namespace Configuration.TermEditor.Templates
         return;
 
       // fake:
-      ListViewItem newItem = Generation.ListViewItemGeneration.ListViewItemGenerator.GetFrom("Term" + (listViewTerms.Items.Count + 1).ToString(), "term");
+      ListViewItem newItem = Generation.ListViewItemGeneration.ListViewItemGenerator.GetFrom("Term" + (listViewTerms.Items.Count + 1).ToString(), "term", RefModel);
       listViewTerms.Items.Add(newItem);
 
       BeginEdit(newItem);
