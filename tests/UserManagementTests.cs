@@ -107,7 +107,7 @@ namespace Tests
 			// users page: a new user with the password typed in, renamed
 			ContentUsers users = Page<ContentUsers>(window);
 			Field<TextBox>(users, "textBoxPassword").Text = "passwort";
-			Field<ToolStripButton>(users, "toolStripButtonAdd").PerformClick();
+			Field<Button>(users, "buttonAdd").PerformClick();
 			Field<TextBox>(users, "textBoxName").Text = "maria";
 			Assert.True(users.ConfirmClose());
 
@@ -160,7 +160,7 @@ namespace Tests
 			Assert.Null(window.ObjectTreeRoot.FindUserGroup("Eigene"));
 
 			Assert.False(Field<ToolStripButton>(Page<ContentUserGroups>(window), "toolStripButtonAdd").Enabled);
-			Assert.False(Field<ToolStripButton>(Page<ContentUsers>(window), "toolStripButtonAdd").Enabled);
+			Assert.False(Field<Button>(Page<ContentUsers>(window), "buttonAdd").Enabled);
 		}
 	}
 }

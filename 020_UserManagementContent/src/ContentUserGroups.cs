@@ -141,6 +141,12 @@ namespace UserManagement.Content
             base.RefreshView();
 
             PopulateUserGroups();
+            // On the first fill the row is selected with the handler detached: load its group.
+            if (_selectedUserGroup == null && listViewUserGroups.SelectedItems.Count > 0)
+            {
+                _selectedUserGroup = (IUserGroup)listViewUserGroups.SelectedItems[0].Tag;
+                _lastIndex = listViewUserGroups.SelectedIndices[0];
+            }
             UpdateUserGroupData();
         }
 

@@ -11,8 +11,8 @@ namespace UserManagement.Content
     public class ContentUsers : ContentBase
     {
         private ListView listViewUsers = new ListView();
-        private ToolStripButton toolStripButtonAdd = new ToolStripButton("Benutzer anlegen");
-        private ToolStripButton toolStripButtonDelete = new ToolStripButton("Benutzer löschen");
+        private Button buttonAdd = new Button();
+        private Button buttonDelete = new Button();
         private TextBox textBoxName = new TextBox();
         private TextBox textBoxPassword = new TextBox();
         private Button buttonPassword = new Button();
@@ -28,16 +28,17 @@ namespace UserManagement.Content
             GroupBox groupBoxList = new GroupBox();
             groupBoxList.Text = "Benutzer auswählen";
             groupBoxList.SetBounds(3, 3, 200, 394);
-            ToolStrip toolStrip = new ToolStrip(toolStripButtonAdd, toolStripButtonDelete);
-            toolStrip.GripStyle = ToolStripGripStyle.Hidden;
-            toolStrip.Dock = DockStyle.None;
-            toolStrip.SetBounds(3, 16, 194, 25);
+            buttonAdd.Text = "Anlegen";
+            buttonAdd.SetBounds(6, 17, 90, 24);
+            buttonDelete.Text = "Löschen";
+            buttonDelete.SetBounds(104, 17, 90, 24);
             listViewUsers.SetBounds(6, 44, 188, 344);
             listViewUsers.View = View.List;
             listViewUsers.MultiSelect = false;
             listViewUsers.HideSelection = false;
             listViewUsers.SmallImageList = UserManagementWindow.ImageList;
-            groupBoxList.Controls.Add(toolStrip);
+            groupBoxList.Controls.Add(buttonAdd);
+            groupBoxList.Controls.Add(buttonDelete);
             groupBoxList.Controls.Add(listViewUsers);
 
             GroupBox groupBoxUser = new GroupBox();
@@ -61,8 +62,8 @@ namespace UserManagement.Content
             this.Controls.Add(groupBoxUser);
             this.Size = new System.Drawing.Size(660, 400);
 
-            toolStripButtonAdd.Click += new EventHandler(toolStripButtonAdd_Click);
-            toolStripButtonDelete.Click += new EventHandler(toolStripButtonDelete_Click);
+            buttonAdd.Click += new EventHandler(buttonAdd_Click);
+            buttonDelete.Click += new EventHandler(buttonDelete_Click);
             listViewUsers.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(listViewUsers_ItemSelectionChanged);
             textBoxName.TextChanged += new EventHandler(textBoxName_TextChanged);
             textBoxName.Leave += new EventHandler(textBoxName_Leave);
@@ -79,8 +80,8 @@ namespace UserManagement.Content
         {
             base.EnableButtonsByRights();
 
-            toolStripButtonAdd.Enabled = this.Window.User.CheckRole(UserGroupRoleType.CreateUsers);
-            toolStripButtonDelete.Enabled = _selectedUser != null && this.Window.User.CheckRole(UserGroupRoleType.DeleteUsers);
+            buttonAdd.Enabled = this.Window.User.CheckRole(UserGroupRoleType.CreateUsers);
+            buttonDelete.Enabled = _selectedUser != null && this.Window.User.CheckRole(UserGroupRoleType.DeleteUsers);
 
             // Each user edits their own data; other users need the right to edit users.
             bool bEditRights = _selectedUser != null
@@ -206,7 +207,7 @@ namespace UserManagement.Content
         /// <summary>
         /// Creates "User1", "User2", ... with the password typed in, which must not be empty.
         /// </summary>
-        private void toolStripButtonAdd_Click(object sender, EventArgs e)
+        private void buttonAdd_Click(object sender, EventArgs e)
         {
             if (!SaveName())
                 return;
@@ -230,7 +231,7 @@ namespace UserManagement.Content
             textBoxName.Focus();
         }
 
-        private void toolStripButtonDelete_Click(object sender, EventArgs e)
+        private void buttonDelete_Click(object sender, EventArgs e)
         {
             if (_selectedUser == null)
                 return;

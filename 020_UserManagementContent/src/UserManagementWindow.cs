@@ -20,6 +20,7 @@ namespace UserManagement
         private IUser _user;
         private TabControl _tabControl;
         private ContentBase[] _pages;
+        private Button _buttonClose;
 
         #region "Bilder"
 
@@ -46,7 +47,6 @@ namespace UserManagement
             _user = workspace.ObjectTreeRoot.GetCurrentUser();
 
             this.Text = "Benutzerverwaltung - " + _user.Name;
-            this.ClientSize = new System.Drawing.Size(676, 446);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -58,25 +58,23 @@ namespace UserManagement
 
             _tabControl = new TabControl();
             _tabControl.Location = new System.Drawing.Point(3, 3);
-            _tabControl.Size = new System.Drawing.Size(670, 410);
             for (int i = 0; i < _pages.Length; i++)
             {
                 TabPage page = new TabPage(titles[i]);
-                _pages[i].Location = new System.Drawing.Point(0, 0);
                 page.Controls.Add(_pages[i]);
                 _tabControl.TabPages.Add(page);
             }
             _tabControl.Deselecting += new TabControlCancelEventHandler(tabControl_Deselecting);
             _tabControl.SelectedIndexChanged += new EventHandler(tabControl_SelectedIndexChanged);
 
-            Button buttonClose = new Button();
-            buttonClose.Text = "Schließen";
-            buttonClose.Location = new System.Drawing.Point(593, 417);
-            buttonClose.DialogResult = DialogResult.Cancel;
-            this.CancelButton = buttonClose;
+            _buttonClose = new Button();
+            _buttonClose.Text = "Schließen";
+            _buttonClose.Size = new System.Drawing.Size(80, 24);
+            _buttonClose.DialogResult = DialogResult.Cancel;
+            this.CancelButton = _buttonClose;
 
             this.Controls.Add(_tabControl);
-            this.Controls.Add(buttonClose);
+            this.Controls.Add(_buttonClose);
         }
 
         #endregion
@@ -110,9 +108,29 @@ namespace UserManagement
 
         #region "Ereignismethoden"
 
+        /// <summary>
+        /// The pages have scaled themselves to the screen's font: the tabs take the largest, the
+        /// window the tabs.
+        /// </summary>
+        private void FitPages()
+        {
+            int width = 0, height = 0;
+            foreach (ContentBase page in _pages)
+            {
+                width = Math.Max(width, page.Width);
+                height = Math.Max(height, page.Height);
+            }
+            _tabControl.Size = new System.Drawing.Size(width + 20, height + 40);
+            System.Drawing.Rectangle inner = _tabControl.DisplayRectangle;
+            _tabControl.Size = new System.Drawing.Size(_tabControl.Width + width - inner.Width, _tabControl.Height + height - inner.Height);
+            _buttonClose.Location = new System.Drawing.Point(_tabControl.Right - _buttonClose.Width, _tabControl.Bottom + 6);
+            this.ClientSize = new System.Drawing.Size(_tabControl.Right + 3, _buttonClose.Bottom + 6);
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            FitPages();
             CurrentPage.RefreshView();
         }
 
