@@ -396,7 +396,20 @@ namespace H2Toolset.DatabaseExplorer
 						opened.Expand();
 					}
 				}
+			} else if (node.Tag is ILanguage) {
+				OpenLanguageEditor((ILanguage)node.Tag);
 			}
+		}
+
+		/// <summary>
+		/// Opens the language editor on the language; it edits in the main window's property grid.
+		/// </summary>
+		public LanguageEditor.LanguageEditorForm OpenLanguageEditor(ILanguage language)
+		{
+			H2Toolset.MainFrame.MainForm main = FindForm() as H2Toolset.MainFrame.MainForm;
+			LanguageEditor.LanguageEditorForm editor = new LanguageEditor.LanguageEditorForm(_workspace, language, main == null ? null : main.PropertyGrid);
+			editor.Show(main);
+			return editor;
 		}
 
 		private void OpenModelDB(ModelDB_DTO model_db)
@@ -465,6 +478,7 @@ namespace H2Toolset.DatabaseExplorer
 			}
 			ILanguage language = node.Tag as ILanguage;
 			if (language != null) {
+				AddItem("Spracheditor öffnen", delegate { OpenLanguageEditor(language); });
 				AddItem("Neues Modell", delegate { NewModel(language); });
 			}
 			if (node.Tag is IRefModel || node.Tag is ILanguage || node.Tag is IModel) {
