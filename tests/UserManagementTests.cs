@@ -132,6 +132,8 @@ namespace Tests
 			TreeView tree_objects = Field<TreeView>(rights, "treeViewObjectTree");
 			tree_objects.SelectedNode = Node(tree_objects, ref_model);
 			Field<CheckBox>(rights, "checkBoxEdit").Checked = true;
+			// pasting before anything was copied leaves the rights as they are
+			Field<Button>(rights, "buttonPaste").PerformClick();
 
 			IRemotingConnection maria = Connect("maria", "passwort");
 			IObjectTreeRoot root = maria.ClientUserSession.GetObjectTreeRoot(maria.ClientUserSession.GetDBs()[0], false);

@@ -39,8 +39,8 @@ namespace UserManagement.Content
 
         private object _selectedUserGroup;
         private object _selectedObjectTree;
-        private RemoteObjects.ObjectTree.UserManagement.UserGroupRoleType _copiedUserGroupRole;
-        private RemoteObjects.ObjectTree.UserManagement.RelationRoleType _copiedRelationRole;
+        private RemoteObjects.ObjectTree.UserManagement.UserGroupRoleType? _copiedUserGroupRole;
+        private RemoteObjects.ObjectTree.UserManagement.RelationRoleType? _copiedRelationRole;
         #endregion
 
         // Dispose
@@ -1184,13 +1184,15 @@ namespace UserManagement.Content
 
         private void buttonPaste_Click(object sender, System.EventArgs e)
         {
+            // Nothing is pasted before a set of rights was copied.
             if (_selectedObjectTree != null)
             {
-                SetRoles(_copiedRelationRole);
+                if (_copiedRelationRole.HasValue)
+                    SetRoles(_copiedRelationRole.Value);
             }
-            else
+            else if (_copiedUserGroupRole.HasValue)
             {
-                SetRoles(_copiedUserGroupRole);
+                SetRoles(_copiedUserGroupRole.Value);
             }
         }
 
