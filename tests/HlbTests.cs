@@ -4,12 +4,19 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using HlbLanguage;
+using HlbLanguage.Service;
+using HlbLanguage.Service.Configuration;
 using HLBAssistant.BusinessLogic;
 using HLBAssistant.BusinessLogic.StateMachine.States;
 using HLBAssistant.GUI;
 using HLBAssistant.Interfaces;
+using PlugIns;
+using RemoteObjects.ObjectTree.Language;
+using RemoteObjects.ObjectTree.Model;
+using Session.Settings;
 using Xunit;
 
 namespace Tests
@@ -34,31 +41,160 @@ namespace Tests
     }
 
     /// <summary>
-    /// The HLB assistant plug-in (010): its wizard, its settings dialog loading the PLM connector
-    /// (014) and the resources and cost centres read out of two models on the remote server stand-in.
+    /// The HLB assistant plug-in (010) in the main program on the remote server stand-in: an "HLB"
+    /// language with a type-level and an instance-level model holding resources and cost centres,
+    /// and the PLM connector (014) on the PLM server stand-in.
     /// </summary>
-    public class HlbTests
+    public class HlbTests : IClassFixture<RemoteServerProcess>, IDisposable
     {
-        private static string State(MainForm wizard)
+        private readonly H2Toolset.MainFrame.MainForm _main;
+        private readonly ServerEntry _entry;
+        private readonly int _shipped_port;
+        private IModel _type_model, _instance_model;
+
+        public HlbTests(RemoteServerProcess server)
+        {
+            _main = H2Toolset.Program.Start(new object());
+            _entry = _main.Session.ServerEntryList.Values.Single();
+            _shipped_port = _entry.Port;
+            _entry.Port = server.Port;
+            _main.Show();
+        }
+
+        public void Dispose()
+        {
+            _main.Close();
+            _entry.Port = _shipped_port;
+            _entry.Flush();
+        }
+
+        /// <summary>
+        /// Logs on and builds the language through the client code: resources and cost centres in
+        /// both models, and an object of another type that no list shows.
+        /// </summary>
+        private void LogOnAndBuildHlbModels()
+        {
+            _main.Workspace = H2Toolset.MainFrame.LogOnForm.LogOn(_main.Session, _entry, "admin", "geheim");
+            ILanguage hlb = _main.Workspace.ObjectTreeRoot.NewRefModel("HLB-Projekt").NewLanguage("HLB");
+            IContext context = hlb.NewContext("Leistungsbündel");
+            IContextRule resource = context.NewContextRule(hlb.NewObjectTypeDefinition("Ressource"), false);
+            IContextRule cost_center = context.NewContextRule(hlb.NewObjectTypeDefinition("Kostenstelle"), false);
+            IContextRule service = context.NewContextRule(hlb.NewObjectTypeDefinition("Leistung"), false);
+            _type_model = hlb.NewModel("Typebene");
+            _instance_model = hlb.NewModel("Ausprägungsebene");
+            _type_model.NewObjectDefinition("Drehbank", resource);
+            _type_model.NewObjectDefinition("Fertigung", cost_center);
+            _type_model.NewObjectDefinition("Wartung", service);
+            _instance_model.NewObjectDefinition("Schleifmaschine", resource);
+            _instance_model.NewObjectDefinition("Montage", cost_center);
+        }
+
+        private static string State(HLBAssistant.GUI.MainForm wizard)
         {
             return wizard.WizardStateMachine.CurrentState.GetType().Name;
         }
 
-        [Fact]
-        public void WizardWalksItsStepsInOrderAndSkipsThoseWithoutConnector()
+        private static string[] Texts(Control page, string list_box)
         {
-            new HlbTestConnector().Host = ConnectorHost.Instance;
-            MainForm wizard = new MainForm(null, null);
-            wizard.Show();
-            List<string> steps = new List<string> { State(wizard) };
-            for (int i = 0; i < 4; i++)
-            {
-                Ui.Click(wizard, "buttonNext");
-                steps.Add(State(wizard));
-            }
-            wizard.Close();
+            ListBox box = Ui.Find<ListBox>(page, list_box);
+            return box.Items.Cast<object>().Select(box.GetItemText).ToArray();
+        }
 
-            Assert.Equal(new[] { "WelcomeState", "CreateBusinessUnitState", "CreateModuleState", "EndState", "WelcomeState" }, steps);
+        [Fact(Skip = "the remote server stand-in has no languages and models yet (issue 5)")]
+        public void ServiceProviderListsTheResourcesAndCostCentresOfBothModels()
+        {
+            LogOnAndBuildHlbModels();
+            HlbLanguageServiceProvider provider = new HlbLanguageServiceProvider(_type_model, _instance_model, new HlbLanguageServiceConfiguration());
+
+            Assert.Equal(new[] { "Drehbank", "Schleifmaschine" }, provider.GetResourceService().GetAll().Select(r => r.Name.ToString()));
+            Assert.Equal(new[] { "Fertigung", "Montage" }, provider.GetCostCenterService().GetAll().Select(c => c.Name.ToString()));
+        }
+
+        /// <summary>
+        /// The command on a model node opens the selector and the wizard; the settings dialog loads
+        /// the PLM connector DLL; the Resources and Cost-centre steps show the models' items beside
+        /// the connector's.
+        /// </summary>
+        [Fact(Skip = "the remote server stand-in has no languages and models yet (issue 5)")]
+        public void CommandOpensTheWizardWhoseStepsShowModelAndConnectorItems()
+        {
+            LogOnAndBuildHlbModels();
+            new HlbTestConnector().Host = ConnectorHost.Instance;
+            ConnectorHost.Instance.ConnectionSettings = null;
+            PlugInWrapper wrapper = _main.Session.PlugIns.LoadPlugIn(PlugInInfo.FromFileNameAndTypeName(
+                typeof(HLBAssistant.HlbAssistant).Assembly.Location, typeof(HLBAssistant.HlbAssistant).FullName));
+            PlmServer.PlmServer server = StartPlmServer("Fräse", "Lackieranlage");
+            List<string[]> lists = new List<string[]>();
+            bool selected = false, settings_opened = false, loading = false, applied = false, walked = false;
+            try
+            {
+                H2Toolset.DatabaseExplorer.DatabaseExplorer explorer = _main.DatabaseExplorer;
+                explorer.TreeView.SelectedNode = explorer.FindNode(explorer.TreeView.Nodes, _type_model);
+                ContextMenu menu = explorer.TreeView.ContextMenu;
+                typeof(ContextMenu).GetMethod("OnPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+                MenuItem command = menu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "HLB Assistant starten");
+
+                Ui.Drive(f =>
+                {
+                    if (f is ModelSelector && !selected)
+                    {
+                        selected = true;
+                        Ui.Find<ListBox>(f, "listBox_ValueBundleTypeModel").SelectedItem = _type_model;
+                        Ui.Find<ListBox>(f, "listBox_ValueBundleInstanceModel").SelectedItem = _instance_model;
+                        Ui.Click(f, "button_Ok");
+                    }
+                    else if (f is HLBAssistant.GUI.MainForm && !settings_opened)
+                    {
+                        settings_opened = true;
+                        Ui.Click(f, "buttonSettings");
+                    }
+                    else if (f is HLBAssistant.GUI.MainForm && applied && !walked)
+                    {
+                        walked = true;
+                        HLBAssistant.GUI.MainForm wizard = (HLBAssistant.GUI.MainForm)f;
+                        Ui.Click(f, "buttonNext");
+                        lists.Add(new[] { State(wizard) });
+                        lists.Add(Texts(f, "listBoxH2Elements"));
+                        lists.Add(Texts(f, "listBoxConnectionPluginElements"));
+                        Ui.Click(f, "buttonNext");
+                        lists.Add(new[] { State(wizard) });
+                        lists.Add(Texts(f, "listBoxH2Elements"));
+                        lists.Add(Texts(f, "listBoxConnectionPluginElements"));
+                        Ui.Click(f, "buttonOkCancel");
+                    }
+                    else if (f.GetType().Name == "DialogForm")
+                    {
+                        // Mono's file dialog
+                        f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = typeof(PlmServices2Lib.ConnectorClient).Assembly.Location;
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else if (f is HLBAssistantSettingsForm && !loading)
+                    {
+                        loading = true;
+                        Ui.Click(f, "button_ConnectionPlugin_FileLoad");
+                    }
+                    else if (f is HLBAssistantSettingsForm && !applied && ConnectorHost.Instance.ResourceConnector != null)
+                    {
+                        applied = true;
+                        Ui.Type(f, "textBox_Connection_ConnectionString", server.FactoryUrl);
+                        Ui.Type(f, "textBox_Connection_Password", "geheim");
+                        Ui.Click(f, "buttonOK");
+                    }
+                }, () => command.PerformClick());
+            }
+            finally
+            {
+                server.Stop();
+                _main.Session.PlugIns.UnloadPlugIn(wrapper.PlugInInfo);
+            }
+
+            Assert.Equal("PlmServices2Lib", ConnectorHost.Instance.ResourceConnector.GetType().Assembly.GetName().Name);
+            Assert.Equal(new[] { "CreateResourcesState" }, lists[0]);
+            Assert.Equal(new[] { "Drehbank", "Schleifmaschine" }, lists[1]);
+            Assert.Equal(new[] { "Fräse", "Lackieranlage" }, lists[2]);
+            Assert.Equal(new[] { "CreateCostCenterState" }, lists[3]);
+            Assert.Equal(new[] { "Fertigung", "Montage" }, lists[4]);
+            Assert.Equal(new[] { "Fräse", "Lackieranlage" }, lists[5]);
         }
 
         [Fact]
@@ -100,6 +236,23 @@ namespace Tests
             {
                 server.Stop();
             }
+        }
+
+        [Fact]
+        public void WizardWalksItsStepsInOrderAndSkipsThoseWithoutConnector()
+        {
+            new HlbTestConnector().Host = ConnectorHost.Instance;
+            HLBAssistant.GUI.MainForm wizard = new HLBAssistant.GUI.MainForm(null, null);
+            wizard.Show();
+            List<string> steps = new List<string> { State(wizard) };
+            for (int i = 0; i < 4; i++)
+            {
+                Ui.Click(wizard, "buttonNext");
+                steps.Add(State(wizard));
+            }
+            wizard.Close();
+
+            Assert.Equal(new[] { "WelcomeState", "CreateBusinessUnitState", "CreateModuleState", "EndState", "WelcomeState" }, steps);
         }
 
         private static PlmServer.PlmServer StartPlmServer(params string[] items)
