@@ -18,6 +18,7 @@ namespace H2Toolset.MainFrame
 		private Workspace _workspace;
 		private MenuItem _menu_log_on;
 		private MenuItem _menu_log_off;
+		private MenuItem _menu_user_management;
 
 		public MainForm(global::Session.Session session)
 		{
@@ -46,6 +47,9 @@ namespace H2Toolset.MainFrame
 			_menu_log_off.Enabled = false;
 			menu_file.MenuItems.Add(_menu_log_on);
 			menu_file.MenuItems.Add(_menu_log_off);
+			_menu_user_management = new MenuItem("&Benutzerverwaltung...", new EventHandler(MenuUserManagement_Click));
+			_menu_user_management.Enabled = false;
+			menu_file.MenuItems.Add(_menu_user_management);
 			menu_file.MenuItems.Add(new MenuItem("-"));
 			menu_file.MenuItems.Add(new MenuItem("&Einstellungen...", new EventHandler(MenuSettings_Click)));
 			menu_file.MenuItems.Add(new MenuItem("-"));
@@ -79,6 +83,7 @@ namespace H2Toolset.MainFrame
 				_database_explorer.Workspace = value;
 				_menu_log_on.Enabled = (value == null);
 				_menu_log_off.Enabled = (value != null);
+				_menu_user_management.Enabled = (value != null);
 				Text = (value == null) ? "H2Toolset" : "H2Toolset - " + value.CurrentServer.Name + " - " + value.Title;
 			}
 		}
@@ -122,6 +127,11 @@ namespace H2Toolset.MainFrame
 		{
 			LogOff();
 			base.OnClosed(e);
+		}
+
+		private void MenuUserManagement_Click(object sender, EventArgs e)
+		{
+			new UserManagement.UserManagementWindow(_workspace).ShowDialog(this);
 		}
 
 		private void MenuSettings_Click(object sender, EventArgs e)
