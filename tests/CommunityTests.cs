@@ -276,7 +276,10 @@ namespace Tests
             Assert.Equal("skala", next["typ"]);
             Assert.Equal("Wie vollständig ist das Modell?", next["text"]);
             Assert.Equal("schlecht", db.Query("SELECT vontext FROM delphiskala WHERE ID = ?", next["verweis"]).Rows[0][0]);
-            Assert.Equal(delphiPost, Convert.ToInt32(db.Query("SELECT beitragID FROM beitrag WHERE typ = 'delphifrage' AND verweisID = ?", next["ID"]).Rows[0][0]));
+            // its post hangs where the question's post hangs, with the same time
+            DataRow nextPost = db.Query("SELECT beitragID, datumzeit FROM beitrag WHERE typ = 'delphifrage' AND verweisID = ?", next["ID"]).Rows[0];
+            Assert.Equal(delphiPost, Convert.ToInt32(nextPost["beitragID"]));
+            Assert.Equal(db.Query("SELECT datumzeit FROM beitrag WHERE typ = 'delphifrage' AND verweisID = ?", question).Rows[0][0], nextPost["datumzeit"]);
             Assert.Empty(db.Query("SELECT ID FROM delphi WHERE ersteller = 'tmp'").Rows);
         }
 

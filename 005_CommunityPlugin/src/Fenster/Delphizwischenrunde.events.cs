@@ -181,7 +181,7 @@ namespace CommunityPlugin.Fenster
                 " AND verweisID='" + ueberfragentable.Rows[0]["ID"] + "'");
                 dbfunctions.DBschreiben("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES"+
                 "('" + temp_table_beitrag.Rows[0]["beitragID"] + "','" + functions.addslashes(Convert.ToString(temp_table_beitrag.Rows[0]["autor"])) + "','" + temp_table_beitrag.Rows[0]["threadID"] + "'"+
-                ",'delphifrage','" + row["ID"] + "','" + temp_table_beitrag.Rows[0]["datumzeit"] + "')");
+                ",'delphifrage','" + row["ID"] + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", temp_table_beitrag.Rows[0]["datumzeit"]) + "')");
                 
             }
 
