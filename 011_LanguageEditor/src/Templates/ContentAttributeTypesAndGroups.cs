@@ -948,7 +948,7 @@ namespace LanguageEditor.Templates
         IAttributeTypeGroup atg = _content.CastToATG(node);
         if (at != null)
         {
-          if (atg == null)
+          if (_content.CastToATG(node.Parent) == null)
           {
             AddCommandItem(_content.CommandContainer["rename_at"]).DefaultItem = true;
             AddSeparator();
