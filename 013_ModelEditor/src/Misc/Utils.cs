@@ -54,6 +54,11 @@ namespace ModelEditor.Misc
 			}
 		}
 
+		public static void TraversePreOrder(EditorNodeCollection nodes, Action<EditorNode> action)
+		{
+			TraversePreOrder(nodes, new TraverseFunctor(action));
+		}
+
 		/// <summary>
 		/// Depth-first traversal that visits all children before their parent, so leaves are
 		/// handled first.

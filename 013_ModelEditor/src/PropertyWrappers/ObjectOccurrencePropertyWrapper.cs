@@ -62,7 +62,7 @@ namespace ModelEditor.PropertyWrappers
 		{
 			// Only PropertyGridEx supports the custom item list. A plain PropertyGrid is left
 			// untouched and false is returned.
-			PropertyGridEx.PropertyGridEx property_grid_ex = property_grid as PropertyGridEx.PropertyGridEx;
+			global::PropertyGridEx.PropertyGridEx property_grid_ex = property_grid as global::PropertyGridEx.PropertyGridEx;
 
 			if (property_grid_ex == null) {
 				return false;

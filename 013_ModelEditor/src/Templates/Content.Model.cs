@@ -13,11 +13,12 @@ using RemoteObjects;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.Tasks;
 using Generation;
 using ModelEditor.Base;
 using ModelEditor.Misc;
 using ModelEditor.PropertyWrappers;
+using Utils = ModelEditor.Misc.Utils;
+using H2ModelTreeNodeGeneration = Generation.H2ModelTreeNodeGeneration;
 
 
 using Session.PlugIns;
@@ -88,7 +89,7 @@ namespace ModelEditor.Templates
             this.h2ModelTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.h2ModelTreeView.AllowDrop = true;
             this.h2ModelTreeView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.h2ModelTreeView.DisplayHierarchyLevels = DisplayHierarchyLevels.DisplayAll;
+            this.h2ModelTreeView.DisplayHierarchyLevels = DisplayHierarchyLevels.hlNone; // hlNone is the mode that labels the levels
             this.h2ModelTreeView.Multiselect = true;
             this.h2ModelTreeView.SelectDifferentLevels = false;
             this.h2ModelTreeView.ShowDepthLines = true;
