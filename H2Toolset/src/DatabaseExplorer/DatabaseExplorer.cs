@@ -398,7 +398,21 @@ namespace H2Toolset.DatabaseExplorer
 				}
 			} else if (node.Tag is ILanguage) {
 				OpenLanguageEditor((ILanguage)node.Tag);
+			} else if (node.Tag is IModel) {
+				OpenModelEditor((IModel)node.Tag);
 			}
+		}
+
+		/// <summary>
+		/// Opens the model editor on the model, bound to the main window's property grid; its
+		/// "Weiteren Modelleditor öffnen" opens one more editor the same way.
+		/// </summary>
+		public ModelEditor.ModelEditorForm OpenModelEditor(IModel model)
+		{
+			H2Toolset.MainFrame.MainForm main = FindForm() as H2Toolset.MainFrame.MainForm;
+			ModelEditor.ModelEditorForm editor = new ModelEditor.ModelEditorForm(_workspace, model, main == null ? null : main.PropertyGrid, delegate(IModel m) { OpenModelEditor(m); });
+			editor.Show(main);
+			return editor;
 		}
 
 		/// <summary>
@@ -480,6 +494,10 @@ namespace H2Toolset.DatabaseExplorer
 			if (language != null) {
 				AddItem("Spracheditor öffnen", delegate { OpenLanguageEditor(language); });
 				AddItem("Neues Modell", delegate { NewModel(language); });
+			}
+			IModel model = node.Tag as IModel;
+			if (model != null) {
+				AddItem("Modelleditor öffnen", delegate { OpenModelEditor(model); });
 			}
 			if (node.Tag is IRefModel || node.Tag is ILanguage || node.Tag is IModel) {
 				AddItem("Umbenennen", delegate { BeginRename(node); });

@@ -35,7 +35,7 @@ namespace H2Toolset.MainFrame
 			_database_explorer.Dock = DockStyle.Fill;
 			split.Panel1.Controls.Add(_database_explorer);
 
-			_property_grid = new PropertyGrid();
+			_property_grid = new PropertyGridEx.PropertyGridEx();
 			_property_grid.Dock = DockStyle.Fill;
 			split.Panel2.Controls.Add(_property_grid);
 			Controls.Add(split);
