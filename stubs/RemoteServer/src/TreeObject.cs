@@ -80,7 +80,7 @@ namespace RemoteServer
 			get { return _id; }
 		}
 
-		public string Name
+		public virtual string Name
 		{
 			get { return _name; }
 			set
@@ -134,14 +134,14 @@ namespace RemoteServer
 		/// The path of kinds and names from the reference model down; the client uses it as an
 		/// image key, so objects of different kinds with the same name must differ here.
 		/// </summary>
-		public string QualifiedName
+		public virtual string QualifiedName
 		{
-			get { return (_parent == null ? "" : _parent.QualifiedName + ".") + GetType().Name + ":" + _name; }
+			get { return (_parent == null ? "" : _parent.QualifiedName + ".") + GetType().Name + ":" + Name; }
 		}
 
 		public override string ToString()
 		{
-			return _name;
+			return Name;
 		}
 
 		/// <summary>
@@ -161,7 +161,7 @@ namespace RemoteServer
 			values["QualifiedName"] = QualifiedName;
 			values["Deleted"] = _deleted;
 			values["ID"] = _id;
-			values["Name"] = _name;
+			values["Name"] = Name;
 			return values;
 		}
 
@@ -181,6 +181,27 @@ namespace RemoteServer
 			get { return _parent == null ? null : _parent.Lock; }
 		}
 
+		/// <summary>
+		/// The lock of a sub-model (an occurrence); it covers everything below it as well.
+		/// </summary>
+		internal virtual EditorLock SubmodelLock
+		{
+			get { return null; }
+		}
+
+		/// <summary>
+		/// Sets a value after the change is allowed, and tells the observers.
+		/// </summary>
+		protected void Change<T>(ref T field, T value)
+		{
+			lock (Server.Sync)
+			{
+				DemandChange();
+				field = value;
+				NotifyObservers();
+			}
+		}
+
 		internal void DemandChange()
 		{
 			DemandChange(RelationRoleType.Change);
@@ -197,6 +218,9 @@ namespace RemoteServer
 			EditorLock l = Lock;
 			if (l != null)
 				l.DemandFree();
+			for (TreeObject o = this; o != null; o = o.Parent)
+				if (o.SubmodelLock != null)
+					o.SubmodelLock.DemandFree();
 		}
 
 		/// <summary>
@@ -397,10 +421,18 @@ namespace RemoteServer
 				DemandChange();
 				if (!Siblings.MoveTo((TSelf)this, index))
 					return false;
-				if (Parent != null)
-					Parent.NotifyObservers();
+				OrderChanged();
 				return true;
 			}
+		}
+
+		/// <summary>
+		/// Tells those who list this object and its siblings that their order changed.
+		/// </summary>
+		internal virtual void OrderChanged()
+		{
+			if (Parent != null)
+				Parent.NotifyObservers();
 		}
 
 		public bool MoveUp()
