@@ -1,12 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
+using System.Threading;
 
 using Modelanalysis.Clusteranalysis.DataStructures;
 using Modelanalysis.Clusteranalysis.HierarchischesClustering;
 using Modelanalysis.Clusteranalysis.PartitionierendesClustering;
 using Modelanalysis.Clusteranalysis.Utils;
+using RemoteClient;
+using RemoteObjects.Connection;
+using RemoteObjects.ObjectTree;
+using RemoteObjects.ObjectTree.Configuration;
+using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
+using Security;
 using Xunit;
 
 using ClusterSettings = Modelanalysis.Clusteranalysis.Settings.Settings;
@@ -140,6 +149,83 @@ namespace Tests
 			Assert.Equal(0, data.DistanceSimilarityMatrix[0, 1], 6);
 			// Two of three paths shared: 1 - 2/3.
 			Assert.Equal(1 / 3.0, data.DistanceSimilarityMatrix[0, 2], 6);
+		}
+	}
+	/// <summary>
+	/// Raw data and distance matrix of 012 on a model built through the client on the server
+	/// stand-in.
+	/// </summary>
+	public class ModelanalysisModelTests : IClassFixture<RemoteServerProcess>, IDisposable
+	{
+		private readonly IRemotingConnection _connection;
+
+		public ModelanalysisModelTests(RemoteServerProcess server)
+		{
+			H2Principal principal = new H2Principal(new H2Identity("admin", "geheim", "127.0.0.1"));
+			Thread.CurrentPrincipal = principal;
+			RemotingConnectionProvider provider = new RemotingConnectionProvider(Path.Combine(Path.GetTempPath(), "keine.ini"));
+			_connection = provider.CreateConnection(server.Port, RemotingChannel.TCP, ref principal);
+			_connection.Connect();
+		}
+
+		public void Dispose()
+		{
+			Thread.CurrentPrincipal = _connection.Principal;
+			_connection.ClientUserSession.ShutDown();
+			_connection.Disconnect();
+		}
+
+		[Fact]
+		public void RawDataAndTanimotoDistanceOfAContextRuleWithSeveralOccurrences()
+		{
+			IObjectTreeRoot root = _connection.ClientUserSession.GetObjectTreeRoot(_connection.ClientUserSession.GetDBs()[0], false);
+			ILanguage language = root.NewRefModel("Clusterreferenz").NewLanguage("Prozesssprache");
+			IObjectTypeDefinition prozess = language.NewObjectTypeDefinition("Prozess");
+			IObjectTypeDefinition rolle = language.NewObjectTypeDefinition("Rolle");
+			IContext context = language.NewContext("Prozesse");
+			IContextRule prozessRule = context.NewContextRule(prozess, true);
+			IContextRule rolleRule = context.NewContextRule(rolle, true, prozess);
+			// further occurrences of a role stand by a rule that does not instantiate
+			context.NewContextRule(rolle, false, prozess);
+			IModel model = language.NewModel("Abläufe");
+
+			// P1 has R1 and R2, P2 has R1 and R3, P3 has R3.
+			IObjectOccurrence p1 = model.NewObjectDefinition("P1", prozessRule);
+			IObjectOccurrence r1 = model.NewObjectDefinition("R1", rolleRule, p1);
+			model.NewObjectDefinition("R2", rolleRule, p1);
+			IObjectOccurrence p2 = model.NewObjectDefinition("P2", prozessRule);
+			model.NewObjectOccurrence(r1, context, p2);
+			IObjectOccurrence r3 = model.NewObjectDefinition("R3", rolleRule, p2);
+			IObjectOccurrence p3 = model.NewObjectDefinition("P3", prozessRule);
+			model.NewObjectOccurrence(r3, context, p3);
+
+			ClusterSettings settings = new ClusterSettings(null, model);
+			settings.ClusterRateUsed = "Distanz";
+			settings.ClusterDistaceRate = "Tanimoto-Distanz";
+			ClusteringData data = new ClusteringData();
+			data.ClusterObjectType = "Prozess";
+			data.ClusterObjectContext = "Prozesse";
+			data.ClusterVariableList = new[] { "Rolle" };
+			ProgressBar progress = new ProgressBar();
+			RawDataGenerator raw = new RawDataGenerator(settings, data);
+			raw.buildRawDataScheme(progress);
+			raw.FillRawValues(progress);
+			new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(progress);
+			progress.Dispose();
+
+			Assert.Equal(new[] { "R1", "R2", "R3" }, data.ObjectVariableNames);
+			List<string> objects = data.ClusterObjects.Select(o => o.Name).ToList();
+			Assert.Equal(new[] { "P1", "P2", "P3" }, objects.OrderBy(n => n));
+			Func<string, int> row = name => objects.IndexOf(name);
+			Func<string, int[]> features = name => Enumerable.Range(0, 3).Select(k => data.RawDataMatrix[row(name), k]).ToArray();
+			Assert.Equal(new[] { 1, 1, 0 }, features("P1"));
+			Assert.Equal(new[] { 1, 0, 1 }, features("P2"));
+			Assert.Equal(new[] { 0, 0, 1 }, features("P3"));
+			// Tanimoto distance 1 - shared / (shared + only one of them)
+			Assert.Equal(1 - 1 / 3.0, data.DistanceSimilarityMatrix[row("P1"), row("P2")], 6);
+			Assert.Equal(1 - 1 / 2.0, data.DistanceSimilarityMatrix[row("P3"), row("P2")], 6);
+			Assert.Equal(1, data.DistanceSimilarityMatrix[row("P1"), row("P3")], 6);
+			Assert.Equal(-1, data.DistanceSimilarityMatrix[row("P2"), row("P2")]);
 		}
 	}
 }
