@@ -50,7 +50,7 @@ namespace Tests
 		}
 	}
 
-	public class RemoteServerTests : IClassFixture<RemoteServerProcess>, IDisposable
+	public partial class RemoteServerTests : IClassFixture<RemoteServerProcess>, IDisposable
 	{
 		private readonly RemoteServerProcess _server;
 		private readonly List<IRemotingConnection> _connections = new List<IRemotingConnection>();

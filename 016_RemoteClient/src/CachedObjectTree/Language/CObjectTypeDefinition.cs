@@ -222,7 +222,7 @@ namespace RemoteClient.CachedObjectTree.Language {
       IAttributeType at_remote = at == null ? null : ((CAttributeType)at).Remote;
       IContextRule ctr_remote = ctr == null ? null : ((CContextRule)ctr).Remote;
       if(((IObjectTypeDefinition_BusinessLogic)Remote).AddAttributeType(at_remote, ctr_remote)) {
-        RefreshAttributeTypes(); NotifyObservers(); return false;
+        RefreshAttributeTypes(); NotifyObservers(); return true;
       } else {
         return false;
       }
@@ -236,7 +236,7 @@ namespace RemoteClient.CachedObjectTree.Language {
       IAttributeType at_remote = at == null ? null : ((CAttributeType)at).Remote;
       IContextRule ctr_remote = ctr == null ? null : ((CContextRule)ctr).Remote;
       if(((IObjectTypeDefinition_BusinessLogic)Remote).RemoveAttributeType(at_remote, ctr_remote)) {
-        RefreshAttributeTypes(); NotifyObservers(); return false;
+        RefreshAttributeTypes(); NotifyObservers(); return true;
       } else {
         return false;
       }
@@ -249,7 +249,7 @@ namespace RemoteClient.CachedObjectTree.Language {
     public bool RemoveAttributeTypeForceAllContexts(IAttributeType at) {
       IAttributeType at_remote = at == null ? null : ((CAttributeType)at).Remote;
       if(((IObjectTypeDefinition_BusinessLogic)Remote).RemoveAttributeTypeForceAllContexts(at_remote)) {
-        RefreshAttributeTypes(); NotifyObservers(); return false;
+        RefreshAttributeTypes(); NotifyObservers(); return true;
       } else {
         return false;
       }
@@ -297,7 +297,7 @@ namespace RemoteClient.CachedObjectTree.Language {
       IAttributeTypeGroup atg_remote = atg == null ? null : ((CAttributeTypeGroup)atg).Remote;
       IContextRule ctr_remote = ctr == null ? null : ((CContextRule)ctr).Remote;
       if(((IObjectTypeDefinition_BusinessLogic)Remote).AddAttributeTypeGroup(atg_remote, ctr_remote)) {
-        RefreshAttributeTypeGroups(); NotifyObservers(); return false;
+        RefreshAttributeTypeGroups(); NotifyObservers(); return true;
       } else {
         return false;
       }       
@@ -311,7 +311,7 @@ namespace RemoteClient.CachedObjectTree.Language {
       IAttributeTypeGroup atg_remote = atg == null ? null : ((CAttributeTypeGroup)atg).Remote;
       IContextRule ctr_remote = ctr == null ? null : ((CContextRule)ctr).Remote;
       if(((IObjectTypeDefinition_BusinessLogic)Remote).RemoveAttributeTypeGroup(atg_remote, ctr_remote)) {
-        RefreshAttributeTypeGroups(); NotifyObservers(); return false;
+        RefreshAttributeTypeGroups(); NotifyObservers(); return true;
       } else {
         return false;
       }
@@ -320,7 +320,7 @@ namespace RemoteClient.CachedObjectTree.Language {
     public bool RemoveAttributeTypeGroupForceAllContexts(IAttributeTypeGroup atg) {
       IAttributeTypeGroup atg_remote = atg == null ? null : ((CAttributeTypeGroup)atg).Remote;
       if(((IObjectTypeDefinition_BusinessLogic)Remote).RemoveAttributeTypeGroupForceAllContexts(atg_remote)) {
-        RefreshAttributeTypeGroups(); NotifyObservers(); return false;
+        RefreshAttributeTypeGroups(); NotifyObservers(); return true;
       } else {
         return false;
       }
