@@ -12,6 +12,7 @@ using RemoteObjects.Connection;
 using RemoteObjects.Exceptions;
 using RemoteObjects.ObjectTree;
 using RemoteObjects.ObjectTree.Configuration;
+using RemoteObjects.ObjectTree.Model;
 using RemoteObjects.ObjectTree.UserManagement;
 using Security;
 using Session.AppData;
@@ -92,9 +93,9 @@ namespace Tests
 			return (T)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
 		}
 
-		private static TreeNode Node(TreeView tree, object tag)
+		private static TreeNode Node(TreeNodeCollection nodes, object tag)
 		{
-			return tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == tag);
+			return nodes.Cast<TreeNode>().Select(n => n.Tag == tag ? n : Node(n.Nodes, tag)).FirstOrDefault(n => n != null);
 		}
 
 		[Fact]
@@ -102,7 +103,7 @@ namespace Tests
 		{
 			IRemotingConnection admin = Connect("admin", "geheim");
 			UserManagementWindow window = Open(admin);
-			IRefModel ref_model = window.ObjectTreeRoot.NewRefModel("Projekt");
+			IModel model = window.ObjectTreeRoot.NewRefModel("Projekt").NewLanguage("EPK").NewModel("Prozess");
 
 			// users page: a new user with the password typed in, renamed
 			ContentUsers users = Page<ContentUsers>(window);
@@ -125,12 +126,12 @@ namespace Tests
 			IUserGroup group = window.ObjectTreeRoot.FindUserGroup("Modellierer");
 			Field<ListView>(groups, "listViewUsers").Items.Cast<ListViewItem>().Single(i => ((IUser)i.Tag).Name == "maria").Checked = true;
 
-			// rights page: the group gets "Bearbeiten" on the reference model
+			// rights page: the group gets "Bearbeiten" on the model
 			ContentRights rights = Page<ContentRights>(window);
 			TreeView tree_groups = Field<TreeView>(rights, "treeViewUserGroups");
-			tree_groups.SelectedNode = Node(tree_groups, group);
+			tree_groups.SelectedNode = Node(tree_groups.Nodes, group);
 			TreeView tree_objects = Field<TreeView>(rights, "treeViewObjectTree");
-			tree_objects.SelectedNode = Node(tree_objects, ref_model);
+			tree_objects.SelectedNode = Node(tree_objects.Nodes, model);
 			Field<CheckBox>(rights, "checkBoxEdit").Checked = true;
 			// pasting before anything was copied leaves the rights as they are
 			Field<Button>(rights, "buttonPaste").PerformClick();
@@ -138,12 +139,14 @@ namespace Tests
 			IRemotingConnection maria = Connect("maria", "passwort");
 			IObjectTreeRoot root = maria.ClientUserSession.GetObjectTreeRoot(maria.ClientUserSession.GetDBs()[0], false);
 			IUserGroup group2 = root.FindUserGroup("Modellierer");
-			IRefModel ref_model2 = root.FindRefModel("Projekt");
+			IModel model2 = root.FindModel("Projekt", "EPK", "Prozess");
 			Assert.True(root.GetCurrentUser().IsInGroup(group2));
-			Assert.Equal(RelationRoleType.Read | RelationRoleType.Change, group2.RefModelGetRoles(ref_model2));
-			Assert.True(root.GetCurrentUser().RefModelCheckRole(ref_model2, RelationRoleType.Change));
-			ref_model2.Name = "Projekt 2";
-			Assert.Equal("Projekt 2", ref_model2.Name);
+			Assert.Equal(RelationRoleType.Read | RelationRoleType.Change, group2.ModelGetRoles(model2));
+			// writing a model needs reading the language and reference model it lies in
+			Assert.True(root.GetCurrentUser().RefModelCheckRole(root.FindRefModel("Projekt"), RelationRoleType.Read));
+			Assert.False(root.GetCurrentUser().RefModelCheckRole(root.FindRefModel("Projekt"), RelationRoleType.Change));
+			model2.Name = "Prozess 2";
+			Assert.Equal("Prozess 2", model2.Name);
 		}
 
 		[Fact]
@@ -151,13 +154,13 @@ namespace Tests
 		{
 			IRemotingConnection admin = Connect("admin", "geheim");
 			IObjectTreeRoot admin_root = admin.ClientUserSession.GetObjectTreeRoot(admin.ClientUserSession.GetDBs()[0], false);
-			admin_root.NewRefModel("Fremd");
+			admin_root.NewRefModel("Fremd").NewLanguage("EPK").NewModel("Prozess");
 			admin_root.NewUser("otto", "passwort");
 
 			IRemotingConnection otto = Connect("otto", "passwort");
 			UserManagementWindow window = Open(otto);
-			IRefModel ref_model = window.ObjectTreeRoot.FindRefModel("Fremd");
-			Assert.Throws<InsufficientRightsRemotingException>(() => ref_model.Name = "Meins");
+			IModel model = window.ObjectTreeRoot.FindModel("Fremd", "EPK", "Prozess");
+			Assert.Throws<InsufficientRightsRemotingException>(() => model.Name = "Meins");
 			Assert.Throws<InsufficientRightsRemotingException>(() => window.ObjectTreeRoot.NewUserGroup("Eigene"));
 			Assert.Null(window.ObjectTreeRoot.FindUserGroup("Eigene"));
 
