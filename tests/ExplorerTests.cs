@@ -136,6 +136,40 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CommandsCreateNodesAndThePlugInGetsTheSelectedModel()
+		{
+			LogOn();
+			Click(Explorer.TreeView.Nodes[0], "Neues Referenzmodell");
+			IRefModel ref_model = (IRefModel)Explorer.TreeView.SelectedNode.Tag;
+			Assert.Equal("Neues Referenzmodell", ref_model.Name);
+
+			Click(Node(ref_model), "Neue Sprache");
+			ILanguage language = (ILanguage)Explorer.TreeView.SelectedNode.Tag;
+			Assert.Same(ref_model, _main.Workspace.CurrentRefModel);
+			Assert.Equal("Sprachen", Node(language).Parent.Text);
+
+			Click(Node(language), "Neues Modell");
+			IModel model = (IModel)Explorer.TreeView.SelectedNode.Tag;
+			Assert.Equal(new[] { "Neues Modell" }, Node(ref_model).Nodes.Cast<TreeNode>().Single(n => n.Text == "Modelle").Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+			Explorer.Rename(Node(model), "Umsatz");
+			Assert.Equal("Umsatz", Node(model).Text);
+
+			PlugInWrapper wrapper = _main.Session.PlugIns.LoadPlugIn(PlugInInfo.FromFileNameAndTypeName(
+				typeof(ExplorerTestPlugIn).Assembly.Location, typeof(ExplorerTestPlugIn).FullName));
+			ExplorerTestPlugIn plug_in = (ExplorerTestPlugIn)wrapper.PlugIn;
+			Assert.Contains("Testbefehl", PopUp(Node(model)).Cast<MenuItem>().Select(i => i.Text));
+			Assert.Same(Explorer, plug_in.Explorer);
+			Assert.Same(model, plug_in.Selected.Tag);
+			_main.Session.PlugIns.UnloadPlugIn(wrapper.PlugInInfo);
+
+			Click(Node(model), "Löschen");
+			Assert.Null(Explorer.FindNode(Explorer.TreeView.Nodes, model));
+			Click(Node(ref_model), "Löschen");
+			Assert.Null(Explorer.FindNode(Explorer.TreeView.Nodes, ref_model));
+		}
+
+		[Fact]
 		public void TreeFollowsChangesOfAnotherSessionAfterThePoll()
 		{
 			LogOn();
