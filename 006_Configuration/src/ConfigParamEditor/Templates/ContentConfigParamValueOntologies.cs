@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BaseUI.GUI;
 using BaseUI.Menu;
+using Utils = BaseUI.GUI.Utils;
 using Generation;
 using Generation.TreeNodeGeneration;
 using Session.AppData;
@@ -253,7 +254,7 @@ public partial class ContentConfigParamValueOntologies : ContentBase
   	{
   		// One value can appear under many relations, so every node carrying a value is
   		// regenerated, not just the first match.
-  		Utils.TraverseFunctor f = delegate(TreeNode x) {
+  		Utils.TraverseFunction f = delegate(TreeNode x) {
 				if(x.Tag is IConfigParamValue)
 				{
 					UpdateTreeNodeCPV(x);

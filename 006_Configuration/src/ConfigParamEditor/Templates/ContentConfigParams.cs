@@ -6,6 +6,7 @@ using Configuration.Properties;
 
 using BaseUI.GUI;
 using BaseUI.Menu;
+using Utils = BaseUI.GUI.Utils;
 
 using RemoteObjects;
 using RemoteObjects.ObjectTree;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BaseUI;
 
 using Session.AppData;
-using Session.AppData.Presentation;
 
 using Configuration.TermEditor;
 using Configuration.Base;

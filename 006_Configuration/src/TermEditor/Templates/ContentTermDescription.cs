@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using LayoutManager;
 using Configuration.TermEditor.Base;
 using RemoteObjects.ObjectTree.Configuration;
 using Configuration.TermEditor;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using BaseUI.Forms.ActionForms;
 
 using Session;
 using Session.AppData;

@@ -5,7 +5,6 @@ using BaseUI;
 
 using Session;
 using Session.AppData;
-using Session.AppData.Subsidiary;
 
 using Generation.TreeNodeGeneration;
 

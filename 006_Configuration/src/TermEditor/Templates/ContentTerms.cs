@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using LayoutManager;
 using Configuration.TermEditor.Base;
 using RemoteObjects.ObjectTree.Configuration;
 using Configuration.TermEditor;
@@ -169,7 +168,8 @@ namespace Configuration.TermEditor.Templates
         return;
 
       // fake:
-      ListViewItem newItem = Generation.ListViewItemGeneration.ListViewItemGenerator.GetFrom("Term" + (listViewTerms.Items.Count + 1).ToString(), "term", RefModel);
+      ListViewItem newItem = Generation.ListViewItemGeneration.ListViewItemGenerator.GetFrom("Term" + (listViewTerms.Items.Count + 1).ToString(), "term");
+      newItem.ImageIndex = Generation.H2Dyn.GetImageIndex(RefModel, "term");
       listViewTerms.Items.Add(newItem);
 
       BeginEdit(newItem);
