@@ -426,7 +426,33 @@ namespace H2Toolset.DatabaseExplorer
 			return editor;
 		}
 
-		private void OpenModelDB(ModelDB_DTO model_db)
+		/// <summary>
+		/// The configuration editors work on the workspace's current reference model: it is made
+		/// the current one first. They edit in the main window's property grid.
+		/// </summary>
+		public Configuration.ConfigParamEditor.ConfigParamEditorForm OpenConfigParamEditor(IRefModel ref_model)
+		{
+			H2Toolset.MainFrame.MainForm main = FindForm() as H2Toolset.MainFrame.MainForm;
+			if (_workspace.CurrentRefModel != ref_model) {
+				_workspace.ActivateRefModel(ref_model);
+			}
+			Configuration.ConfigParamEditor.ConfigParamEditorForm editor = new Configuration.ConfigParamEditor.ConfigParamEditorForm(_workspace, main == null ? null : main.PropertyGrid);
+			editor.Show(main);
+			return editor;
+		}
+
+		public Configuration.TermEditor.TermEditorForm OpenTermEditor(IRefModel ref_model)
+		{
+			H2Toolset.MainFrame.MainForm main = FindForm() as H2Toolset.MainFrame.MainForm;
+			if (_workspace.CurrentRefModel != ref_model) {
+				_workspace.ActivateRefModel(ref_model);
+			}
+			Configuration.TermEditor.TermEditorForm editor = new Configuration.TermEditor.TermEditorForm(_workspace, main == null ? null : main.PropertyGrid);
+			editor.Show(main);
+			return editor;
+		}
+
+				private void OpenModelDB(ModelDB_DTO model_db)
 		{
 			if (_workspace.CurrentModelDB == model_db) {
 				return;
@@ -486,6 +512,8 @@ namespace H2Toolset.DatabaseExplorer
 				}
 				AddItem("Neues Referenzmodell", delegate { NewRefModel(); });
 				AddItem("Neue Sprache", delegate { NewLanguage(ref_model); });
+				AddItem("Konfigurationsparameter bearbeiten", delegate { OpenConfigParamEditor(ref_model); });
+				AddItem("Termeditor öffnen", delegate { OpenTermEditor(ref_model); });
 			}
 			if ("Sprachen".Equals(node.Tag)) {
 				AddItem("Neue Sprache", delegate { NewLanguage(_workspace.CurrentRefModel); });
