@@ -188,6 +188,8 @@ public partial class ContentConfigParamValueOntologies : ContentBase
   	CommandContainer["new_exclusion"].Register(tiNewExclusion);
   	CommandContainer["new_inclusion"].Register(tiNewInclusion);
   	CommandContainer["delete_ontology"].Register(tiDeleteOntology);
+  	CommandContainer["view_pairwise"].Register(tiViewPairwise);
+  	CommandContainer["view_value_wise"].Register(tiViewValueWise);
   }
 
   /// <summary>

@@ -57,10 +57,12 @@ namespace Configuration.TermEditor.Base
 				return;
 			}
 
+			if (_selected_term != null)
+				this._owner.Workspace.ClientUserSession.UnregisterObserver(this, _selected_term);
 			_selected_term = term;
-			// Observes both the term's RefModel and the term itself, so changes to either notify
-			// this pane. ClearSelectedTerm unregisters the same two.
-			this._owner.Workspace.ClientUserSession.RegisterObserver(this, _selected_term.RefModel);
+			// Observes the term itself; its RefModel is observed by the base for as long as the form
+			// is shown (the session keeps one entry per observer and object, so unregistering it
+			// here would end that).
 			this._owner.Workspace.ClientUserSession.RegisterObserver(this, _selected_term);
 
 			InitUI();
@@ -70,10 +72,7 @@ namespace Configuration.TermEditor.Base
 		{
 			// Guard so nothing is unregistered when no term was selected.
 			if (_selected_term != null)
-			{
 				this._owner.Workspace.ClientUserSession.UnregisterObserver(this, _selected_term);
-				this._owner.Workspace.ClientUserSession.UnregisterObserver(this, _selected_term.RefModel);
-			}
 
 			_selected_term = null;
 

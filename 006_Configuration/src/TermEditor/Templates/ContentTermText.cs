@@ -56,6 +56,8 @@ namespace Configuration.TermEditor.Templates
 		#region Subsection: Update
 		protected override void OnInitUI(object sender, EventArgs e)
 		{
+			textBoxText.Text = (SelectedTerm != null ? SelectedTerm.TermText : "");
+
 			base.OnInitUI(sender, e);
 		}
 
@@ -70,12 +72,14 @@ namespace Configuration.TermEditor.Templates
 
 		private void textBoxText_TextChanged(object sender, EventArgs e)
 		{
-			// Text typed while no term is selected is dropped.
-			if (SelectedTerm == null)
+			// Text typed while no term is selected is dropped; the text loaded from the term is not
+			// written back.
+			if (SelectedTerm == null || textBoxText.Text == SelectedTerm.TermText)
 				return;
 
-			// Every keystroke writes the full text to TermText. Nothing is flushed here.
+			// Every keystroke writes the full text to TermText and flushes it.
 			SelectedTerm.TermText = textBoxText.Text;
+			SelectedTerm.Flush();
 		}
 		#endregion
 	}
