@@ -3,11 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CommunityPlugin;
 using CommunityPlugin.Fenster;
+using RemoteClient;
+using RemoteObjects.Connection;
+using RemoteObjects.ObjectTree;
+using RemoteObjects.ObjectTree.Language;
+using RemoteObjects.ObjectTree.Model;
+using Security;
 using Session.PlugIns;
 using Xunit;
 
@@ -142,7 +149,7 @@ namespace Tests
             List<string> boxes = new List<string>();
             HashSet<Form> closed = new HashSet<Form>();
             Stopwatch watch = Stopwatch.StartNew();
-            Timer timer = new Timer();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
@@ -179,13 +186,30 @@ namespace Tests
         }
     }
 
-    public class CommunityTests : IClassFixture<CommunityDb>
+    public class CommunityTests : IClassFixture<CommunityDb>, IClassFixture<RemoteServerProcess>
     {
         readonly CommunityDb db;
+        readonly RemoteServerProcess server;
 
-        public CommunityTests(CommunityDb db)
+        public CommunityTests(CommunityDb db, RemoteServerProcess server)
         {
             this.db = db;
+            this.server = server;
+        }
+
+        /// <summary>Pops the plug-in's entries up on the explorer's context menu, selected node given.</summary>
+        static PlugInFriendlyContextMenu PopUp(TreeNode selected)
+        {
+            H2Toolset.DatabaseExplorer.DatabaseExplorer explorer = new H2Toolset.DatabaseExplorer.DatabaseExplorer(null);
+            if (selected != null)
+            {
+                explorer.TreeView.Nodes.Add(selected);
+                explorer.TreeView.SelectedNode = selected;
+            }
+            PlugInFriendlyContextMenu menu = new PlugInFriendlyContextMenu();
+            typeof(CommunityPlugin.CommunityPlugin).GetMethod("OnDatabaseExplorerContextMenuPopup", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new CommunityPlugin.CommunityPlugin(), new object[] { explorer, menu });
+            return menu;
         }
 
         int LoggedOnUser()
@@ -292,12 +316,7 @@ namespace Tests
             int post = Convert.ToInt32(db.Query("SELECT ID FROM beitrag WHERE threadID = ?", thread).Rows[0][0]);
             db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (?, ?, ?, 'delphi', ?, NOW())", post, user, thread, delphi);
 
-            CommunityPlugin.CommunityPlugin plugIn = new CommunityPlugin.CommunityPlugin();
-            H2Toolset.DatabaseExplorer.DatabaseExplorer explorer = new H2Toolset.DatabaseExplorer.DatabaseExplorer(null);
-            PlugInFriendlyContextMenu menu = new PlugInFriendlyContextMenu();
-            typeof(CommunityPlugin.CommunityPlugin).GetMethod("OnDatabaseExplorerContextMenuPopup", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(plugIn, new object[] { explorer, menu });
-            menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Zur Diskussion").PerformClick();
+            PopUp(null).MenuItems.Cast<MenuItem>().Single(m => m.Text == "Zur Diskussion").PerformClick();
 
             Communityfenster window = Application.OpenForms.OfType<Communityfenster>().Single();
             TreeNode threadNode = Ui.Find<TreeView>(window, "threadtreeView").Nodes.Cast<TreeNode>().Last();
@@ -308,6 +327,68 @@ namespace Tests
             Assert.True(Ui.Find<Button>(window, "delphibutton").Enabled);
             Assert.False(Ui.Find<Button>(window, "argumentebutton").Enabled);
             window.Close();
+        }
+        [Fact]
+        public void PartialModelOfTheServerIsUploadedAsDiscussion()
+        {
+            int user = LoggedOnUser();
+            H2Principal principal = new H2Principal(new H2Identity("admin", "geheim", "127.0.0.1"));
+            System.Threading.Thread.CurrentPrincipal = principal;
+            RemotingConnectionProvider provider = new RemotingConnectionProvider(Path.Combine(Path.GetDirectoryName(typeof(CommunityTests).Assembly.Location),
+                "..", "..", "H2Toolset", "Settings", "ClientRemotingConfig.ini"));
+            IRemotingConnection connection = provider.CreateConnection(server.Port, RemotingChannel.TCP, ref principal);
+            connection.Connect();
+            int einkaufID;
+            try
+            {
+                // Prozess over Bericht in the context Ablauf; the model has Einkauf (with a report) and Verkauf
+                ILanguage language = connection.ClientUserSession.GetObjectTreeRoot(connection.ClientUserSession.GetDBs()[0], false)
+                    .NewRefModel("Community").NewLanguage("Prozesse");
+                IObjectTypeDefinition process = language.NewObjectTypeDefinition("Prozess");
+                IObjectTypeDefinition report = language.NewObjectTypeDefinition("Bericht");
+                IContext context = language.NewContext("Ablauf");
+                IContextRule top = context.NewContextRule(process, true);
+                IContextRule below = context.NewContextRule(report, true, process);
+                IModel model = language.NewModel("Vertrieb");
+                IObjectOccurrence einkauf = model.NewObjectDefinition("Einkauf", top, null);
+                model.NewObjectDefinition("Monatsbericht", below, einkauf);
+                model.NewObjectDefinition("Verkauf", top, null);
+                einkaufID = einkauf.ObjectDefinition.ID;
+
+                MenuItem choose = PopUp(new TreeNode("Vertrieb") { Tag = model }).MenuItems.Cast<MenuItem>().Single(m => m.Text == "Teilmodell zur Diskussion auswählen");
+                bool done = false;
+                string[] listed = null;
+                List<string> boxes = Ui.Drive(f =>
+                {
+                    if (!(f is Modelleinfuegen) || done) return;
+                    done = true;
+                    Ui.Type(f, "ueberschrifttextBox", "Einkauf prüfen");
+                    Ui.Type(f, "fragetextBox", "Fehlt ein Schritt?");
+                    Ui.Find<ComboBox>(f, "contextcomboBox").SelectedIndex = 0;
+                    CheckedListBox top_nodes = Ui.Find<CheckedListBox>(f, "firstnodecheckedListBox");
+                    listed = top_nodes.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    top_nodes.SetItemChecked(0, true);
+                    Ui.Click(f, "startbutton");
+                }, () => choose.PerformClick());
+                Assert.Equal(new[] { "Einkauf", "Verkauf" }, listed);
+                Assert.Equal(new[] { "Hinweis" }, boxes);
+            }
+            finally
+            {
+                connection.ClientUserSession.ShutDown();
+                connection.Disconnect();
+            }
+
+            DataRow thread = db.Query("SELECT ID, moderator, headline, editor FROM thread WHERE modell = 'Vertrieb'").Rows.Cast<DataRow>().Single();
+            Assert.Equal("Einkauf prüfen (Kontext: Ablauf)", thread["headline"]);
+            Assert.Equal(user, Convert.ToInt32(thread["moderator"]));
+            DataRow question = db.Query("SELECT frage.text, frage.modellID FROM frage, beitrag WHERE beitrag.threadID = ? AND beitrag.typ = 'frage' AND beitrag.verweisID = frage.ID", thread["ID"]).Rows.Cast<DataRow>().Single();
+            Assert.Equal("Fehlt ein Schritt?", question["text"]);
+            // the chosen occurrence with its child, each with its type; Verkauf left out
+            DataTable elements = db.Query("SELECT element.ID, element.name, element.ueberelement, typ.name AS typ FROM element, typ WHERE element.modellID = ? AND typ.ID = element.typID ORDER BY element.ID", question["modellID"]);
+            Assert.Equal(new[] { "Einkauf:Prozess", "Monatsbericht:Bericht" }, elements.Rows.Cast<DataRow>().Select(r => r["name"] + ":" + r["typ"]));
+            Assert.Equal(elements.Rows[0]["ID"], elements.Rows[1]["ueberelement"]);
+            Assert.Equal(einkaufID, Convert.ToInt32(db.Query("SELECT teilmodellid FROM teilmodellids WHERE modellID = ?", question["modellID"]).Rows[0][0]));
         }
     }
 }
