@@ -46,8 +46,9 @@ namespace RemoteClient.CachedObjectTree
     /// </summary>
     ~CObjectOfInterest()
     {
-      // unregister observer
-      Cus.UnregisterObserver(this, _remote);
+      // unregister observer; on the finalizer thread the remote proxy may refuse the call, and an
+      // exception thrown here would end the program
+      try { Cus.UnregisterObserver(this, _remote); } catch (System.Exception) { }
     }
 
     public RemoteObjects.ObjectTree.IObjectOfInterest RemoteObject
