@@ -434,6 +434,7 @@ namespace LanguageEditor.Templates
 
         private void UpdateTreeViewAssignedATATGs()
         {
+            UnregisterAll(treeViewAssignedATATGs.Nodes);
             treeViewAssignedATATGs.Nodes.Clear();
 
             if (_current_otd == null)

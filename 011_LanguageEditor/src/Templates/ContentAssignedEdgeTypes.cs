@@ -183,6 +183,7 @@ namespace LanguageEditor.Templates {
 
         void UpdateListViewAssignedETs() {
             // The list is cleared first, so a null rule leaves it empty.
+            UnregisterAll(listViewAssignedETs.Items);
             listViewAssignedETs.Clear();
 
             if (_current_ctr == null)
