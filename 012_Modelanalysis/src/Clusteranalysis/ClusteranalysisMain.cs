@@ -237,6 +237,7 @@ namespace Modelanalysis.Clusteranalysis
                 if (name != null && !name.Equals("") && !tmp.Contains(name))
                 {
                     _nodes.Add(cr);
+                    tmp.Add(name);
                 }
             }
         }
