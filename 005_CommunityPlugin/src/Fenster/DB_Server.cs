@@ -453,7 +453,8 @@ namespace CommunityPlugin.Fenster
 			
 			tdes.IV = new byte[8]; // We use an init vector of 8 zeros.
 			
-			//The key is the MD5 hash of the password (UTF-8), 16 bytes for TripleDES
+			//PasswordDeriveBytes does an MD5 hash - then takes first N bytes for the key
+			//N for DES = 8 bytes, TripleDES = 16bytes
 			tdes.Key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(password));
 
 			MemoryStream msEncrypt = new MemoryStream(plainMessage.Length * 2);
@@ -472,7 +473,8 @@ namespace CommunityPlugin.Fenster
 		{
 			TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
 			tdes.IV = new byte[8]; 
-			//The key is the MD5 hash of the password (UTF-8), 16 bytes for TripleDES
+			//Creates a MD5 Hash out of a string and uses the first N bytes of hash as Key
+			//N is 8 bytes for DES and 16 for Triple3DES
 			tdes.Key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(password));
 			byte[] encryptedBytes = Convert.FromBase64String(encryptedBase64);
 			MemoryStream msDecrypt = new MemoryStream(encryptedBase64.Length);
