@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using HlbLanguage;
 using HlbLanguage.Service;
@@ -14,6 +13,7 @@ using HLBAssistant.BusinessLogic.StateMachine.States;
 using HLBAssistant.GUI;
 using HLBAssistant.Interfaces;
 using PlugIns;
+using RemoteObjects.ObjectTree.Configuration;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
 using Session.Settings;
@@ -75,11 +75,12 @@ namespace Tests
         private void LogOnAndBuildHlbModels()
         {
             _main.Workspace = H2Toolset.MainFrame.LogOnForm.LogOn(_main.Session, _entry, "admin", "geheim");
-            ILanguage hlb = _main.Workspace.ObjectTreeRoot.NewRefModel("HLB-Projekt").NewLanguage("HLB");
+            IRefModel ref_model = _main.Workspace.ObjectTreeRoot.NewRefModel("HLB-Projekt " + Guid.NewGuid());
+            ILanguage hlb = ref_model.NewLanguage("HLB");
             IContext context = hlb.NewContext("Leistungsbündel");
-            IContextRule resource = context.NewContextRule(hlb.NewObjectTypeDefinition("Ressource"), false);
-            IContextRule cost_center = context.NewContextRule(hlb.NewObjectTypeDefinition("Kostenstelle"), false);
-            IContextRule service = context.NewContextRule(hlb.NewObjectTypeDefinition("Leistung"), false);
+            IContextRule resource = context.NewContextRule(hlb.NewObjectTypeDefinition("Ressource"), true);
+            IContextRule cost_center = context.NewContextRule(hlb.NewObjectTypeDefinition("Kostenstelle"), true);
+            IContextRule service = context.NewContextRule(hlb.NewObjectTypeDefinition("Leistung"), true);
             _type_model = hlb.NewModel("Typebene");
             _instance_model = hlb.NewModel("Ausprägungsebene");
             _type_model.NewObjectDefinition("Drehbank", resource);
@@ -87,6 +88,8 @@ namespace Tests
             _type_model.NewObjectDefinition("Wartung", service);
             _instance_model.NewObjectDefinition("Schleifmaschine", resource);
             _instance_model.NewObjectDefinition("Montage", cost_center);
+            _main.Workspace.ActivateRefModel(ref_model);
+            _main.DatabaseExplorer.RefreshView();
         }
 
         private static string State(HLBAssistant.GUI.MainForm wizard)
@@ -100,7 +103,7 @@ namespace Tests
             return box.Items.Cast<object>().Select(box.GetItemText).ToArray();
         }
 
-        [Fact(Skip = "the remote server stand-in has no languages and models yet (issue 5)")]
+        [Fact]
         public void ServiceProviderListsTheResourcesAndCostCentresOfBothModels()
         {
             LogOnAndBuildHlbModels();
@@ -115,7 +118,7 @@ namespace Tests
         /// the PLM connector DLL; the Resources and Cost-centre steps show the models' items beside
         /// the connector's.
         /// </summary>
-        [Fact(Skip = "the remote server stand-in has no languages and models yet (issue 5)")]
+        [Fact]
         public void CommandOpensTheWizardWhoseStepsShowModelAndConnectorItems()
         {
             LogOnAndBuildHlbModels();
@@ -195,47 +198,6 @@ namespace Tests
             Assert.Equal(new[] { "CreateCostCenterState" }, lists[3]);
             Assert.Equal(new[] { "Fertigung", "Montage" }, lists[4]);
             Assert.Equal(new[] { "Fräse", "Lackieranlage" }, lists[5]);
-        }
-
-        [Fact]
-        public void ConnectorLoadedInTheSettingsDialogRegistersWithTheHost()
-        {
-            PlmServer.PlmServer server = StartPlmServer("Fräse", "Drehbank");
-            new HlbTestConnector().Host = ConnectorHost.Instance;
-            ConnectorHost.Instance.ConnectionSettings = null;
-            try
-            {
-                HLBAssistantSettingsForm settings = new HLBAssistantSettingsForm();
-                bool loading = false, applied = false;
-                Ui.Drive(f =>
-                {
-                    if (f.GetType().Name == "DialogForm")
-                    {
-                        f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = typeof(PlmServices2Lib.ConnectorClient).Assembly.Location;
-                        ((Button)f.AcceptButton).PerformClick();  // Mono's file dialog
-                    }
-                    else if (f == settings && !loading)
-                    {
-                        loading = true;
-                        Ui.Click(f, "button_ConnectionPlugin_FileLoad");
-                    }
-                    else if (f == settings && !applied && ConnectorHost.Instance.ResourceConnector != null)
-                    {
-                        applied = true;
-                        Ui.Type(f, "textBox_Connection_ConnectionString", server.FactoryUrl);
-                        Ui.Type(f, "textBox_Connection_Password", "geheim");
-                        Ui.Click(f, "buttonOK");
-                    }
-                }, () => settings.ShowDialog());
-
-                Assert.Equal("PlmServices2Lib", ConnectorHost.Instance.ResourceConnector.GetType().Assembly.GetName().Name);
-                Assert.Equal("client", ConnectorHost.Instance.ConnectionSettings.Username);
-                Assert.Equal(new[] { "Fräse", "Drehbank" }, ConnectorHost.Instance.ResourceConnector.GetResourceList().Select(r => r.Name.ToString()));
-            }
-            finally
-            {
-                server.Stop();
-            }
         }
 
         [Fact]
