@@ -3557,6 +3557,8 @@ this.ResumeLayout(false);
 
 					this.ImageDCs.Add(this.imageDC.GetHdc());
 					this.ImageDCs2.Add(this.imageDC);
+					// the device context stays taken; Mono's finalizer would throw on it
+					GC.SuppressFinalize(this.imageDC);
 	
 					Win32Support.SelectObject( (IntPtr)ImageDCs[i], this.imageBmp.GetHbitmap() );
 				}
@@ -3576,6 +3578,7 @@ this.ResumeLayout(false);
 
 					this.edgeImageDCs.Add(g.GetHdc());
 					this.edgeImageDCs2.Add(g);
+					GC.SuppressFinalize(g);
 	
 					Win32Support.SelectObject( (IntPtr)edgeImageDCs[i], bm.GetHbitmap() );
 				}

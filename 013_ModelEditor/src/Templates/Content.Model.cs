@@ -273,6 +273,8 @@ namespace ModelEditor.Templates
             else if (model != null)
             {
                 ((this.ParentForm as ModelEditorForm) as ModelEditorForm).UpdateModelName();
+                // the model also tells of changes to its top-level occurrences (new, moved, deleted)
+                this.UpdateH2ModelTreeView();
             }
             else if (context_instance != null)
             {
