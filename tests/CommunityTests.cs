@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CommunityPlugin;
 using CommunityPlugin.Fenster;
-using RemoteClient;
-using RemoteObjects.Connection;
-using RemoteObjects.ObjectTree;
+using RemoteObjects.ObjectTree.Configuration;
 using RemoteObjects.ObjectTree.Language;
 using RemoteObjects.ObjectTree.Model;
-using Security;
-using Session.PlugIns;
 using Xunit;
 
 namespace Tests
@@ -197,19 +192,37 @@ namespace Tests
             this.server = server;
         }
 
-        /// <summary>Pops the plug-in's entries up on the explorer's context menu, selected node given.</summary>
-        static PlugInFriendlyContextMenu PopUp(TreeNode selected)
+        /// <summary>
+        /// The main program logged on to the server stand-in as admin, with the community plug-in
+        /// loaded from its DLL; closed (and the shipped server entry restored) by the returned action.
+        /// </summary>
+        H2Toolset.MainFrame.MainForm StartProgram(out Action close)
         {
-            H2Toolset.DatabaseExplorer.DatabaseExplorer explorer = new H2Toolset.DatabaseExplorer.DatabaseExplorer(null);
-            if (selected != null)
+            H2Toolset.MainFrame.MainForm main = H2Toolset.Program.Start(new object());
+            Session.Settings.ServerEntry entry = main.Session.ServerEntryList.Values.Single();
+            int shipped_port = entry.Port;
+            entry.Port = server.Port;
+            main.Show();
+            main.Workspace = H2Toolset.MainFrame.LogOnForm.LogOn(main.Session, entry, "admin", "geheim");
+            main.Session.PlugIns.LoadPlugIn(global::PlugIns.PlugInInfo.FromFileNameAndTypeName(
+                typeof(CommunityPlugin.CommunityPlugin).Assembly.Location, typeof(CommunityPlugin.CommunityPlugin).FullName));
+            close = () =>
             {
-                explorer.TreeView.Nodes.Add(selected);
-                explorer.TreeView.SelectedNode = selected;
-            }
-            PlugInFriendlyContextMenu menu = new PlugInFriendlyContextMenu();
-            typeof(CommunityPlugin.CommunityPlugin).GetMethod("OnDatabaseExplorerContextMenuPopup", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new CommunityPlugin.CommunityPlugin(), new object[] { explorer, menu });
-            return menu;
+                main.Session.PlugIns.UnloadAllPlugIns();
+                main.Close();
+                entry.Port = shipped_port;
+                entry.Flush();
+            };
+            return main;
+        }
+
+        /// <summary>Selects the node, pops the explorer's context menu up and returns the item.</summary>
+        static MenuItem Command(H2Toolset.DatabaseExplorer.DatabaseExplorer explorer, object tag, string text)
+        {
+            explorer.TreeView.SelectedNode = explorer.FindNode(explorer.TreeView.Nodes, tag);
+            ContextMenu menu = explorer.TreeView.ContextMenu;
+            typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+            return menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == text);
         }
 
         int LoggedOnUser()
@@ -316,7 +329,10 @@ namespace Tests
             int post = Convert.ToInt32(db.Query("SELECT ID FROM beitrag WHERE threadID = ?", thread).Rows[0][0]);
             db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (?, ?, ?, 'delphi', ?, NOW())", post, user, thread, delphi);
 
-            PopUp(null).MenuItems.Cast<MenuItem>().Single(m => m.Text == "Zur Diskussion").PerformClick();
+            Action close;
+            H2Toolset.MainFrame.MainForm main = StartProgram(out close);
+            try { Command(main.DatabaseExplorer, main.Workspace.CurrentModelDB, "Zur Diskussion").PerformClick(); }
+            finally { close(); }
 
             Communityfenster window = Application.OpenForms.OfType<Communityfenster>().Single();
             TreeNode threadNode = Ui.Find<TreeView>(window, "threadtreeView").Nodes.Cast<TreeNode>().Last();
@@ -332,18 +348,15 @@ namespace Tests
         public void PartialModelOfTheServerIsUploadedAsDiscussion()
         {
             int user = LoggedOnUser();
-            H2Principal principal = new H2Principal(new H2Identity("admin", "geheim", "127.0.0.1"));
-            System.Threading.Thread.CurrentPrincipal = principal;
-            RemotingConnectionProvider provider = new RemotingConnectionProvider(Path.Combine(Path.GetDirectoryName(typeof(CommunityTests).Assembly.Location),
-                "..", "..", "H2Toolset", "Settings", "ClientRemotingConfig.ini"));
-            IRemotingConnection connection = provider.CreateConnection(server.Port, RemotingChannel.TCP, ref principal);
-            connection.Connect();
+            Action close;
+            H2Toolset.MainFrame.MainForm main = StartProgram(out close);
             int einkaufID;
             try
             {
                 // Prozess over Bericht in the context Ablauf; the model has Einkauf (with a report) and Verkauf
-                ILanguage language = connection.ClientUserSession.GetObjectTreeRoot(connection.ClientUserSession.GetDBs()[0], false)
-                    .NewRefModel("Community").NewLanguage("Prozesse");
+                IRefModel ref_model = main.Workspace.ObjectTreeRoot.NewRefModel("Community");
+                main.Workspace.ActivateRefModel(ref_model);
+                ILanguage language = ref_model.NewLanguage("Prozesse");
                 IObjectTypeDefinition process = language.NewObjectTypeDefinition("Prozess");
                 IObjectTypeDefinition report = language.NewObjectTypeDefinition("Bericht");
                 IContext context = language.NewContext("Ablauf");
@@ -355,7 +368,7 @@ namespace Tests
                 model.NewObjectDefinition("Verkauf", top, null);
                 einkaufID = einkauf.ObjectDefinition.ID;
 
-                MenuItem choose = PopUp(new TreeNode("Vertrieb") { Tag = model }).MenuItems.Cast<MenuItem>().Single(m => m.Text == "Teilmodell zur Diskussion auswählen");
+                MenuItem choose = Command(main.DatabaseExplorer, model, "Teilmodell zur Diskussion auswählen");
                 bool done = false;
                 string[] listed = null;
                 List<string> boxes = Ui.Drive(f =>
@@ -375,8 +388,7 @@ namespace Tests
             }
             finally
             {
-                connection.ClientUserSession.ShutDown();
-                connection.Disconnect();
+                close();
             }
 
             DataRow thread = db.Query("SELECT ID, moderator, headline, editor FROM thread WHERE modell = 'Vertrieb'").Rows.Cast<DataRow>().Single();

@@ -83,10 +83,10 @@ namespace CommunityPlugin.Fenster
             this.PerformLayout();
         }
 
+        /// <param name="owner">der Dialog, aus dem registriert wird (ShowDialog zentriert darüber)</param>
         public Userneu(Form owner)
         {
             InitializeComponent();
-            this.Owner = owner;
         }
 
         private void registrierenbutton_Click(object sender, EventArgs e)
