@@ -99,16 +99,18 @@ namespace Modelanalysis.Reportdesigner
             List<string> zeilen = Flatten(_zeilen);
             List<string> spalten = Flatten(_spalten);
 
-            for (int c = 0; c < _bericht.Length && _bericht[c] != null; c++)
+            // One column per element of the column structure, in its flattened order; an element
+            // without a result (a group label such as a cluster) shows empty cells.
+            for (int c = 0; c < spalten.Count; c++)
             {
-                this.dataGridViewBericht.Columns.Add("c" + c, c < spalten.Count ? spalten[c] : "");
+                this.dataGridViewBericht.Columns.Add("c" + c, spalten[c]);
             }
             for (int r = 0; r < zeilen.Count; r++)
             {
                 object[] row = new object[this.dataGridViewBericht.Columns.Count];
                 for (int c = 0; c < row.Length; c++)
                 {
-                    row[c] = r < _bericht[c].Length ? _bericht[c][r] : null;
+                    row[c] = c < _bericht.Length && _bericht[c] != null && r < _bericht[c].Length ? _bericht[c][r] : null;
                 }
                 this.dataGridViewBericht.Rows.Add(row);
                 this.dataGridViewBericht.Rows[r].HeaderCell.Value = zeilen[r];
@@ -170,11 +172,21 @@ namespace Modelanalysis.Reportdesigner
                 return;
             }
 
+            Speichern(name);
+
+            MessageBox.Show("Der Bericht wurde als Standardbericht gespeichert", "Speichern erfolgreich");
+        }
+
+        /// <summary>
+        /// Stores the layout under the name in the standard-report database that Standardberichte
+        /// reads, creating the database when it is missing.
+        /// </summary>
+        internal void Speichern(string name)
+        {
             SQLiteConnection connection = new SQLiteConnection("Data Source = " + Application.StartupPath + "\\PlugIns\\Berichtsdesigner");
             connection.Open();
+            Berichtsdatenbank.SchemaAnlegen(connection);
             SQLiteCommand statement = new SQLiteCommand(connection);
-            statement.CommandText = "CREATE TABLE IF NOT EXISTS Standardberichte(Name TEXT, Tabellenstruktur TEXT);";
-            statement.ExecuteNonQuery();
             // A report saved again under its name replaces the stored layout.
             statement.CommandText = "DELETE FROM Standardberichte WHERE Name=@name;";
             statement.Parameters.AddWithValue("@name", name);
@@ -183,8 +195,6 @@ namespace Modelanalysis.Reportdesigner
             statement.Parameters.AddWithValue("@struktur", BuildLayoutXml());
             statement.ExecuteNonQuery();
             connection.Close();
-
-            MessageBox.Show("Der Bericht wurde als Standardbericht gespeichert", "Speichern erfolgreich");
         }
 
         private void buttonSchliessen_Click(object sender, EventArgs e)

@@ -107,9 +107,8 @@ namespace Modelanalysis.Reportdesigner
             string[][] result = new string[this._NumberOfColElements][];
             int resultIndex = 0;
 
-            // Each match adds one column to result, and result has room for _NumberOfColElements
-            // entries. A model name that matches several models adds several columns for one
-            // selection.
+            // Every element of the column structure takes one slot of result, in the flattened
+            // order of the columns; an element that names nothing computable leaves its slot null.
             for (int col = 0; col < colStructure.GetLength(0); col++)
             {
                 string[] column = null;
@@ -130,10 +129,10 @@ namespace Modelanalysis.Reportdesigner
                         if (loopModel.Name.Equals(column[0]))
                         {
                             result[resultIndex] = this.calculateReportForModel(rowStructure, loopModel, countModelOccurences);
-                            resultIndex++;
                         }
                     }
                 }
+                resultIndex++;
 
                 for (int element = 1; element < column.Length; element++)
                 {
@@ -150,7 +149,6 @@ namespace Modelanalysis.Reportdesigner
                     if (ctx != null)
                     {
                         result[resultIndex] = this.calculateReportForContext(rowStructure, ctx);
-                        resultIndex++;
                     }
                     else if (objectType != null)
                     {
@@ -169,8 +167,6 @@ namespace Modelanalysis.Reportdesigner
                             if (ctx != null)
                             {
                                 result[resultIndex] = this.calculateReportForContext(rowStructure, ctx);
-                                // Unlike the other branches, this one does not advance
-                                // resultIndex, so the next column written takes the same slot.
                                 break;
                             }
                         }
@@ -185,13 +181,12 @@ namespace Modelanalysis.Reportdesigner
                             string name = definition.Name;
                             if (name.Equals(selectedCtx))
                             {
-                                // ctx is always null in this branch, so the occurrence lookup in
-                                // calculateReportForDefinition finds nothing.
                                 result[resultIndex] = this.calculateReportForDefinition(rowStructure, definition, ctx);
                                 break;
                             }
                         }
                     }
+                    resultIndex++;
                 }
             }
 
@@ -233,13 +228,12 @@ namespace Modelanalysis.Reportdesigner
                         this._index += rowStructure[row].Length;
                         break;
                     default:
-                        // When countModelOccurences is false, _index is not advanced, so the later
-                        // row groups move up into the cells this group would have used.
+                        // When countModelOccurences is false, the cells of this group stay empty.
                         if (countModelOccurences)
                         {
                             this.calculateObjectTreeElementForModel(rowStructure[row], model, modelStructure);
-                            this._index += rowStructure[row].Length;
                         }
+                        this._index += rowStructure[row].Length;
                         break;
                 }
             }
@@ -254,10 +248,25 @@ namespace Modelanalysis.Reportdesigner
         private string[] calculateReportForContext(string[][] rowStructure, IContext ctx)
         {
             string[] ctxStructure = new string[this._NumberOfRowElements];
-            // GetContextualObjectOccurrences is called again in
-            // calculateObjectTreeElementForContext and getMaxHierarchieLevel, so those places see
-            // the contextual set directly, without the occurrences loaded for the size rows.
             ICollection<IObjectOccurrence> occurences = this._model.GetContextualObjectOccurrences(ctx);
+
+            // The occurrences, definitions, types, attributes and edges of this context, which the
+            // time, size and cost rows read, are collected anew for each context column.
+            this._objectOccurences.Clear();
+            this._objectDefinitions.Clear();
+            this._objectTypeDefinitions.Clear();
+            this._attributes.Clear();
+            this._attributeTypes.Clear();
+            this._edges.Clear();
+            this._edgeTypes.Clear();
+            this._hierarchieLevels = new int[5];
+            foreach (IObjectOccurrence elm in occurences)
+            {
+                this.LoadChildObjectOccurencesAndDefinitions(elm);
+            }
+            this.LoadObjectTypeDefinitions();
+            this.LoadAttributes();
+            this.LoadEdges();
 
             this._index = 0;
             for (int row = 0; row < rowStructure.GetLength(0); row++)
@@ -274,26 +283,6 @@ namespace Modelanalysis.Reportdesigner
                         this._index += rowStructure[row].Length;
                         break;
                     case "Größe":
-                        // For the size group the occurrence lists are filled only while computing
-                        // a context column. They are instance fields that are never cleared, so
-                        // each later context or column adds to the totals collected before. The
-                        // time and cost rows read the same collections, so their results depend on
-                        // whether a "Größe" row came earlier.
-                        foreach (IObjectOccurrence occurence in this._objectOccurences)
-                        {
-                            // This adds the members of _objectOccurences to the collection
-                            // returned for the context. The walk below then appends each
-                            // occurrence to _objectOccurences a second time.
-                            occurences.Add(occurence);
-                        }
-                        foreach (IObjectOccurrence elm in occurences)
-                        {
-                            this.LoadChildObjectOccurencesAndDefinitions(elm);
-                        }
-                        this.LoadObjectTypeDefinitions();
-                        this.LoadAttributes();
-                        this.LoadEdges();
-
                         this.calculateSizeElement(rowStructure[row], ctx, ctxStructure);
                         this._index += rowStructure[row].Length;
                         break;
@@ -353,9 +342,9 @@ namespace Modelanalysis.Reportdesigner
                         IObjectOccurrence currentOccurence = null;
                         foreach (var occ in occurrences)
                         {
-                            // This compares a context name string with an IContext object. When
-                            // more than one occurrence matches, the last match wins.
-                            if (occ.Context.Name.Equals(ctx))
+                            // Without a context every occurrence matches. When more than one
+                            // occurrence matches, the last match wins.
+                            if (ctx == null || occ.Context.Name.Equals(ctx.Name))
                             {
                                 currentOccurence = occ;
                             }
@@ -382,17 +371,18 @@ namespace Modelanalysis.Reportdesigner
             foreach (var child in oo.ChildOccurrences)
             {
                 string childName = child.ToString();
-                // BinarySearch returns a non-negative index only on an exact match with the
-                // child's ToString(). The match index counts position 0, so idx - 1 maps position
-                // k in the row to the k-th result cell starting at _index. Example: with _index 7
-                // and a match at position 2, the count goes into arr cell 8.
-                int idx = Array.BinarySearch(elements, childName);
+                // BinarySearch over the sorted search terms (position 0 is the group's label)
+                // returns a non-negative index only on an exact match with the child's
+                // ToString(). Position k of the row goes to cell _index + k, as in the other row
+                // groups. Example: with _index 7 and a match at position 2, the count goes into
+                // arr cell 9.
+                int idx = Array.BinarySearch(elements, 1, elements.Length - 1, childName);
                 if (idx >= 0)
                 {
                     // The counter array has the length of the whole result column, so counts from
                     // every row group share one array and are told apart only by the _index
                     // offset.
-                    arr[idx + this._index - 1]++;
+                    arr[idx + this._index]++;
                 }
                 // The recursion walks the full child tree, so an occurrence is counted once for
                 // each parent chain that reaches it, not once for the whole context.
@@ -421,10 +411,8 @@ namespace Modelanalysis.Reportdesigner
                 occurences = this.checkChilds(occurence, occurences, elements);
             }
 
-            // Only cells _index through _index + Length - 2 are written, one per search term after
-            // the label. Cell _index + Length - 1 is skipped, although the caller still advances
-            // _index by the full row length.
-            for (int i = this._index; i < this._index + elements.Length - 1; i++)
+            // One cell per search term after the label, _index + 1 through _index + Length - 1.
+            for (int i = this._index + 1; i < this._index + elements.Length; i++)
             {
                 arr[i] = occurences[i].ToString();
             }
@@ -440,14 +428,14 @@ namespace Modelanalysis.Reportdesigner
             // Search terms are sorted in order to assign corresponding results.
             Array.Sort(elements, 1, elements.Length - 1);
 
-            // Loop over all occurences of the model.
-            var occur = this._model.AllObjectOccurrences;
+            // Loop over the top occurrences of the model; checkChilds walks the trees below them.
+            var occur = model.ObjectOccurrences;
             foreach (var occurence in occur)
             {
                 occurences = this.checkChilds(occurence, occurences, elements);
             }
 
-            for (int i = this._index; i < this._index + elements.Length - 1; i++)
+            for (int i = this._index + 1; i < this._index + elements.Length; i++)
             {
                 arr[i] = occurences[i].ToString();
             }
@@ -466,7 +454,7 @@ namespace Modelanalysis.Reportdesigner
             // Check all child occurences of the occurence.
             occurences = this.checkChilds(occurence, occurences, elements);
 
-            for (int i = this._index; i < this._index + elements.Length - 1; i++)
+            for (int i = this._index + 1; i < this._index + elements.Length; i++)
             {
                 arr[i] = occurences[i].ToString();
             }
@@ -761,10 +749,7 @@ namespace Modelanalysis.Reportdesigner
                         if (model != null)
                         {
                             int sumWorkingTime = 0;
-                            // This always sums over this._model, even when a model is passed from
-                            // the language's model list, while the added working time comes from
-                            // the passed model.
-                            foreach (IObjectDefinition definitions in this._model.ObjectDefinitions)
+                            foreach (IObjectDefinition definitions in model.ObjectDefinitions)
                             {
                                 sumWorkingTime += definitions.WorkingTime;
                             }
@@ -979,7 +964,7 @@ namespace Modelanalysis.Reportdesigner
                         if (model != null)
                         {
                             int sumInformationCosts = 0;
-                            foreach (IObjectDefinition definitions in this._model.ObjectDefinitions)
+                            foreach (IObjectDefinition definitions in model.ObjectDefinitions)
                             {
                                 sumInformationCosts += definitions.InformationCosts;
                             }
@@ -1088,10 +1073,10 @@ namespace Modelanalysis.Reportdesigner
             {
                 if (occurence.IsRoot)
                 {
-                    // _hierarchieLevels is never reset, so the buckets keep growing across calls.
-                    // They are filled only when the "Maximale Hierarchiestufe" label comes before
-                    // the "# Hierarchiestufe" labels in the row. Because the size row is read in
-                    // its given order rather than sorted, the label order in that row matters.
+                    // _hierarchieLevels is reset for each context column. The buckets are filled
+                    // only when the "Maximale Hierarchiestufe" label comes before the
+                    // "# Hierarchiestufe" labels in the row. Because the size row is read in its
+                    // given order rather than sorted, the label order in that row matters.
                     tmp = this.getHierarchieLevel(occurence, 0);
                     if (tmp > max)
                     {

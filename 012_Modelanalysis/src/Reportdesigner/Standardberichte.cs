@@ -115,6 +115,7 @@ namespace Modelanalysis.Reportdesigner
                     + "\\PlugIns\\Berichtsdesigner";
             SQLiteConnection connection = new SQLiteConnection(connectionstring);
             connection.Open();
+            Berichtsdatenbank.SchemaAnlegen(connection);
             SQLiteCommand statement = new SQLiteCommand();
             statement.CommandText = "SELECT Name FROM Standardberichte;";
             statement.Connection = connection;
