@@ -170,5 +170,37 @@ namespace Tests
 			Assert.True(model2.NewObjectDefinitionPossible(below2, sales2));
 			Assert.True(model2.EditorLockPossible);
 		}
+			[Fact]
+		public void OccurrenceInAnotherContextRefersToItsDefinition()
+		{
+			IRemotingConnection c1 = Connect("admin", "geheim");
+			IObjectTreeRoot root1 = Root(c1);
+			IContextRule top, below;
+			IModel model = NewModel(root1, "Verweise", out top, out below);
+			ILanguage language = model.Language;
+			IObjectTypeDefinition role = language.NewObjectTypeDefinition("Rolle");
+			Assert.True(language.SortObjectTypeDefinitions(new RemoteObjects.NameComparer<IObjectTypeDefinition>()));
+			Assert.Equal(new[] { "Bericht", "Prozess", "Rolle" }, language.ObjectTypeDefinitions.Select(o => o.Name));
+			IContext organisation = language.NewContext("Organisation");
+			IContextRule defines = organisation.NewContextRule(role, true);
+			IContextRule refers = top.Context.NewContextRule(role, false, top.ChildObjectTypeDefinition);
+			Assert.False(refers.SetDefiningContextPossible(top.Context));
+			Assert.True(refers.SetDefiningContext(organisation));
+			Assert.Same(defines, refers.DefiningContextRule);
+
+			IObjectOccurrence clerk = model.NewObjectDefinition("Sachbearbeiter", defines, null);
+			IObjectOccurrence process = model.NewObjectDefinition("Einkauf", top, null);
+			Assert.False(model.NewObjectOccurrencePossible(clerk, top.Context, null));
+			IObjectOccurrence reference = model.NewObjectOccurrence(clerk, top.Context, process);
+			Assert.Same(clerk, reference.DefiningOccurrence);
+			Assert.Same(refers, reference.ContextRule);
+			Assert.Null(clerk.DefiningOccurrence);
+			Assert.Equal(2, model.ObjectDefinitions.Count);
+
+			// a defining occurrence takes its object and its other occurrences along
+			Assert.True(model.DeleteObjectOccurrence(clerk));
+			Assert.Empty(model.FindObjectOccurrenceChildsAll(process));
+			Assert.Equal(new[] { "Einkauf" }, model.ObjectDefinitions.Select(od => od.Name));
+		}
 	}
 }

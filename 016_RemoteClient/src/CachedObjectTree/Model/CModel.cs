@@ -811,7 +811,7 @@ namespace RemoteClient.CachedObjectTree.Model
                 ICollection<IObjectOccurrence> result = new List<IObjectOccurrence>();
                 if (objectOccurrence == null) { return result; }
                 
-                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrencesAllRelated(objectOccurrence)) {
+                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrencesAllRelated(((CObjectOccurrence) objectOccurrence).Remote)) {
                     result.Add(LoadObjectOccurrence(oo));
                 }
                 return result;
@@ -824,7 +824,7 @@ namespace RemoteClient.CachedObjectTree.Model
                 ICollection<IObjectOccurrence> result = new List<IObjectOccurrence>();
                 if (objectOccurrence == null || string.IsNullOrEmpty(objectTypeDefinitionName)) { return result; }
                 
-                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrencesAllRelated(objectOccurrence,objectTypeDefinitionName)) {
+                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrencesAllRelated(((CObjectOccurrence) objectOccurrence).Remote,objectTypeDefinitionName)) {
                     result.Add(LoadObjectOccurrence(oo));
                 }
                 return result;
@@ -836,7 +836,7 @@ namespace RemoteClient.CachedObjectTree.Model
                 ICollection<IObjectOccurrence> result = new List<IObjectOccurrence>();
                 if (objectOccurrence == null) { return result; }
                 
-                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrenceChildsAll(objectOccurrence)) {
+                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrenceChildsAll(((CObjectOccurrence) objectOccurrence).Remote)) {
                     result.Add(LoadObjectOccurrence(oo));
                 }
                 return result;
@@ -845,7 +845,7 @@ namespace RemoteClient.CachedObjectTree.Model
                 ICollection<IObjectOccurrence> result = new List<IObjectOccurrence>();
                 if (objectOccurrence == null || string.IsNullOrEmpty(objectTypeDefinitionName)) { return result; }
                 
-                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrenceChildsAll(objectOccurrence,objectTypeDefinitionName)) {
+                foreach (IObjectOccurrence oo in Remote.FindObjectOccurrenceChildsAll(((CObjectOccurrence) objectOccurrence).Remote,objectTypeDefinitionName)) {
                     result.Add(LoadObjectOccurrence(oo));
                 }
                 return result;
