@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using BaseUI;
-using BaseUI.Inspectors.PropertyGridInspector;
 using H2Toolset.PlugIns;
 using H2Toolset.DatabaseExplorer;
-using H2Toolset.ModelBrowser;
-using H2Toolset.ModelEditor;
 using RemoteObjects;
 using RemoteObjects.ObjectTree.Model;
 

@@ -145,16 +145,15 @@ public abstract class PlugInBase : GenericPlugIn
     DatabaseExplorer db_explorer,
     Session.PlugIns.PlugInFriendlyContextMenu context_menu)
   {
-    // Throws if nothing is selected in the tree.
     TreeNode selected_node = db_explorer.TreeView.SelectedNode;
 
-    IModel model = selected_node.Tag as IModel;
+    IModel model = selected_node == null ? null : selected_node.Tag as IModel;
     if (model == null)
     {
       return;
     }
 
-    MenuItem mi = Utils.FindMenuItemByTag(
+    MenuItem mi = BaseUI.Menu.Utils.FindMenuItemByTag(
       context_menu.MenuItems, _Me_Myself_and_I, false);
 
     if (mi == null)

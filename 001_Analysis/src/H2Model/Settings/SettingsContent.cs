@@ -292,7 +292,7 @@ namespace Analysis.H2Model.Settings
     /// <summary>
     /// Designer-only constructor; it skips InitializeComponent and leaves the model fields null.
     /// </summary>
-    private SettingsContent() : base(null)
+    private SettingsContent() : base((PlugInFriendlySettingsForm)null)
     {
     }
 
