@@ -2861,6 +2861,10 @@ this.ResumeLayout(false);
 			if(this.editingNode != null)
 				this.EndNodeEdit(this.editingNode, false);
 
+			// a click gives the tree the keyboard focus (under Mono a click alone leaves it where it was)
+			if(!this.Focused)
+				this.Focus();
+
 			bool doncare = true;
 
 

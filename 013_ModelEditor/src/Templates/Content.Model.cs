@@ -2661,6 +2661,7 @@ namespace ModelEditor.Templates
             // 
             // tiShowVerticalLines
             // 
+            this.tiShowVerticalLines.CheckOnClick = true;
             this.tiShowVerticalLines.Name = "tiShowVerticalLines";
             this.tiShowVerticalLines.Size = new System.Drawing.Size(251, 22);
             this.tiShowVerticalLines.Text = "&Vertikale Tiefenlinien anzeigen";
