@@ -7,7 +7,6 @@ using CalculatingTool.BaseClasses;
 
 using H2Toolset.DatabaseExplorer;
 
-using ProxySession.PlugIns;
 
 using RemoteObjects.ObjectTree.Model;
 
@@ -26,6 +25,9 @@ namespace CalculatingTool
 	/// </summary>
 	public class H2CalculatingTool : PlugInBase
 	{
+		// Der Knoten, der beim letzten Öffnen des Kontextmenüs ausgewählt war.
+		private TreeNode _node;
+
 		public H2CalculatingTool()
 		{
 		}
@@ -57,15 +59,13 @@ namespace CalculatingTool
 				//Nach dem Menüeintrag suchen
 				MenuItem mi = BaseUI.Menu.Utils.FindMenuItemByTag(context_menu.MenuItems, this, false);
 
-				
-				// The lookup searches by this instance, but the new entry's tag is the tree node,
-				// so the lookup cannot match it.
+				// The node is captured at popup time, so the click handler uses the node that
+				// was selected when the menu opened, even if the selection changes later.
+				_node = node;
 				if (mi == null)
 				{
 					MenuItem menue = new MenuItem("Kostenkalkulation");
-					// The node is captured at popup time, so the click handler uses the node that
-					// was selected when the menu opened, even if the selection changes later.
-					menue.Tag = db_explorer.TreeView.SelectedNode;
+					menue.Tag = this;
 					menue.Click += new EventHandler(calculatingMenuItem_Click);
 					context_menu.AddSeparator();
 					context_menu.MenuItems.Add(menue);
@@ -84,7 +84,7 @@ namespace CalculatingTool
 			MenuItem mi = sender as MenuItem;
 			if (mi == null) return;
 
-			TreeNode node = mi.Tag as TreeNode;
+			TreeNode node = _node;
 			if (node == null) return;
 
 			IModel selectedModel = node.Tag as IModel;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RemoteObjects.ObjectTree.Model;
+using RemoteObjects.ObjectTree;
 using H2Toolset;
 using System.Collections;
 

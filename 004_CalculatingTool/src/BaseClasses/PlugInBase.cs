@@ -1,21 +1,16 @@
 using BaseUI.Menu;
 
 using H2Toolset.DatabaseExplorer;
-using H2Toolset.ModelTree.Search;
 using H2Toolset.PlugIns;
 
-using ProxySession.PlugIns;
 
-using RemoteObjects.ObjectTree.Model.Search;
 
 using System.Windows.Forms;
 
 using PlugIns;
 using RemoteObjects.ObjectTree;
-using RemoteObjects.ObjectTree.Model.NameHandler;
 using RemoteObjects.ObjectTree.Model;
 using Session.PlugIns;
-using H2Toolset.ModelTree;
 
 namespace CalculatingTool.BaseClasses
 {

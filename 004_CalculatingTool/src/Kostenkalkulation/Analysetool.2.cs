@@ -314,10 +314,10 @@ namespace CalculatingTool.Kostenkalkulation {
 						if(leistung!=this._leistungID) {
 							// Loads the resources and roles of this alternative before its costs
 							// are read, so that getCosts sees the data for this service.
-							this._res.getRessourcen(Convert.ToInt32(leistung));
-							this._stelle.getStellen(Convert.ToInt32(leistung));
+							object[,] alt_Ressourcen = this._res.getRessourcen(Convert.ToInt32(leistung));
+							object[,] alt_Stellen = this._stelle.getStellen(Convert.ToInt32(leistung));
 							
-							double alt_Kosten = Convert.ToDouble(Convert.ToInt32(this._kosten.getCosts(leistung, _ressourcenTabelle, _stellenTabelle)))/100;
+							double alt_Kosten = Convert.ToDouble(Convert.ToInt32(this._kosten.getCosts(leistung, alt_Ressourcen, alt_Stellen)))/100;
 							// The difference is the alternative minus the selected service. A
 							// positive value means the alternative costs more.
 							this.dataGridView_altLeistungen.Rows.Add(((IModel_BusinessLogic)this._model).FindObjectOccurrenceAll(leistung).ToString(), alt_Kosten, this.Waehrung, alt_Kosten-neu_Kosten, this.Waehrung);
@@ -568,22 +568,16 @@ namespace CalculatingTool.Kostenkalkulation {
 			
 			monat += this.dtp_Endzeitpunkt.Value.Month;
 			
-			// A day sum of exactly 30 or more rolls over into the next month.
-			if(this.dtp_Endzeitpunkt.Value.Day + tag == 30) {
-				tag = 1;
-				monat++;
-			}else if(this.dtp_Endzeitpunkt.Value.Day + tag > 30) {
+			// A day sum of more than 30 rolls over into the next month.
+			if(this.dtp_Endzeitpunkt.Value.Day + tag > 30) {
 				tag += this.dtp_Endzeitpunkt.Value.Day - 30;
 				monat++;
 			}else {
 				tag += this.dtp_Endzeitpunkt.Value.Day;
 			}
 			
-			if(this.dtp_Endzeitpunkt.Value.Month == 12) {
-				monat = 1;
-				jahr++;
-			}else if(this.dtp_Endzeitpunkt.Value.Month + monat > 12) {
-				monat += this.dtp_Endzeitpunkt.Value.Month - 12;
+			if(monat > 12) {
+				monat -= 12;
 				jahr++;
 			}
 			
@@ -591,7 +585,7 @@ namespace CalculatingTool.Kostenkalkulation {
 			
 			// If the day is beyond the length of the month, the surplus carries into the following
 			// month, wrapping December into January of the next year.
-			int tageImMonat = DateTime.DaysInMonth(this.dtp_Endzeitpunkt.Value.Year + jahr, this.dtp_Endzeitpunkt.Value.Month);
+			int tageImMonat = DateTime.DaysInMonth(jahr, monat);
 			if(tageImMonat < tag) {
 				tag -= tageImMonat;
 				if(monat < 12) {
@@ -638,7 +632,7 @@ namespace CalculatingTool.Kostenkalkulation {
 				monat = 12;
 				jahr = this.dtp_Anfangszeitpunkt.Value.Year - 1 - jahr;
 			}else if(monat < 0) {
-				monat = 12 - this.dtp_Anfangszeitpunkt.Value.Month;
+				monat = 12 + monat;
 				jahr = this.dtp_Anfangszeitpunkt.Value.Year - 1 - jahr;
 			}else {
 				jahr = this.dtp_Anfangszeitpunkt.Value.Year - jahr;

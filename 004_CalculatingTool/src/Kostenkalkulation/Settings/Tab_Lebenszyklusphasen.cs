@@ -5,7 +5,6 @@ namespace CalculatingTool.Kostenkalkulation.Settings
     using System.Data;
     using System.Windows.Forms;
     using CalculatingTool.BaseClasses;
-    using CalculatingTool.Datenverwaltung.Settings;
     using RemoteObjects.ObjectTree;
     using RemoteObjects.ObjectTree.Model;
 
@@ -698,13 +697,12 @@ namespace CalculatingTool.Kostenkalkulation.Settings
             this._objectDefID.Clear();
             double zins = this._kosten.getZins(leistungID);
             ArrayList intervalle = new ArrayList();
-            // This loop overwrites intervalle on every checked phase, so only the last checked
-            // phase's intervals are used below.
+            // The intervals of every checked phase are collected.
             for (int i = 0; i < lebenszyklusphasen.Length; i++)
             {
                 if (checkstates[i])
                 {
-                    intervalle = this._lzp.getIntervalle(leistungID, lebenszyklusphasen[i]);
+                    intervalle.AddRange(this._lzp.getIntervalle(leistungID, lebenszyklusphasen[i]));
                 }
             }
 

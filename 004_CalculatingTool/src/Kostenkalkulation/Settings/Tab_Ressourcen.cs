@@ -6,13 +6,9 @@ using System.Data;
 using CalculatingTool.BaseClasses;
 
 using RemoteObjects.ObjectTree.Model;
-using RemoteObjects.ObjectTree.Model.Ressourcen;
 
-using H2Toolset.I18N;
 
 using RemoteObjects.ObjectTree;
-using RemoteObjects.ObjectTree.Model.Knoten;
-using RemoteObjects.ObjectTree.Model.Attributes;
 
 namespace CalculatingTool.Kostenkalkulation.Settings
 {
