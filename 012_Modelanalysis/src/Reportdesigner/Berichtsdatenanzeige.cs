@@ -51,13 +51,13 @@ namespace Modelanalysis.Reportdesigner
 
             this.labelName.Text = "Berichtsname";
             this.labelName.Location = new Point(8, 12);
-            this.labelName.Size = new Size(75, 15);
-            this.textBoxName.Location = new Point(88, 9);
+            this.labelName.AutoSize = true;
+            this.textBoxName.Location = new Point(96, 9);
             this.textBoxName.Size = new Size(200, 20);
 
             this.buttonSpeichern.Text = "Als Standardbericht speichern";
-            this.buttonSpeichern.Location = new Point(296, 8);
-            this.buttonSpeichern.Size = new Size(170, 23);
+            this.buttonSpeichern.Location = new Point(304, 8);
+            this.buttonSpeichern.Size = new Size(200, 23);
             this.buttonSpeichern.Click += new EventHandler(this.buttonSpeichern_Click);
 
             this.buttonSchliessen.Anchor = AnchorStyles.Top | AnchorStyles.Right;

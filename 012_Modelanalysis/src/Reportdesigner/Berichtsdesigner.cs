@@ -619,7 +619,6 @@ namespace Modelanalysis.Reportdesigner {
             this.Name = "Berichtsdesigner";
             this.ShowInTaskbar = false;
             this.Text = "Berichtsdesigner";
-            this.Load += new System.EventHandler(this.Berichtsdesigner_Load);
             this.groupBoxBerichtselemente.ResumeLayout(false);
             this.groupBoxZeilen.ResumeLayout(false);
             this.groupBoxSpalten.ResumeLayout(false);
