@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using HLBAssistant.Interfaces;
 using HlbLanguage;
 using PlmServices2Lib.PlmGeneralConnection;
@@ -25,6 +26,10 @@ namespace PlmServices2Lib
         public ICollection<CostCenter> GetCostCenterList()
         {
             ICollection<CostCenter> CostCenterList = new List<CostCenter>();
+            // Mono's WCF client hands the end of each call to the caller's SynchronizationContext and
+            // waits for it: on the wizard's UI thread that wait would never end, so the calls run without it.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             if (_ConnectorClient != null && _ConnectorClient.Host != null && _ConnectorClient.Host.ConnectionSettings != null)
             {
                 //Get properties of the connection
@@ -53,6 +58,7 @@ namespace PlmServices2Lib
                 instance.Close();
             }
             
+            SynchronizationContext.SetSynchronizationContext(context);
             return CostCenterList;
         }
 

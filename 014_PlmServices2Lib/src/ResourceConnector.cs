@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 
 using HlbLanguage;
 using HLBAssistant.Interfaces;
@@ -27,6 +28,10 @@ namespace PlmServices2Lib
         public ICollection<Resource> GetResourceList()
         {
             ICollection<Resource> ResourceList = new List<Resource>();
+            // Mono's WCF client hands the end of each call to the caller's SynchronizationContext and
+            // waits for it: on the wizard's UI thread that wait would never end, so the calls run without it.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             if (_ConnectorClient != null && _ConnectorClient.Host != null && _ConnectorClient.Host.ConnectionSettings != null)
             {
                 //Get properties of the connection
@@ -55,6 +60,7 @@ namespace PlmServices2Lib
                 instance.Close();
             }
 
+            SynchronizationContext.SetSynchronizationContext(context);
             return ResourceList;
         }
         #endregion
