@@ -80,7 +80,8 @@ namespace RemoteServer
 		}
 
 		/// <summary>
-		/// The objects changed by other clients since the last poll, each once.
+		/// The objects changed since the last poll, each once; the caller's own changes too, as the
+		/// client's panes that work on server objects directly (006) learn of them only this way.
 		/// </summary>
 		public IList<IObjectOfInterest> GetRemoteChanges()
 		{
@@ -95,8 +96,6 @@ namespace RemoteServer
 
 		public void NotifyOnChange(IObjectOfInterest ooi)
 		{
-			if (Server.CallerSession == _session && _session != Guid.Empty)
-				return;
 			lock (_changes)
 				if (_observed.Contains(ooi) && !_changes.Contains(ooi))
 					_changes.Add(ooi);

@@ -336,9 +336,8 @@ public partial class ContentConfigParamValueOntologies : ContentBase
   			case View.Pairwise:
   				ctg = new ConfigParamValueOntologyTreeNodeGenerator(
   					Workspace, cpvo);
+  				// The generated relation node holds its two values already.
   				TreeNode node_cpvo = ctg.Generate();
-  				node_cpvo.Nodes.Add(node_cpv0);
-  				node_cpvo.Nodes.Add(node_cpv2);
   				node_type.Nodes.Add(node_cpvo);
   				break;
   			case View.ValueWise:

@@ -5,6 +5,7 @@ namespace RemoteObjects.ObjectTree.Configuration.TermTree
 	/// <summary>
 	/// Node of a term's expression tree; ToString gives the text shown for the node.
 	/// </summary>
+	[System.Serializable]
 	public abstract class ExpressionNode
 	{
 		public virtual IEnumerator<ExpressionNode> GetChildNodes()

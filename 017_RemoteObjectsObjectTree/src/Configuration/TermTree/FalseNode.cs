@@ -4,6 +4,7 @@ namespace RemoteObjects.ObjectTree.Configuration.TermTree
 	/// The constant false: an empty term, the literal "false", and a text that does not parse
 	/// (then with the reason).
 	/// </summary>
+	[System.Serializable]
 	public class FalseNode : ExpressionNode
 	{
 		private string _error;

@@ -12,6 +12,7 @@ namespace RemoteObjects.ObjectTree.Configuration.TermTree
 	/// <summary>
 	/// A logical operator of a term's text (UND, ODER over two or more operands, NICHT over one).
 	/// </summary>
+	[System.Serializable]
 	public class OperatorNode : ExpressionNode
 	{
 		private Operator _operator;

@@ -3,6 +3,7 @@ namespace RemoteObjects.ObjectTree.Configuration.TermTree
 	/// <summary>
 	/// Root of the expression tree of a term's text; ExpressionNode is null when there is none.
 	/// </summary>
+	[System.Serializable]
 	public class RootNode
 	{
 		private ExpressionNode _expression_node;

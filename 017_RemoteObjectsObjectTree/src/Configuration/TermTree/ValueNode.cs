@@ -4,6 +4,7 @@ namespace RemoteObjects.ObjectTree.Configuration.TermTree
 	/// A configuration-parameter value named in a term's text as Parameter.Wert
 	/// (mnemonic or name of each).
 	/// </summary>
+	[System.Serializable]
 	public class ValueNode : ExpressionNode
 	{
 		private IConfigParamValue _value;
