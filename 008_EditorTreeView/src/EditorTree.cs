@@ -3372,6 +3372,14 @@ this.ResumeLayout(false);
 
 		private void txtNode_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
+			// Mono leaves the focus on the hidden edit box after an edit (the tree, a container,
+			// passes its focus on to it): its keys are the tree's then
+			if(this.editingNode == null)
+			{
+				this.OnKeyDown(e);
+				e.SuppressKeyPress = true;
+				return;
+			}
 			if(e.KeyCode == Keys.Escape)
 			{
 				this.EndNodeEdit(this.editingNode,true);
