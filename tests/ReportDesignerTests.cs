@@ -78,10 +78,10 @@ namespace Tests
 			IObjectOccurrence p3 = model.NewObjectDefinition("P3", prozessRule);
 			model.NewObjectOccurrence(r3, context, p3);
 
-			// Rows: the object type with its definitions dragged from "Modellabhängige Kennzahlen";
-			// columns: the model, its context, the type Prozess and the definition P1.
+			// Rows: the object type with its definitions dragged from "Modellabhängige Kennzahlen" and
+			// two size counts; columns: the model, its context, the type Prozess and the definition P1.
 			Berichtsdesigner designer = new Berichtsdesigner(null, model,
-				new[] { new[] { "Rolle", "R3", "R1", "R2" } },
+				new[] { new[] { "Rolle", "R3", "R1", "R2" }, new[] { "Größe", "# eingesetzter Elemente", "# unterschiedlicher Elemente" } },
 				new[] { new[] { "Berichtsmodell", "Prozesse", "Prozess", "P1" } }, "Rollen");
 			((CheckBox)Field(designer, "checkBoxModelAbhKennzahlen")).Checked = true;
 			Call(designer, "buttonOK_Click", null, EventArgs.Empty);
@@ -99,12 +99,14 @@ namespace Tests
 					new[] { grid.Columns[0].HeaderText, grid.Columns[1].HeaderText, grid.Columns[2].HeaderText, grid.Columns[3].HeaderText });
 				Assert.Equal(new object[] { "Rolle", "R1", "R2", "R3" },
 					new[] { grid.Rows[0].HeaderCell.Value, grid.Rows[1].HeaderCell.Value, grid.Rows[2].HeaderCell.Value, grid.Rows[3].HeaderCell.Value });
-				// the group's label row stays empty; each column counts the occurrences below it
-				string[][] expected = { new[] { null, "2", "1", "3" }, new[] { null, "2", "1", "3" },
-					new[] { null, "2", "1", "3" }, new[] { null, "1", "1", "1" } };
+				// The groups' label rows stay empty; each column counts the occurrences below it. Each
+				// context column counts the context's 9 occurrences of 6 definitions anew.
+				string[][] expected = { new[] { null, "2", "1", "3", null, null, null }, new[] { null, "2", "1", "3", null, "9", "6" },
+					new[] { null, "2", "1", "3", null, "9", "6" }, new[] { null, "1", "1", "1", null, null, null } };
+				Assert.Equal(7, grid.Rows.Count);
 				for (int c = 0; c < 4; c++)
 				{
-					for (int r = 0; r < 4; r++)
+					for (int r = 0; r < 7; r++)
 					{
 						Assert.Equal(expected[c][r], (string)grid.Rows[r].Cells[c].Value);
 					}
