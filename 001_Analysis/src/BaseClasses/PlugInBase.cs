@@ -17,8 +17,9 @@ public abstract class PlugInBase : GenericPlugIn
   /// <summary>
   /// The string works as a marker in the Tag of the shared "Analyse" menu entry. All plug-ins
   /// deriving from this class find the same entry, so it is added once and not once per plug-in.
+  /// Tags compare by reference: a copy, not the interned literal that other plug-ins' tags share.
   /// </summary>
-  private const string _Me_Myself_and_I = "Me, Myself and I --";
+  private static readonly string _Me_Myself_and_I = String.Copy("Me, Myself and I --");
 
   private MenuItem _model_menu_item;
   private IModel _model;
