@@ -36,6 +36,9 @@ namespace Configuration.TermEditor.Templates
 			InitCommands();
 			InitToolbar();
 
+			// Starts disabled and empty, as no term is selected yet.
+			InitUI();
+
 			this.textBoxText.TextChanged += new EventHandler(textBoxText_TextChanged);
 		}
 
