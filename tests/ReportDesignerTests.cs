@@ -77,11 +77,14 @@ namespace Tests
 			model.NewObjectOccurrence(r3, context, p2);
 			IObjectOccurrence p3 = model.NewObjectDefinition("P3", prozessRule);
 			model.NewObjectOccurrence(r3, context, p3);
+			// a deadline passed, the model not completed
+			model.TimeLimit = "2020-01-01";
 
 			// Rows: the object type with its definitions dragged from "Modellabhängige Kennzahlen" and
 			// two size counts; columns: the model, its context, the type Prozess and the definition P1.
 			Berichtsdesigner designer = new Berichtsdesigner(null, model,
-				new[] { new[] { "Rolle", "R3", "R1", "R2" }, new[] { "Größe", "# eingesetzter Elemente", "# unterschiedlicher Elemente" } },
+				new[] { new[] { "Rolle", "R3", "R1", "R2" }, new[] { "Größe", "# eingesetzter Elemente", "# unterschiedlicher Elemente" },
+					new[] { "Zeit", "Fristüberschreitung" } },
 				new[] { new[] { "Berichtsmodell", "Prozesse", "Prozess", "P1" } }, "Rollen");
 			((CheckBox)Field(designer, "checkBoxModelAbhKennzahlen")).Checked = true;
 			Call(designer, "buttonOK_Click", null, EventArgs.Empty);
@@ -103,7 +106,8 @@ namespace Tests
 				// context column counts the context's 9 occurrences of 6 definitions anew.
 				string[][] expected = { new[] { null, "2", "1", "3", null, null, null }, new[] { null, "2", "1", "3", null, "9", "6" },
 					new[] { null, "2", "1", "3", null, "9", "6" }, new[] { null, "1", "1", "1", null, null, null } };
-				Assert.Equal(7, grid.Rows.Count);
+				Assert.Equal(9, grid.Rows.Count);
+				Assert.Equal((DateTime.Now - new DateTime(2020, 1, 1)).Days + " Tag(e)", (string)grid.Rows[8].Cells[0].Value);
 				for (int c = 0; c < 4; c++)
 				{
 					for (int r = 0; r < 7; r++)

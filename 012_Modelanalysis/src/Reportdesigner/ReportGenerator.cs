@@ -815,13 +815,12 @@ namespace Modelanalysis.Reportdesigner
                             var now = DateTime.Now;
                             var diffNow = TimeSpan.Zero;
 
-                            // The guard checks DateOfCreation, but it is DateOfCompletion that
-                            // gets parsed. Convert.ToDateTime uses the current culture, and an
-                            // empty completion string throws here.
-                            if (!model.TimeLimit.Equals("") && !model.DateOfCreation.Equals(""))
+                            // Convert.ToDateTime uses the current culture. For a model not yet
+                            // completed only the days from the deadline until now count.
+                            if (!model.TimeLimit.Equals(""))
                             {
                                 ziel = Convert.ToDateTime(model.TimeLimit);
-                                ist = Convert.ToDateTime(model.DateOfCompletion);
+                                ist = model.DateOfCompletion.Equals("") ? ziel : Convert.ToDateTime(model.DateOfCompletion);
                                 diff = ist - ziel;
                                 now = DateTime.Now;
                                 diffNow = now - ziel;
@@ -856,10 +855,10 @@ namespace Modelanalysis.Reportdesigner
                                 var now = DateTime.Now;
                                 var diffNow = TimeSpan.Zero;
 
-                                if (!ctx.TimeLimit.Equals("") && !ctx.DateOfCreation.Equals(""))
+                                if (!ctx.TimeLimit.Equals(""))
                                 {
                                     ziel = Convert.ToDateTime(ctx.TimeLimit);
-                                    ist = Convert.ToDateTime(ctx.DateOfCompletion);
+                                    ist = ctx.DateOfCompletion.Equals("") ? ziel : Convert.ToDateTime(ctx.DateOfCompletion);
                                     diff = ist - ziel;
                                     now = DateTime.Now;
                                     diffNow = now - ziel;
