@@ -32,7 +32,7 @@ internal class SettingsForm : PlugInFriendlySettingsForm
     this.Name = "SettingsForm";
     this.ShowIcon = false;
     this.ShowInTaskbar = false;
-    this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+    this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
     this.Text = "Einstellungen - Berichtsanalyse";
     this.ResumeLayout(false);
   }
