@@ -599,9 +599,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.leistung,
 			this.gesamtkosten,
 			this.dataGridViewTextBoxColumn22});
-			this.dataGridView_enthLeistung.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_enthLeistung.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_enthLeistung.Name = "dataGridView_enthLeistung";
 			this.dataGridView_enthLeistung.RowHeadersVisible = false;
+			this.dataGridView_enthLeistung.Size = new System.Drawing.Size(844, 85);
 			// 
 			// leistung
 			// 
@@ -640,9 +641,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.dataGridViewTextBoxColumn23,
 			this.differenz,
 			this.dataGridViewTextBoxColumn24});
-			this.dataGridView_altLeistungen.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_altLeistungen.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_altLeistungen.Name = "dataGridView_altLeistungen";
 			this.dataGridView_altLeistungen.RowHeadersVisible = false;
+			this.dataGridView_altLeistungen.Size = new System.Drawing.Size(844, 275);
 			// 
 			// dataGridViewTextBoxColumn9
 			// 
@@ -898,8 +900,9 @@ namespace CalculatingTool.Kostenkalkulation {
 			// Intervalle
 			// 
 			this.Intervalle.Controls.Add(this.dataGridView_Lebenszyklus_Intervalle);
-			this.Intervalle.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.Intervalle.Location = new System.Drawing.Point(3, 3);
 			this.Intervalle.Name = "Intervalle";
+			this.Intervalle.Size = new System.Drawing.Size(842, 320);
 			this.Intervalle.Text = "Intervalle";
 			// 
 			// dataGridView_Lebenszyklus_Intervalle
@@ -912,9 +915,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.Lzp_Intervalle_Anzahl,
 			this.Gesamtkosten_Aktivitaet,
 			this.ColW7});
-			this.dataGridView_Lebenszyklus_Intervalle.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_Lebenszyklus_Intervalle.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_Lebenszyklus_Intervalle.Name = "dataGridView_Lebenszyklus_Intervalle";
 			this.dataGridView_Lebenszyklus_Intervalle.RowHeadersVisible = false;
+			this.dataGridView_Lebenszyklus_Intervalle.Size = new System.Drawing.Size(830, 295);
 			// 
 			// Intervall
 			// 
@@ -971,8 +975,9 @@ namespace CalculatingTool.Kostenkalkulation {
 			// groupBox9
 			// 
 			this.groupBox9.Controls.Add(this.dataGridView_Lebenszyklus_Aktivitäten);
-			this.groupBox9.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.groupBox9.Location = new System.Drawing.Point(3, 3);
 			this.groupBox9.Name = "groupBox9";
+			this.groupBox9.Size = new System.Drawing.Size(842, 320);
 			this.groupBox9.Text = "Aktivitäten";
 			// 
 			// dataGridView_Lebenszyklus_Aktivitäten
@@ -985,9 +990,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.Lzp_Aktivitaeten_Anzahl,
 			this.Gesamtkosten_Aktivität,
 			this.Column10});
-			this.dataGridView_Lebenszyklus_Aktivitäten.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_Lebenszyklus_Aktivitäten.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_Lebenszyklus_Aktivitäten.Name = "dataGridView_Lebenszyklus_Aktivitäten";
 			this.dataGridView_Lebenszyklus_Aktivitäten.RowHeadersVisible = false;
+			this.dataGridView_Lebenszyklus_Aktivitäten.Size = new System.Drawing.Size(830, 295);
 			// 
 			// Aktivität
 			// 
@@ -1044,8 +1050,9 @@ namespace CalculatingTool.Kostenkalkulation {
 			// groupBox10
 			// 
 			this.groupBox10.Controls.Add(this.dataGridView_Lebenszyklus_Organisationseinheiten);
-			this.groupBox10.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.groupBox10.Location = new System.Drawing.Point(3, 3);
 			this.groupBox10.Name = "groupBox10";
+			this.groupBox10.Size = new System.Drawing.Size(842, 320);
 			this.groupBox10.Text = "Organisationseinheiten";
 			// 
 			// dataGridView_Lebenszyklus_Organisationseinheiten
@@ -1058,9 +1065,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.Lzp_OrgaEinheiten_Anzahl,
 			this.Gesamtkosten_Organisationeinheit,
 			this.Column12});
-			this.dataGridView_Lebenszyklus_Organisationseinheiten.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_Lebenszyklus_Organisationseinheiten.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_Lebenszyklus_Organisationseinheiten.Name = "dataGridView_Lebenszyklus_Organisationseinheiten";
 			this.dataGridView_Lebenszyklus_Organisationseinheiten.RowHeadersVisible = false;
+			this.dataGridView_Lebenszyklus_Organisationseinheiten.Size = new System.Drawing.Size(830, 295);
 			// 
 			// Organisationeinheit
 			// 
@@ -1117,8 +1125,9 @@ namespace CalculatingTool.Kostenkalkulation {
 			// groupBox11
 			// 
 			this.groupBox11.Controls.Add(this.dataGridView_Lebenszyklus_Ressourcen);
-			this.groupBox11.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.groupBox11.Location = new System.Drawing.Point(3, 3);
 			this.groupBox11.Name = "groupBox11";
+			this.groupBox11.Size = new System.Drawing.Size(842, 320);
 			this.groupBox11.Text = "Ressourcen";
 			// 
 			// dataGridView_Lebenszyklus_Ressourcen
@@ -1131,9 +1140,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.Lzp_Ressourcen_Anzahl,
 			this.Gesamtkosten_Ressourcen,
 			this.Column14});
-			this.dataGridView_Lebenszyklus_Ressourcen.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_Lebenszyklus_Ressourcen.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_Lebenszyklus_Ressourcen.Name = "dataGridView_Lebenszyklus_Ressourcen";
 			this.dataGridView_Lebenszyklus_Ressourcen.RowHeadersVisible = false;
+			this.dataGridView_Lebenszyklus_Ressourcen.Size = new System.Drawing.Size(830, 295);
 			// 
 			// Ressourcen
 			// 
@@ -1190,8 +1200,9 @@ namespace CalculatingTool.Kostenkalkulation {
 			// groupBox19
 			// 
 			this.groupBox19.Controls.Add(this.dataGridView_Lebenszyklus_Rollen);
-			this.groupBox19.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.groupBox19.Location = new System.Drawing.Point(3, 3);
 			this.groupBox19.Name = "groupBox19";
+			this.groupBox19.Size = new System.Drawing.Size(842, 320);
 			this.groupBox19.Text = "Rollen";
 			// 
 			// dataGridView_Lebenszyklus_Rollen
@@ -1204,9 +1215,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.Lzp_Stellen_Anzahl,
 			this.dataGridViewTextBoxColumn12,
 			this.Column16});
-			this.dataGridView_Lebenszyklus_Rollen.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView_Lebenszyklus_Rollen.Location = new System.Drawing.Point(6, 19);
 			this.dataGridView_Lebenszyklus_Rollen.Name = "dataGridView_Lebenszyklus_Rollen";
 			this.dataGridView_Lebenszyklus_Rollen.RowHeadersVisible = false;
+			this.dataGridView_Lebenszyklus_Rollen.Size = new System.Drawing.Size(830, 295);
 			// 
 			// dataGridViewTextBoxColumn11
 			// 
@@ -1308,9 +1320,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.ColumnMenge_Res,
 			this.ColumnGesamtkosten_Res,
 			this.Column6});
-			this.dataGridViewAktivitaet_Res.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewAktivitaet_Res.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewAktivitaet_Res.Name = "dataGridViewAktivitaet_Res";
 			this.dataGridViewAktivitaet_Res.RowHeadersVisible = false;
+			this.dataGridViewAktivitaet_Res.Size = new System.Drawing.Size(832, 175);
 			// 
 			// dataGridViewTextBoxColumn13
 			// 
@@ -1369,9 +1382,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.ColumnWiederhoung,
 			this.ColumnGesamtkosten_Org,
 			this.Column4});
-			this.dataGridViewAktivitaet_Org.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewAktivitaet_Org.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewAktivitaet_Org.Name = "dataGridViewAktivitaet_Org";
 			this.dataGridViewAktivitaet_Org.RowHeadersVisible = false;
+			this.dataGridViewAktivitaet_Org.Size = new System.Drawing.Size(832, 175);
 			// 
 			// ColumnOrgaeinheit
 			// 
@@ -1469,9 +1483,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.stundenzahl_Organisationseinheit,
 			this.Gesamtkosten_Org,
 			this.Column8});
-			this.dataGridViewOrganisationseinheiten.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewOrganisationseinheiten.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewOrganisationseinheiten.Name = "dataGridViewOrganisationseinheiten";
 			this.dataGridViewOrganisationseinheiten.RowHeadersVisible = false;
+			this.dataGridViewOrganisationseinheiten.Size = new System.Drawing.Size(844, 407);
 			// 
 			// Stelle
 			// 
@@ -1561,9 +1576,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.ColumnMenge,
 			this.ColumnGesamtkosten,
 			this.Column2});
-			this.dataGridViewRessource.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewRessource.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewRessource.Name = "dataGridViewRessource";
 			this.dataGridViewRessource.RowHeadersVisible = false;
+			this.dataGridViewRessource.Size = new System.Drawing.Size(844, 407);
 			// 
 			// ColumnRessource
 			// 
@@ -1653,9 +1669,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.dataGridViewTextBoxColumn20,
 			this.dataGridViewTextBoxColumn21,
 			this.ColW6});
-			this.dataGridViewStelle.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewStelle.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewStelle.Name = "dataGridViewStelle";
 			this.dataGridViewStelle.RowHeadersVisible = false;
+			this.dataGridViewStelle.Size = new System.Drawing.Size(844, 407);
 			// 
 			// dataGridViewTextBoxColumn18
 			// 
@@ -1754,9 +1771,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.dataGridViewTextBoxColumn2,
 			this.dataGridViewTextBoxColumn4,
 			this.ColW2});
-			this.dataGridViewKostenstelle_Ressourcen.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewKostenstelle_Ressourcen.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewKostenstelle_Ressourcen.Name = "dataGridViewKostenstelle_Ressourcen";
 			this.dataGridViewKostenstelle_Ressourcen.RowHeadersVisible = false;
+			this.dataGridViewKostenstelle_Ressourcen.Size = new System.Drawing.Size(832, 175);
 			// 
 			// dataGridViewTextBoxColumn1
 			// 
@@ -1815,9 +1833,10 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.dataGridViewTextBoxColumn6,
 			this.dataGridViewTextBoxColumn8,
 			this.ColW4});
-			this.dataGridViewKostenstelle_Rollen.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridViewKostenstelle_Rollen.Location = new System.Drawing.Point(6, 19);
 			this.dataGridViewKostenstelle_Rollen.Name = "dataGridViewKostenstelle_Rollen";
 			this.dataGridViewKostenstelle_Rollen.RowHeadersVisible = false;
+			this.dataGridViewKostenstelle_Rollen.Size = new System.Drawing.Size(832, 175);
 			// 
 			// dataGridViewTextBoxColumn5
 			// 
@@ -1905,52 +1924,93 @@ namespace CalculatingTool.Kostenkalkulation {
 			this.groupBox8.ResumeLayout(false);
 			this.groupBox8.PerformLayout();
 			this.groupBox22.ResumeLayout(false);
+			this.groupBox22.PerformLayout();
 			this.tabControl1.ResumeLayout(false);
+			this.tabControl1.PerformLayout();
 			this.Allgemein.ResumeLayout(false);
+			this.Allgemein.PerformLayout();
 			this.Lebenszyklusphasen.ResumeLayout(false);
+			this.Lebenszyklusphasen.PerformLayout();
 			this.Aktivitaeten.ResumeLayout(false);
+			this.Aktivitaeten.PerformLayout();
 			this.Organisationseinheiten.ResumeLayout(false);
+			this.Organisationseinheiten.PerformLayout();
 			this.Ressource.ResumeLayout(false);
+			this.Ressource.PerformLayout();
 			this.Rollen.ResumeLayout(false);
+			this.Rollen.PerformLayout();
 			this.Kostenstellen.ResumeLayout(false);
+			this.Kostenstellen.PerformLayout();
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			this.groupBox4.ResumeLayout(false);
+			this.groupBox4.PerformLayout();
 			this.groupBox5.ResumeLayout(false);
+			this.groupBox5.PerformLayout();
 			this.groupBox13.ResumeLayout(false);
 			this.groupBox13.PerformLayout();
 			this.groupBox14.ResumeLayout(false);
+			this.groupBox14.PerformLayout();
 			this.tabControl_Lebenszyklusphasen.ResumeLayout(false);
+			this.tabControl_Lebenszyklusphasen.PerformLayout();
 			this.tabPage_Lebenszyklusphase_Intervall.ResumeLayout(false);
+			this.tabPage_Lebenszyklusphase_Intervall.PerformLayout();
 			this.Intervalle.ResumeLayout(false);
+			this.Intervalle.PerformLayout();
 			this.tabPage_Lebenszyklusphase_Aktivitaet.ResumeLayout(false);
+			this.tabPage_Lebenszyklusphase_Aktivitaet.PerformLayout();
 			this.groupBox9.ResumeLayout(false);
+			this.groupBox9.PerformLayout();
 			this.tabPage_Lebenszyklusphase_OrgaEinheit.ResumeLayout(false);
+			this.tabPage_Lebenszyklusphase_OrgaEinheit.PerformLayout();
 			this.groupBox10.ResumeLayout(false);
+			this.groupBox10.PerformLayout();
 			this.tabPage_Lebenszyklusphase_Ressource.ResumeLayout(false);
+			this.tabPage_Lebenszyklusphase_Ressource.PerformLayout();
 			this.groupBox11.ResumeLayout(false);
+			this.groupBox11.PerformLayout();
 			this.tabPage_Lebenszyklusphase_Rolle.ResumeLayout(false);
+			this.tabPage_Lebenszyklusphase_Rolle.PerformLayout();
 			this.groupBox19.ResumeLayout(false);
+			this.groupBox19.PerformLayout();
 			this.groupBox2.ResumeLayout(false);
+			this.groupBox2.PerformLayout();
 			this.groupBox3.ResumeLayout(false);
+			this.groupBox3.PerformLayout();
 			this.groupBoxAktivitaten.ResumeLayout(false);
+			this.groupBoxAktivitaten.PerformLayout();
 			this.groupBoxAktivitaten_Res.ResumeLayout(false);
+			this.groupBoxAktivitaten_Res.PerformLayout();
 			this.groupBoxAktivitaten_Org.ResumeLayout(false);
+			this.groupBoxAktivitaten_Org.PerformLayout();
 			this.groupBox17.ResumeLayout(false);
 			this.groupBox17.PerformLayout();
 			this.groupBox18.ResumeLayout(false);
+			this.groupBox18.PerformLayout();
 			this.groupBoxOrganisationseinheiten.ResumeLayout(false);
+			this.groupBoxOrganisationseinheiten.PerformLayout();
 			this.groupBox6.ResumeLayout(false);
+			this.groupBox6.PerformLayout();
 			this.groupBox12.ResumeLayout(false);
+			this.groupBox12.PerformLayout();
 			this.groupBoxRessource.ResumeLayout(false);
+			this.groupBoxRessource.PerformLayout();
 			this.groupBox20.ResumeLayout(false);
+			this.groupBox20.PerformLayout();
 			this.groupBox21.ResumeLayout(false);
+			this.groupBox21.PerformLayout();
 			this.groupBoxStelle.ResumeLayout(false);
+			this.groupBoxStelle.PerformLayout();
 			this.groupBox15.ResumeLayout(false);
+			this.groupBox15.PerformLayout();
 			this.groupBox16.ResumeLayout(false);
+			this.groupBox16.PerformLayout();
 			this.groupBoxKostenstelle.ResumeLayout(false);
+			this.groupBoxKostenstelle.PerformLayout();
 			this.groupBoxKostenstelle_Ressourcen.ResumeLayout(false);
+			this.groupBoxKostenstelle_Ressourcen.PerformLayout();
 			this.groupBoxKostenstelle_Rollen.ResumeLayout(false);
+			this.groupBoxKostenstelle_Rollen.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -99,7 +99,7 @@ namespace CalculatingTool.Kostenkalkulation
                 string text = phasen[i] + ": " + (_analysetool.Kosten
                     ? _phasen[i, 2] + " " + _analysetool.Waehrung
                     : (_phasen[i, 1] - _phasen[i, 0]) + " Tag(e)");
-                e.Graphics.DrawString(text, Font, Brushes.Black, x + 2, y + 1);
+                e.Graphics.DrawString(text, Font, Brushes.Black, Math.Min(x, breite - 150) + 2, y + 1);
             }
             int achse = 5 + 5 * hoehe;
             e.Graphics.DrawLine(Pens.Black, 10, achse, 10 + breite, achse);
