@@ -137,7 +137,8 @@ namespace Tests
         /// <summary>
         /// Runs action (which shows modal dialogs) while a timer hands every open form to handler,
         /// posted so that a dialog the handler opens runs its own loop, and closes message boxes.
-        /// Returns the captions of the message boxes; after 30 s every form is closed.
+        /// Returns the captions of the message boxes; after 30 s every form is closed. A form without
+        /// a window handle (one an earlier test built and never showed or disposed) is passed over.
         /// </summary>
         public static List<string> Drive(Action<Form> handler, Action action)
         {
@@ -155,7 +156,7 @@ namespace Tests
                     {
                         if (closed.Add(f)) { boxes.Add(f.Text); f.Close(); }
                     }
-                    else f.BeginInvoke(new Action(() => handler(f)));
+                    else if (f.IsHandleCreated) f.BeginInvoke(new Action(() => handler(f)));
                 }
             };
             timer.Start();
