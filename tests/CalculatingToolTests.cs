@@ -59,7 +59,8 @@ namespace Tests
         /// Module "Motor" with the services "Bau" and "Miete" (10 % interest each). Bau: Entwurf with
         /// one interval of 2 months (360.00, a machine x 4), Nutzung with one of 1 year (720.00, an
         /// activity repeated 3 times using the machine x 2, an engineer for 10 hours). Miete: Entwurf
-        /// with 30 days (100.00, the machine x 1). Amounts in cents, as the plug-in reads them.
+        /// with 2.5 days, counted as 3 (100.00, the machine x 1, the engineer for 1 hour). Amounts in
+        /// cents, as the plug-in reads them.
         /// </summary>
         private void LogOnAndBuildModel()
         {
@@ -104,8 +105,9 @@ namespace Tests
             Ref(ingenieur, leistung, New("Technik", r_orga, intervall), "Stundenzahl", "10");
 
             IObjectOccurrence miete = New("Miete", r_leistung, null, "Zins", "10");
-            intervall = New("Anmietung", r_intervall, New("Entwurf", r_phase, miete), "Dauer", "30", "Kosten", "10000");
+            intervall = New("Anmietung", r_intervall, New("Entwurf", r_phase, miete), "Dauer", 2.5.ToString(), "Kosten", "10000");
             Ref(maschine, leistung, intervall, "Menge", "1");
+            Ref(ingenieur, leistung, New("Vermietung", r_orga, intervall), "Stundenzahl", "1");
 
             IObjectOccurrence motor = New("Motor", r_modul, null);
             Ref(bau, modul, motor);
@@ -133,7 +135,7 @@ namespace Tests
                 typeof(CalculatingTool.H2CalculatingTool).Assembly.Location, typeof(CalculatingTool.H2CalculatingTool).FullName));
             // Bau: Entwurf 0-60 days, Nutzung 60-420, costs at each interval's midpoint
             double bau = Discounted(36000 + 500 * 4, 30) + Discounted(72000 + 500 * 2 * 3 + 8000 * 10, 240);
-            double miete = Discounted(10000 + 500, 15);
+            double miete = Discounted(10000 + 500 + 8000, 1.5);
             Dictionary<string, string> seen = new Dictionary<string, string>();
             List<string[]> tabs = new List<string[]>();
             string[] intervals = null, lifecycle = null;

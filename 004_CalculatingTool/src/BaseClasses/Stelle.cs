@@ -385,13 +385,9 @@ namespace CalculatingTool.BaseClasses
                     }
                 }
             }
-            // If the scaled value has a fractional part, Dauer is raised by one whole unit before
-            // scaling. For example, 2.5 with factor 1 becomes 3.5, and Convert.ToInt32 then rounds
-            // it to 4. A whole result such as 1.5 Monate = 45 is left as is.
-            if (((dauer * System.Convert.ToDouble(regelmaessigkeit)) % 1) > 0)
-                dauer++;
-                
-            return System.Convert.ToInt32((dauer * regelmaessigkeit));
+            // A fractional result is rounded up to a whole day, as in Ressourcen. For example,
+            // 0.25 Monat = 7.5 becomes 8; a whole result such as 1.5 Monate = 45 is left as is.
+            return System.Convert.ToInt32(Math.Ceiling(dauer * regelmaessigkeit));
         }
 
         /// <summary>
