@@ -136,10 +136,11 @@ namespace Tests
     {
         /// <summary>
         /// Runs action (which shows modal dialogs) while a timer hands every open form to handler,
-        /// posted so that a dialog the handler opens runs its own loop, and closes message boxes.
+        /// posted so that a dialog the handler opens runs its own loop, and closes message boxes (on
+        /// each tick until gone: one seen before its window exists ignores Close).
         /// Returns the captions of the message boxes; after 30 s every form is closed, after 40 s each
-        /// tick throws to end the dialogs' loops. A form without a window handle (one an earlier test
-        /// built and never showed or disposed) is passed over. When action throws, the dialogs it left
+        /// tick throws to end the dialogs' loops. A form without a window handle or hidden (one an
+        /// earlier test built or hid and never disposed) is passed over. When action throws, the dialogs it left
         /// open are closed and the forms they disabled enabled again: under Mono an exception leaving
         /// a modal loop leaves the dialog shown and its owner disabled, and a disabled main window
         /// ignores Close, so its workspace would go on polling a server that is gone.
@@ -161,9 +162,10 @@ namespace Tests
                     if (watch.Elapsed.TotalSeconds > 30) f.Close();
                     else if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        if (closed.Add(f)) { boxes.Add(f.Text); f.Close(); }
+                        if (closed.Add(f)) boxes.Add(f.Text);
+                        if (f.IsHandleCreated) f.Close();
                     }
-                    else if (f.IsHandleCreated) f.BeginInvoke(new Action(() => handler(f)));
+                    else if (f.IsHandleCreated && f.Visible) f.BeginInvoke(new Action(() => handler(f)));
                 }
             };
             timer.Start();
@@ -288,6 +290,7 @@ namespace Tests
             Ui.Click(form, "FragehinzuButton");
             Ui.Click(form, "startbutton");
             Assert.False(form.Visible);
+            form.Dispose();
 
             DataRow vote = db.Query("SELECT ID, ersteller FROM abstimmung").Rows.Cast<DataRow>().Last();
             Assert.Equal(user, Convert.ToInt32(vote["ersteller"]));
@@ -324,6 +327,7 @@ namespace Tests
             Assert.True(Ui.Find<Button>(form, "fertigbutton").Enabled);
             Ui.Click(form, "fertigbutton");
             Assert.False(form.Visible);
+            form.Dispose();
 
             DataRow next = db.Query("SELECT ID, runde, typ, text, verweis FROM delphifrage WHERE delphiID = ? AND ueberfrage = ?", delphi, question).Rows.Cast<DataRow>().Single();
             Assert.Equal(2, Convert.ToInt32(next["runde"]));

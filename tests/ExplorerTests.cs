@@ -133,6 +133,7 @@ namespace Tests
 
 			_main.LogOff();
 			Assert.Equal(0, Explorer.TreeView.Nodes.Count);
+			form.Dispose();
 		}
 
 		[Fact]

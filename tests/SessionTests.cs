@@ -35,6 +35,7 @@ namespace Tests
         public void Dispose()
         {
             ClearStores();
+            File.Delete(Path.Combine(Application.StartupPath, "PlugIns", "SessionTestPlugIn.dll"));
         }
 
         static void ClearStores()
