@@ -106,7 +106,9 @@ namespace Tests
                     Ui.Type(f, "pass2textBox", password);
                     Ui.Click(f, "registrierenbutton");
                 }
-                else if (f is DB_Server && step >= 2 && step - 2 <= tries.Length && Application.OpenForms.Count == 1)
+                // the only form shown (the previous step's message box is gone; a form another test
+                // built or hid and left undisposed stays in OpenForms and is not counted)
+                else if (f is DB_Server && step >= 2 && step - 2 <= tries.Length && Application.OpenForms.Cast<Form>().Count(o => o.Visible) == 1)
                 {
                     Ui.Type(f, "commusertextBox", nick);
                     Ui.Type(f, "commpasstextBox", step - 2 < tries.Length ? tries[step - 2] : password);
