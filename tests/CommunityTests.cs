@@ -138,8 +138,7 @@ namespace Tests
     {
         /// <summary>
         /// Runs action (which shows modal dialogs) while a timer hands every open form to handler,
-        /// posted so that a dialog the handler opens runs its own loop, and closes message boxes (on
-        /// each tick until gone: one seen before its window exists ignores Close).
+        /// posted so that a dialog the handler opens runs its own loop, and closes message boxes.
         /// Returns the captions of the message boxes; after 30 s every form is closed, after 40 s each
         /// tick throws to end the dialogs' loops. A form without a window handle or hidden (one an
         /// earlier test built or hid and never disposed) is passed over. When action throws, the dialogs it left
@@ -164,8 +163,7 @@ namespace Tests
                     if (watch.Elapsed.TotalSeconds > 30) f.Close();
                     else if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        if (closed.Add(f)) boxes.Add(f.Text);
-                        if (f.IsHandleCreated) f.Close();
+                        if (closed.Add(f)) { boxes.Add(f.Text); f.Close(); }
                     }
                     else if (f.IsHandleCreated && f.Visible) f.BeginInvoke(new Action(() => handler(f)));
                 }
