@@ -141,10 +141,11 @@ namespace Tests
         /// posted so that a dialog the handler opens runs its own loop, and closes message boxes.
         /// Returns the captions of the message boxes; after 30 s every form is closed, after 40 s each
         /// tick throws to end the dialogs' loops. A form without a window handle or hidden (one an
-        /// earlier test built or hid and never disposed) is passed over. When action throws, the dialogs it left
-        /// open are closed and the forms they disabled enabled again: under Mono an exception leaving
-        /// a modal loop leaves the dialog shown and its owner disabled, and a disabled main window
-        /// ignores Close, so its workspace would go on polling a server that is gone.
+        /// earlier test built or hid and never disposed) is passed over. When action throws, the
+        /// dialogs it left open are closed and the forms they disabled enabled again: under Mono an
+        /// exception leaving a modal loop leaves the dialog shown and its owner disabled, and a
+        /// disabled main window ignores Close, so its workspace would go on polling a server that is
+        /// gone.
         /// </summary>
         public static List<string> Drive(Action<Form> handler, Action action)
         {
