@@ -25,16 +25,14 @@ namespace Tests
 	{
 		private readonly MainForm _main;
 		private readonly ServerEntry _entry;
-		private readonly int _shipped_port;
+		private readonly MainProgram _program;
 		private readonly IModel _model;
 
 		public AnalysisTests(RemoteServerProcess server)
 		{
-			_main = H2Toolset.Program.Start(new object());
-			_entry = _main.Session.ServerEntryList.Values.Single();
-			_shipped_port = _entry.Port;
-			_entry.Port = server.Port;
-			_main.Show();
+			_program = new MainProgram(server.Port);
+			_main = _program.Main;
+			_entry = _program.Entry;
 			_main.Workspace = LogOnForm.LogOn(_main.Session, _entry, "admin", "geheim");
 
 			IRefModel ref_model = _main.Workspace.ObjectTreeRoot.NewRefModel("Berichtswesen " + Guid.NewGuid());
@@ -70,9 +68,7 @@ namespace Tests
 		public void Dispose()
 		{
 			_main.Session.PlugIns.UnloadAllPlugIns();
-			_main.Close();
-			_entry.Port = _shipped_port;
-			_entry.Flush();
+			_program.Close();
 		}
 
 		private static T Find<T>(Control parent, string name) where T : Control

@@ -19,24 +19,20 @@ namespace Tests
     {
         private readonly H2Toolset.MainFrame.MainForm _main;
         private readonly ServerEntry _entry;
-        private readonly int _shipped_port;
+        private readonly MainProgram _program;
         private ILanguage _language;
         private IModel _model;
 
         public CalculatingToolTests(RemoteServerProcess server)
         {
-            _main = H2Toolset.Program.Start(new object());
-            _entry = _main.Session.ServerEntryList.Values.Single();
-            _shipped_port = _entry.Port;
-            _entry.Port = server.Port;
-            _main.Show();
+            _program = new MainProgram(server.Port);
+            _main = _program.Main;
+            _entry = _program.Entry;
         }
 
         public void Dispose()
         {
-            _main.Close();
-            _entry.Port = _shipped_port;
-            _entry.Flush();
+            _program.Close();
         }
 
         private IObjectOccurrence New(string name, IContextRule rule, IObjectOccurrence parent, params string[] attributes)

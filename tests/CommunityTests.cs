@@ -150,20 +150,15 @@ namespace Tests
         /// </summary>
         H2Toolset.MainFrame.MainForm StartProgram(out Action close)
         {
-            H2Toolset.MainFrame.MainForm main = H2Toolset.Program.Start(new object());
-            Session.Settings.ServerEntry entry = main.Session.ServerEntryList.Values.Single();
-            int shipped_port = entry.Port;
-            entry.Port = server.Port;
-            main.Show();
-            main.Workspace = H2Toolset.MainFrame.LogOnForm.LogOn(main.Session, entry, "admin", "geheim");
+            MainProgram program = new MainProgram(server.Port);
+            H2Toolset.MainFrame.MainForm main = program.Main;
+            main.Workspace = H2Toolset.MainFrame.LogOnForm.LogOn(main.Session, program.Entry, "admin", "geheim");
             main.Session.PlugIns.LoadPlugIn(global::PlugIns.PlugInInfo.FromFileNameAndTypeName(
                 typeof(CommunityPlugin.CommunityPlugin).Assembly.Location, typeof(CommunityPlugin.CommunityPlugin).FullName));
             close = () =>
             {
                 main.Session.PlugIns.UnloadAllPlugIns();
-                main.Close();
-                entry.Port = shipped_port;
-                entry.Flush();
+                program.Close();
             };
             return main;
         }

@@ -48,24 +48,19 @@ namespace Tests
 		private readonly RemoteServerProcess _server;
 		private readonly MainForm _main;
 		private readonly ServerEntry _entry;
-		private readonly int _shipped_port;
+		private readonly MainProgram _program;
 
 		public ExplorerTests(RemoteServerProcess server)
 		{
 			_server = server;
-			_main = Program.Start(new object());
-			_entry = _main.Session.ServerEntryList.Values.Single();
-			_shipped_port = _entry.Port;
-			_entry.Port = _server.Port;
-			_main.Show();
+			_program = new MainProgram(_server.Port);
+			_main = _program.Main;
+			_entry = _program.Entry;
 		}
 
 		public void Dispose()
 		{
-			_main.Close();
-			// the log-on remembers the server entry in the shipped Serverlist.ini
-			_entry.Port = _shipped_port;
-			_entry.Flush();
+			_program.Close();
 		}
 
 		private Explorer Explorer

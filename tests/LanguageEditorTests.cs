@@ -27,24 +27,20 @@ namespace Tests
 		private readonly RemoteServerProcess _server;
 		private readonly MainForm _main;
 		private readonly ServerEntry _entry;
-		private readonly int _shipped_port;
+		private readonly MainProgram _program;
 
 		public LanguageEditorTests(RemoteServerProcess server)
 		{
 			_server = server;
-			_main = Program.Start(new object());
-			_entry = _main.Session.ServerEntryList.Values.Single();
-			_shipped_port = _entry.Port;
-			_entry.Port = _server.Port;
-			_main.Show();
+			_program = new MainProgram(_server.Port);
+			_main = _program.Main;
+			_entry = _program.Entry;
 			_main.Workspace = LogOnForm.LogOn(_main.Session, _entry, "admin", "geheim");
 		}
 
 		public void Dispose()
 		{
-			_main.Close();
-			_entry.Port = _shipped_port;
-			_entry.Flush();
+			_program.Close();
 		}
 
 		private static T Find<T>(Control parent, string name) where T : Control

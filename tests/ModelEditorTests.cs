@@ -31,7 +31,7 @@ namespace Tests
 		private readonly RemoteServerProcess _server;
 		private readonly MainForm _main;
 		private readonly ServerEntry _entry;
-		private readonly int _shipped_port;
+		private readonly MainProgram _program;
 		private readonly List<IRemotingConnection> _others = new List<IRemotingConnection>();
 		private IModel _model;
 		private IContext _context;
@@ -41,11 +41,9 @@ namespace Tests
 		public ModelEditorTests(RemoteServerProcess server)
 		{
 			_server = server;
-			_main = Program.Start(new object());
-			_entry = _main.Session.ServerEntryList.Values.Single();
-			_shipped_port = _entry.Port;
-			_entry.Port = _server.Port;
-			_main.Show();
+			_program = new MainProgram(_server.Port);
+			_main = _program.Main;
+			_entry = _program.Entry;
 		}
 
 		public void Dispose()
@@ -58,9 +56,7 @@ namespace Tests
 			if (_editor != null) {
 				_editor.Close();
 			}
-			_main.Close();
-			_entry.Port = _shipped_port;
-			_entry.Flush();
+			_program.Close();
 		}
 
 		/// <summary>
