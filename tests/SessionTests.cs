@@ -43,6 +43,7 @@ namespace Tests
             BaseGeneric.Settings.Settings settings = NewSession().Settings;
             settings.ClearFileCurrentUser();
             settings.ClearFileLocalMachine();
+            BaseUI.GUI.PopupBubbleProperties.DefaultTimeFactor = 1f;
         }
 
         static Session.Session NewSession()
@@ -76,7 +77,7 @@ namespace Tests
         }
 
         [Fact]
-        public void StartListsAPlugInOfThePlugInFolderAndAutoLoadsItOnceSaved()
+        public void StartListsAPlugInOfThePlugInFolderAndAutoLoadsItOnceSavedUntilUnticked()
         {
             string dir = Path.Combine(Application.StartupPath, "PlugIns");
             Directory.CreateDirectory(dir);
@@ -103,15 +104,23 @@ namespace Tests
             Assert.True(form.ClickApplyButton());
             form.Close();
 
-            IEnumerator<PlugInWrapper> loaded = Program.Start(new object()).Session.PlugIns.LoadedPlugIns;
+            session = Program.Start(new object()).Session;
+            IEnumerator<PlugInWrapper> loaded = session.PlugIns.LoadedPlugIns;
             Assert.True(loaded.MoveNext());
             Assert.Equal("Testplugin", loaded.Current.Name);
             Assert.Equal("H2Toolset", loaded.Current.Description);
             Assert.False(loaded.MoveNext());
+
+            // the loaded plug-in's box unticked and OK: the next start does not load it
+            form = OpenSettings(session);
+            Find<TreeView>(form, "treeViewLoadedPlugIns").Nodes.Cast<TreeNode>().Single().Checked = false;
+            Assert.True(form.ClickOkButton());
+            form.Close();
+            Assert.False(Program.Start(new object()).Session.PlugIns.LoadedPlugIns.MoveNext());
         }
 
         [Fact]
-        public void SettingsAppliedInTheDialogPersistToTheChosenStoreAndMoveWithIt()
+        public void SettingsAppliedInTheDialogPersistToTheChosenStoreTakeEffectAtStartAndMoveWithIt()
         {
             SettingsForm form = OpenSettings(NewSession());
             ChooseStore(form, "radioButtonLocalFileCurrentUser");
@@ -119,9 +128,11 @@ namespace Tests
             Assert.True(form.ClickApplyButton());
             form.Close();
 
-            Session.Session session = NewSession();
+            BaseUI.GUI.PopupBubbleProperties.DefaultTimeFactor = 1f;   // as in a new process
+            Session.Session session = Program.Start(new object()).Session;
             Assert.Equal(Location.FILE_CURRENT_USER, session.Settings.DataLocation);
             Assert.Equal("2.5", session.Settings["PopupBubbleTimeFactor"]);
+            Assert.Equal(2.5f, BaseUI.GUI.PopupBubbleProperties.DefaultTimeFactor);
 
             // moving the store to all users takes the values along that the dialog leaves unchanged
             session.Settings["PlugInPath"] = "PlugIns;Weitere";

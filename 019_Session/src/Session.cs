@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using BaseGeneric.Session;
 using PlugIns.Interfaces;
@@ -42,6 +43,10 @@ namespace Session
 		
             BaseUI.GUI.PopupBubbleProperties.ShowPopupBubbles = (Settings.GetValue("PopupBubbleShowFlag", "1", true) == "1");
 			string popup_bubble_time_factor = Settings.GetValue("PopupBubbleTimeFactor", "1.0", true);
+			// parsed as the preferences page parses it (English number format)
+			float time_factor;
+			if (float.TryParse(popup_bubble_time_factor, NumberStyles.Any, CultureInfo.CreateSpecificCulture("en-us"), out time_factor))
+				BaseUI.GUI.PopupBubbleProperties.DefaultTimeFactor = time_factor;
 
             string plug_in_path = Settings.GetValue("PlugInPath", "PlugIns", true);
 			string plug_in_types = Settings.GetValue("PlugInTypes", typeof(IGenericPlugIn).FullName, true);

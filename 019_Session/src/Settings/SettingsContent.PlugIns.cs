@@ -62,6 +62,7 @@ namespace Session.Settings
             this.buttonMoveDown.Click           += new EventHandler( buttonMoveDown_Click );
             this.treeViewFoundPlugIns.AfterSelect   += new TreeViewEventHandler( treeViewFoundPlugIns_AfterSelect );
             this.treeViewLoadedPlugIns.AfterSelect  += new TreeViewEventHandler( treeViewLoadedPlugIns_AfterSelect );
+            this.treeViewLoadedPlugIns.AfterCheck   += delegate { OnChange(); };
             this.buttonSetup.Click              += new EventHandler( buttonSetup_Click );
 
             buttonMoveUp.Visible = false;
@@ -131,8 +132,9 @@ namespace Session.Settings
                 int num = plugins_to_unload.FindIndex( delegate( PlugInInfo it ) { return it.Equals( pii ); } );
                 if( num >= 0 ) plugins_to_unload.RemoveAt( num );
 
-                // Ist das Plugin geladen; wenn nicht, zur Liste zum Laden hinzufügen
+                // Ist das Plugin geladen; wenn nicht, zur Liste zum Laden hinzufügen, sonst autoload nach der Checkbox setzen
                 if( false == Session.PlugIns.PlugInLoaded( pii ) ) plugins_to_load.Add( pii );
+                else Session.PlugIns.SetAutoLoadPlugIn( pii, node.Checked );
             }
 
             // sukzessive die Plugins in der unload-Liste entladen und die Autoload-Einstellung zurück nehmen
