@@ -166,6 +166,35 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARenameTheServerRefusesIsShownAndTheProgramGoesOn()
+		{
+			LogOn();
+			Click(Explorer.TreeView.Nodes[0], "Neues Referenzmodell");
+			IRefModel ref_model = (IRefModel)Explorer.TreeView.SelectedNode.Tag;
+			Click(Node(ref_model), "Neue Sprache");
+			Click(Node(ref_model), "Neue Sprache");
+
+			// "Neue Sprache 2" is open for editing: the other's name typed in, the edit ended by a
+			// click into the tree; the server's refusal escapes the tree's event into the start's dialog
+			string shown = null;
+			Ui.Drive(f => {
+				if (f is ThreadExceptionDialog) {
+					shown = Find<Label>(f, "labelException").Text;
+					Ui.Click(f, "buttonIgnore");
+				}
+			}, () => {
+				Explorer.TreeView.Controls.OfType<TextBox>().Single().Text = "Neue Sprache";
+				Explorer.TreeView.Focus();
+			});
+			Assert.Contains("bereits vergeben", shown);
+
+			Assert.True(_main.Visible);
+			Click(Node(ref_model), "Neue Sprache");
+			Assert.Equal("Neue Sprache 3", ((ILanguage)Explorer.TreeView.SelectedNode.Tag).Name);
+			Click(Node(ref_model), "Löschen");
+		}
+
+		[Fact]
 		public void TreeFollowsChangesOfAnotherSessionAfterThePoll()
 		{
 			LogOn();

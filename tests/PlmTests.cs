@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading;
 using HLBAssistant.BusinessLogic;
 using HLBAssistant.Interfaces;
 using PlmServices2Lib;
@@ -68,6 +69,29 @@ public class PlmTests
         }
         finally
         {
+            server.Stop();
+        }
+    }
+
+    // A refused log-on leaves the caller's SynchronizationContext in place (the wizard's UI thread needs it).
+    [Fact]
+    public void ConnectorsGiveTheCallersContextBackWhenTheServerRefuses()
+    {
+        PlmServer.PlmServer server = StartServer(Items);
+        SynchronizationContext before = SynchronizationContext.Current, ui = new SynchronizationContext();
+        SynchronizationContext.SetSynchronizationContext(ui);
+        try
+        {
+            ConnectorHost.Instance.ConnectionSettings = new ConnectionSettings(server.FactoryUrl, "client", "falsch");
+            new ConnectorClient().Host = ConnectorHost.Instance;
+            Assert.ThrowsAny<FaultException>(() => ConnectorHost.Instance.ResourceConnector.GetResourceList());
+            Assert.Same(ui, SynchronizationContext.Current);
+            Assert.ThrowsAny<FaultException>(() => ConnectorHost.Instance.CostCenterConnector.GetCostCenterList());
+            Assert.Same(ui, SynchronizationContext.Current);
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(before);
             server.Stop();
         }
     }

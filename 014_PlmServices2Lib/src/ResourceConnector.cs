@@ -29,38 +29,44 @@ namespace PlmServices2Lib
         {
             ICollection<Resource> ResourceList = new List<Resource>();
             // Mono's WCF client hands the end of each call to the caller's SynchronizationContext and
-            // waits for it: on the wizard's UI thread that wait would never end, so the calls run without it.
+            // waits for it: on the wizard's UI thread that wait would never end, so the calls run without it
+            // (given back on every exit, also when a call throws).
             SynchronizationContext context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
-            if (_ConnectorClient != null && _ConnectorClient.Host != null && _ConnectorClient.Host.ConnectionSettings != null)
+            try
             {
-                //Get properties of the connection
-                string url = _ConnectorClient.Host.ConnectionSettings.Url;
-                string username = _ConnectorClient.Host.ConnectionSettings.Username;
-                string password = _ConnectorClient.Host.ConnectionSettings.Password;
-                //Initialize a connection factory
-                IPlmConnectionFactory connFactory = PlmConnectionFactoryProvider.GetPlmConnectionFactory(url);
-                //Get the descriptors for no use but test in order to establish a connection with the webserivce
-                IPlmPropertiesDescriptor[] plmPropertiesDescriptors = connFactory.GetGeneralConnectionPropertiesDescriptors();
-                //Start a general connection and get the list
-                IPlmGeneralConnection instance = connFactory.GetGeneralConnection(username, password);
-                PLM_query query = new Item_selection_query();
-                PLM_container container = instance.Query(query) as PLM_container;
-                if (container != null && container.Item != null)
+                if (_ConnectorClient != null && _ConnectorClient.Host != null && _ConnectorClient.Host.ConnectionSettings != null)
                 {
-                    //Iterate all the found items and them to the list as Resource classes
-                    foreach (Item item in container.Item)
+                    //Get properties of the connection
+                    string url = _ConnectorClient.Host.ConnectionSettings.Url;
+                    string username = _ConnectorClient.Host.ConnectionSettings.Username;
+                    string password = _ConnectorClient.Host.ConnectionSettings.Password;
+                    //Initialize a connection factory
+                    IPlmConnectionFactory connFactory = PlmConnectionFactoryProvider.GetPlmConnectionFactory(url);
+                    //Get the descriptors for no use but test in order to establish a connection with the webserivce
+                    IPlmPropertiesDescriptor[] plmPropertiesDescriptors = connFactory.GetGeneralConnectionPropertiesDescriptors();
+                    //Start a general connection and get the list
+                    IPlmGeneralConnection instance = connFactory.GetGeneralConnection(username, password);
+                    PLM_query query = new Item_selection_query();
+                    PLM_container container = instance.Query(query) as PLM_container;
+                    if (container != null && container.Item != null)
                     {
-                        Resource resource = new Resource();
-                        resource.Name = TranslatableProperty.CreateTranslatablePropertyWithCurrentCulture(item.Name.Value);
-                        ResourceList.Add(resource);
+                        //Iterate all the found items and them to the list as Resource classes
+                        foreach (Item item in container.Item)
+                        {
+                            Resource resource = new Resource();
+                            resource.Name = TranslatableProperty.CreateTranslatablePropertyWithCurrentCulture(item.Name.Value);
+                            ResourceList.Add(resource);
+                        }
                     }
+                    //Close the general connection
+                    instance.Close();
                 }
-                //Close the general connection
-                instance.Close();
             }
-
-            SynchronizationContext.SetSynchronizationContext(context);
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
             return ResourceList;
         }
         #endregion

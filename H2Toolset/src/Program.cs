@@ -1,6 +1,7 @@
 namespace H2Toolset
 {
 	using System;
+	using System.Threading;
 	using System.Windows.Forms;
 	using H2Toolset.MainFrame;
 
@@ -8,6 +9,21 @@ namespace H2Toolset
 	{
 		public const string AppName = "H2Toolset";
 		public const string AppVersion = "1.0";
+
+		/// <summary>
+		/// An error that escapes an event handler is shown and the program goes on unless the user
+		/// aborts it, as WinForms does on .NET; Mono without a handler ends the program.
+		/// </summary>
+		static Program()
+		{
+			Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) {
+				using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception)) {
+					if (dialog.ShowDialog() == DialogResult.Abort) {
+						Application.Exit();
+					}
+				}
+			};
+		}
 
 		[STAThread]
 		static void Main()
