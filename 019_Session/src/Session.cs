@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Windows.Forms;
 using BaseGeneric.Session;
 using PlugIns.Interfaces;
@@ -43,9 +42,8 @@ namespace Session
 		
             BaseUI.GUI.PopupBubbleProperties.ShowPopupBubbles = (Settings.GetValue("PopupBubbleShowFlag", "1", true) == "1");
 			string popup_bubble_time_factor = Settings.GetValue("PopupBubbleTimeFactor", "1.0", true);
-			// parsed as the preferences page parses it (English number format)
 			float time_factor;
-			if (float.TryParse(popup_bubble_time_factor, NumberStyles.Any, CultureInfo.CreateSpecificCulture("en-us"), out time_factor))
+			if (SettingsContentPreferences.String2Float(popup_bubble_time_factor, out time_factor))
 				BaseUI.GUI.PopupBubbleProperties.DefaultTimeFactor = time_factor;
 
             string plug_in_path = Settings.GetValue("PlugInPath", "PlugIns", true);

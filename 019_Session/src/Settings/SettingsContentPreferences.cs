@@ -211,7 +211,7 @@ namespace Session.Settings
         /// <summary>
         /// helper to get the right format/culture info for parsing and writing floating point
         /// </summary>
-        private System.IFormatProvider GetFloatFormatProvider()
+        private static System.IFormatProvider GetFloatFormatProvider()
         {
             // use English culture for number formatting:
             return CultureInfo.CreateSpecificCulture("en-us");
@@ -219,8 +219,9 @@ namespace Session.Settings
         /// <summary>
         /// String to float conversion helper method
         /// without use of DataType - not possible, since the Session DLL is Framework only!
+        /// The session parses the stored popup time factor with it at start.
         /// </summary>
-        private bool String2Float(string s, out float f)
+        internal static bool String2Float(string s, out float f)
         {
             // NumberStyles.Any also accepts group separators, so "1,5" parses as 15 under this
             // culture rather than 1.5.
