@@ -390,7 +390,13 @@ namespace BaseGeneric.Settings
 
             // Einträge im gesamten Computer sind in der Registry deprecated
             if (_flagFileLocalMachine && _flagRegLocalMachine)
-                ClearRegLocalMachine();
+            {
+                try
+                {
+                    ClearRegLocalMachine();
+                }
+                catch { }
+            }
 
             // Setting user.
 
@@ -687,8 +693,8 @@ namespace BaseGeneric.Settings
 
             _flagRegCurrentUser = true;
 
-            // Returns false even when the key was created; the flag reflects success.
-            return false;
+            // Returns true when the key was created; the flag reflects success as well.
+            return true;
         }
 
         /// <summary>
@@ -703,7 +709,7 @@ namespace BaseGeneric.Settings
 
             _flagRegLocalMachine = true;
 
-            return false;
+            return true;
         }
 
         /// <summary>
