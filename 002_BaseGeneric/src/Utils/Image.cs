@@ -26,11 +26,9 @@ namespace BaseGeneric.Utils
             try
             {
                 // GDI+ expects the source stream to stay open for the image's lifetime; the stream
-                // is disposed here right after loading.
-                using (MemoryStream memory_stream = new MemoryStream(bytes, 0, bytes.Length))
-                {
-                    image = System.Drawing.Image.FromStream(memory_stream);
-                }
+                // is therefore left open and is collected together with the image.
+                MemoryStream memory_stream = new MemoryStream(bytes, 0, bytes.Length);
+                image = System.Drawing.Image.FromStream(memory_stream);
             }
             catch
             {
