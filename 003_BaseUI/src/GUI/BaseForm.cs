@@ -202,8 +202,8 @@ namespace BaseUI.GUI
             if (!Visible)
                 return;
 
-            // Only queued bubbles are repositioned here; the open ones are in _open_bubbles.
-            foreach (IPopupBubble popup_bubble in _popup_bubbles.Values)
+            // Only open bubbles are repositioned here; queued ones are placed when shown.
+            foreach (IPopupBubble popup_bubble in _open_bubbles.Values)
                 (popup_bubble as PopupBubble).Reposition();
 
             foreach (IExtendedControl extended_child in _extended_childs)
