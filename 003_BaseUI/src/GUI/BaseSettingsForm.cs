@@ -38,15 +38,15 @@ namespace BaseUI.GUI
 			InitializeComponent();
 			CaptureDesiredSize();
 
-			_content = content;
+			this.Content = content;
 
 			// capture positions of components
-			_buttonOK_rel_pos = new Point( this.buttonOK.Left - this.Right, this.buttonOK.Top - this.Bottom );
-			_buttonCancel_rel_pos = new Point( this.buttonCancel.Left - this.Right, this.buttonCancel.Top - this.Bottom );
-			_buttonApply_rel_pos = new Point( this.buttonApply.Left - this.Right, this.buttonApply.Top - this.Bottom );
+			_buttonOK_rel_pos = new Point( this.buttonOK.Left - this.Width, this.buttonOK.Top - this.Height );
+			_buttonCancel_rel_pos = new Point( this.buttonCancel.Left - this.Width, this.buttonCancel.Top - this.Height );
+			_buttonApply_rel_pos = new Point( this.buttonApply.Left - this.Width, this.buttonApply.Top - this.Height );
 
-			_panel_rel_pos1 = new Point( this.panel.Left - this.Left, this.panel.Top - this.Top );
-			_panel_rel_pos2 = new Point( this.Right - this.panel.Right, this.Bottom - this.panel.Bottom );
+			_panel_rel_pos1 = new Point( this.panel.Left, this.panel.Top );
+			_panel_rel_pos2 = new Point( this.Width - this.panel.Right, this.Height - this.panel.Bottom );
 
 			// connect buttons with form
 			this.buttonOK.Click += this.OnButtonOK;
@@ -319,20 +319,20 @@ namespace BaseUI.GUI
 			int newLeft, newTop;
 			
 			// buttons
-			this.buttonOK.Left = this.Right + _buttonOK_rel_pos.X;
-			this.buttonOK.Top = this.Bottom + _buttonOK_rel_pos.Y;
+			this.buttonOK.Left = this.Width + _buttonOK_rel_pos.X;
+			this.buttonOK.Top = this.Height + _buttonOK_rel_pos.Y;
 
-			this.buttonCancel.Left = this.Right + _buttonCancel_rel_pos.X;
-			this.buttonCancel.Top = this.Bottom + _buttonCancel_rel_pos.Y;
+			this.buttonCancel.Left = this.Width + _buttonCancel_rel_pos.X;
+			this.buttonCancel.Top = this.Height + _buttonCancel_rel_pos.Y;
 
-			this.buttonApply.Left = this.Right + _buttonApply_rel_pos.X;
-			this.buttonApply.Top = this.Bottom + _buttonApply_rel_pos.Y;
+			this.buttonApply.Left = this.Width + _buttonApply_rel_pos.X;
+			this.buttonApply.Top = this.Height + _buttonApply_rel_pos.Y;
 
 			// panel
-			newLeft = this.Left + _panel_rel_pos1.X;
-			newTop = this.Top + _panel_rel_pos1.Y;
-			int width = (this.Right - _panel_rel_pos2.X) - newLeft;
-			int height = (this.Bottom - _panel_rel_pos2.Y) - newTop;
+			newLeft = _panel_rel_pos1.X;
+			newTop = _panel_rel_pos1.Y;
+			int width = (this.Width - _panel_rel_pos2.X) - newLeft;
+			int height = (this.Height - _panel_rel_pos2.Y) - newTop;
 
 			this.panel.Location = new Point( newLeft, newTop );
 			this.panel.Size = new Size( width, height );
