@@ -317,7 +317,7 @@ namespace BaseUI.GUI
 			for( int i=0; i<src_nodes.Count; ++i )
 			{
 				TreeNode node = src_nodes[i];
-				TreeNode conform_node = FindTreeNode( dst_nodes, node, false );
+				TreeNode conform_node = FindTreeNode( dst_nodes, node, false, i );
 				if( conform_node == null )
 				{
 					conform_node = node.Clone() as TreeNode;
