@@ -571,17 +571,28 @@ namespace BaseUI.Menu
         /// </summary>
         public void Unregister(Control gui_item)
         {
-            // Unregister only stops state forwarding; the Click handler added at Register stays
-            // attached, so the item still runs the command.
-            this.RemoveItem(gui_item);
+            // Unregister stops state forwarding and detaches the Click handler added at Register.
+            if(this.RemoveItem(gui_item))
+            {
+                gui_item.Click -= new System.EventHandler(this.Execute);
+            }
         }
         public void Unregister(MenuItem gui_item)
         {
-            this.RemoveItem(gui_item);
+            if(this.RemoveItem(gui_item))
+            {
+                gui_item.Click -= new System.EventHandler(this.Execute);
+            }
         }
         public void Unregister(ToolStripItem gui_item)
         {
-            this.RemoveItem(gui_item);
+            if(this.RemoveItem(gui_item))
+            {
+                if(gui_item is ToolStripSplitButton)
+                    (gui_item as ToolStripSplitButton).ButtonClick -= new System.EventHandler(this.Execute);
+                else
+                    gui_item.Click -= new System.EventHandler(this.Execute);
+            }
         }
         /// <summary>
         /// Attach hot key to given control
