@@ -166,8 +166,8 @@ namespace BaseUI {
             // * IsTopLevel
             // *************************************************
             private bool IsTopLevel (MenuItem menu_item) {
-                // Items in a main menu bar are measured by text width alone, with no room for the
-                // icon or shortcut columns.
+                // Items in a main menu bar are measured by the icon column and text width, with no
+                // room for the shortcut column.
                 return menu_item.Parent is MainMenu;
             } // IsTopLevel
 
@@ -349,7 +349,7 @@ namespace BaseUI {
                 SizeF shortcut_size = e.Graphics.MeasureString(GetShortcutText(menu_item), SystemInformation.MenuFont, 1024, format);
 
                 if (IsTopLevel(menu_item) == true) {
-                    e.ItemWidth = (int)size.Width;
+                    e.ItemWidth = IMAGE_WIDTH + IMAGE_SPACE + (int)size.Width;
                 }
                 else {
                     // Example with a 16 pixel icon, 60 pixel text and 40 pixel shortcut: 16 + 10 +
