@@ -503,7 +503,7 @@ namespace CalculatingTool.Kostenkalkulation
             //Leistungen ist Untermenu vom Hauptmenu deshalb die Methode getChilds
             foreach (RemoteObjects.ObjectTree.Model.IObjectOccurrence oLeistungen in ((IModel_BusinessLogic)_model).FindObjectOccurrenceAll(Convert.ToInt32(_arrLM[comboBoxModul.SelectedIndex])).ChildOccurrences)
             {
-                comboBoxLeistung.Items.Add(oLeistungen);
+                bool gefunden = false;
                 // The context is looked up again for each child even though the name stays
                 // "Leistung". It has to be set before GetContextualObjectOccurrences reads
                 // _context.
@@ -511,9 +511,14 @@ namespace CalculatingTool.Kostenkalkulation
                 foreach (IObjectOccurrence o in ((IModel_BusinessLogic)_model).GetContextualObjectOccurrences(_context))
                 {
                     //   Finde heraus, welche Leistungen zu dem ausgewählbaren Modul gehören!
-                    if (o.ObjectDefinition.ID == oLeistungen.ObjectDefinition.ID)
+                    if (!gefunden && o.ObjectDefinition.ID == oLeistungen.ObjectDefinition.ID)
+                    {
                         _arrLL.Add(o.ID);
+                        gefunden = true;
+                    }
                 }
+                if (gefunden)
+                    comboBoxLeistung.Items.Add(oLeistungen);
             }
             addCosts();
             comboBoxLeistung.Visible = true;
@@ -528,8 +533,8 @@ namespace CalculatingTool.Kostenkalkulation
         {
             Cursor = Cursors.WaitCursor;
             // _arrLL is filled in the same order as comboBoxLeistung.Items, so the selected index
-            // also indexes the occurrence ID. If a service had no matching contextual occurrence
-            // the lists would drift apart, and a later index could point past the end of _arrLL.
+            // also indexes the occurrence ID. A service without a matching contextual occurrence
+            // is not listed, so the two lists stay aligned.
             _leistungID = Convert.ToInt32(_arrLL[comboBoxLeistung.SelectedIndex]);
             _zins = _kosten.getZins(_leistungID);
 
