@@ -288,6 +288,11 @@ namespace CommunityPlugin.Fenster
                             error_vor_speicherung = 0;
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Bitte geben Sie entweder beide Grenzen als Zahlen an oder lassen Sie beide Felder leer.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        error_vor_speicherung = 0;
+                    }
                 }
                 if (this.skalaradioButton.Checked == true)
                 {
