@@ -14,8 +14,8 @@ namespace CommunityPlugin
         /* ------------------------------------------------------------------------ */
         public string addslashes(string text)
         {
-            // Only single quotes are escaped; a text like O'Neil becomes O\'Neil.
-            text = text.Replace("'", "\\'");
+            // Backslashes and single quotes are escaped; a text like O'Neil becomes O\'Neil.
+            text = text.Replace("\\", "\\\\").Replace("'", "\\'");
             return text;
         }
 
