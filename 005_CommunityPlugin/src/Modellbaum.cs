@@ -305,7 +305,12 @@ namespace CommunityPlugin
                     // of the largest image so far.
                     if (groesse.Height < curImage.Height)
                     {
+                        List<Image> vorhandene = new List<Image>();
+                        for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
+                        vorhandene.Add(curImage);
                         typbilder.ImageSize = curImage.Size;
+                        typbilder.Images.Clear();
+                        foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
                     }
 
                     int imgindex = typbilder.Images.Count - 1;
@@ -339,7 +344,12 @@ namespace CommunityPlugin
                     typbilder.Images.Add(curImage);
                     if (typbilder.ImageSize.Height < curImage.Height)
                     {
+                        List<Image> vorhandene = new List<Image>();
+                        for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
+                        vorhandene.Add(curImage);
                         typbilder.ImageSize = curImage.Size;
+                        typbilder.Images.Clear();
+                        foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
                     }
 
                     int imgindex = typbilder.Images.Count - 1;
@@ -377,7 +387,12 @@ namespace CommunityPlugin
                 typbilder.Images.Add(curImage);
                 if (typbilder.ImageSize.Height < curImage.Height)
                 {
+                    List<Image> vorhandene = new List<Image>();
+                    for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
+                    vorhandene.Add(curImage);
                     typbilder.ImageSize = curImage.Size;
+                    typbilder.Images.Clear();
+                    foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
                 }
 
                 int imgindex = typbilder.Images.Count - 1;
