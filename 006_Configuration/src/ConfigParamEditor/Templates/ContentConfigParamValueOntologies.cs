@@ -272,13 +272,15 @@ public partial class ContentConfigParamValueOntologies : ContentBase
   	// A changed relation only needs its own node regenerated.
   	if(null != cpvo)
   	{
-  		UpdateTreeNodeCPVO(
-  			Utils.FindTreeNodeByTag(
+  		TreeNode node = Utils.FindTreeNodeByTag(
   				treeViewCPVOs.Nodes,
   				cpvo,
   				true
-  				)
-  			);
+  				);
+  		if(null != node)
+  		{
+  			UpdateTreeNodeCPVO(node);
+  		}
   		return;
   	}
   }
