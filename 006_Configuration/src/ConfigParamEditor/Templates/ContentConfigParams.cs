@@ -220,7 +220,10 @@ namespace Configuration.ConfigParamEditor.Templates
 
             if (iconfigparamvalue != null)
                 {
-                UpdateTreeNodeCPV(Utils.FindTreeNodeByTag(treeViewCPs.Nodes, iconfigparamvalue, true));
+                TreeNode node_cpv = Utils.FindTreeNodeByTag(treeViewCPs.Nodes, iconfigparamvalue, true);
+                // A hidden root is refreshed by the full rebuild when the filter shows it again.
+                if (node_cpv != null)
+                    UpdateTreeNodeCPV(node_cpv);
                 return;
                 }
             }
