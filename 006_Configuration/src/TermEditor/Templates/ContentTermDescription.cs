@@ -107,9 +107,9 @@ namespace Configuration.TermEditor.Templates
     {
       ITerm term = ooi as ITerm;
 
-      // Any term change reloads the text and discards unsaved edits, even when the changed term is
-      // not the selected one.
-      if (term != null)
+      // Only a change of the selected term reloads the text; changes of other terms leave unsaved
+      // edits alone.
+      if (term != null && term.Equals(SelectedTerm))
         InitUI();
     }
 
