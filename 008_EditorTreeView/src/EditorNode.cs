@@ -752,11 +752,11 @@ namespace EditorTreeView
 		{
 			node.TreeView = treeView;
 			node.currentWidth = TreeView.GetNodeWidth(node);
-			// Only expanded ancestors below the root gain one; the walk stops at the first
-			// collapsed one.
-			if(Parent != null && Parent.IsExpanded)
+			// This node and its expanded ancestors below the root gain one; the walk stops at the
+			// first collapsed one.
+			if(IsExpanded)
 			{
-				EditorNode tempNode = Parent;
+				EditorNode tempNode = this;
 				while(tempNode != null && tempNode != TreeView.RootNode && tempNode.IsExpanded)
 				{
 					tempNode.VisibleChildrenCount += 1;
@@ -784,14 +784,14 @@ namespace EditorTreeView
 		{
 			// Selected descendants of the removed node are also dropped from the selection, depth
 			// first.
-			if (treeView.SelectedNodes.Contains(myNode))
+			if (treeView.SelectedNodes.Count > 0)
 			{
 				Nodes_RemovedHelper(myNode);
 			}
 			EditorNode node = this;
-			// Every ancestor up to the root loses the removed node plus its visible descendants.
-			// Unlike the add path, this does not stop at collapsed ancestors.
-			while(node != null && node != TreeView.RootNode)
+			// This node and its expanded ancestors up to the root lose the removed node plus its
+			// visible descendants. Like the add path, this stops at the first collapsed one.
+			while(node != null && node != TreeView.RootNode && node.isExpanded)
 			{
 				node.visibleChildrenCount -= (myNode.VisibleChildrenCount + 1);
 				node = node.Parent;
