@@ -80,9 +80,10 @@ namespace EditorTreeView
         public EditorNode Add(string text)
         {
             EditorNode node = new EditorNode(text);
+            int index = this.nodes.Add(node);
             if (!this.standalone)
             {
-                node.Index = this.nodes.Add(node);
+                node.Index = index;
                 this.InitializeNode(node);
                 this.UpdateSubsequentNodes(node, 1, true, 1);
                 if (this.add != null)
