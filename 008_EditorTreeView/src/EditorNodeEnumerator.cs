@@ -39,9 +39,8 @@ namespace EditorTreeView
         {
             if (this.myCollection.Count > 0)
             {
-                // Reset lands on the first node rather than before it, so the next MoveNext skips
-                // that node.
-                this.current = this.myCollection[0];
+                // Reset lands before the first node, so the next MoveNext returns that node.
+                this.current = null;
             }
             else
             {
