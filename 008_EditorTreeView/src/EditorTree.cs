@@ -383,7 +383,7 @@ this.ResumeLayout(false);
 
 		#region Behavior
 
-		[DefaultValue(false),
+		[DefaultValue(true),
 		Category("Behavior"),
 		Browsable(true),
 		Description("Mehrfachauswahl erlauben oder nicht")]
@@ -698,6 +698,8 @@ this.ResumeLayout(false);
 			{
 				if (n1 == testNode)
 				{
+					if (n1 != n2 && index > n2.AbsoluteIndex)
+						testNode = n2;
 					if (testNode.Nodes.Count == 0)
 					{
 						returnNode = null;
@@ -1186,6 +1188,8 @@ this.ResumeLayout(false);
 						}
 						if(n!=null)
 						{
+							if(this.firstSelectedNode == null)
+								this.firstSelectedNode = (focusedNode != null) ? focusedNode : (EditorNode) selectedNodes[selectedNodes.Count-1];
 							foreach(EditorNode node in this.selectedNodes)
 							{
 								node.IsSelected=false;
@@ -1318,6 +1322,8 @@ this.ResumeLayout(false);
 						}
 						if(n!=null)
 						{
+							if(this.firstSelectedNode == null)
+								this.firstSelectedNode = (focusedNode != null) ? focusedNode : (EditorNode) selectedNodes[selectedNodes.Count-1];
 							foreach(EditorNode node in this.selectedNodes)
 							{
 								node.IsSelected=false;
@@ -2873,7 +2879,7 @@ this.ResumeLayout(false);
 			{
 				// Expand boxes are recorded with the scroll offset already applied, so this point
 				// and the rectangles in nodePositions must stay in the same coordinate system.
-				n = this.GetNodeByExpandIcon(e.X+hScrollBar.Value, e.Y);
+				n = this.GetNodeByExpandIcon(e.X, e.Y);
 				if(n != null)
 				{
 					doncare = false;
