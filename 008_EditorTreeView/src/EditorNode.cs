@@ -138,8 +138,8 @@ namespace EditorTreeView
 			get{return nodeFormat.ForeColor;}
 			set
 			{
-				// Only the color changes; the font is passed through, so the matched format may
-				// carry a different font family or size if the style flags agree.
+				// Only the color changes; the font is passed through, so the matched format keeps
+				// this node's font.
 				nodeFormat = Session.GetNodeFormatObject(value, nodeFormat.BackColor, nodeFormat.Font);
 			}
 		}

@@ -51,13 +51,14 @@ namespace EditorTreeView
 		/// <param name="font">the font of the object requested</param>
 		public static EditorNodeFormat GetNodeFormatObject(Color foreColor, Color backColor, Font font)
 		{
-			// Matching ignores font family and size, so a request that differs only in those gets
-			// back the first format with equal colors and style flags.
+			// Matching compares colors, style flags, font family and size, so a request gets
+			// back the first format equal in all of these.
 			foreach(EditorNodeFormat format in nodeFormatObjects)
 			{
 				if(format.ForeColor == foreColor && format.BackColor == backColor && 
 					format.Font.Bold == font.Bold && format.Font.Italic == font.Italic && 
-					format.Font.Underline == font.Underline  && format.Font.Strikeout == font.Strikeout)
+					format.Font.Underline == font.Underline  && format.Font.Strikeout == font.Strikeout &&
+					format.Font.Name == font.Name && format.Font.SizeInPoints == font.SizeInPoints)
 				{
 					return format;
 				}
