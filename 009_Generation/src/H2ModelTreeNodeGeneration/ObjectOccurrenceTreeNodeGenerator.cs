@@ -115,6 +115,7 @@ namespace Generation.H2ModelTreeNodeGeneration
                 if (node.Tag == newNode.Tag)
                 {
                     recursive = false;
+                    force_generate_all = false;
                     break;
                 }
             }
@@ -129,6 +130,7 @@ namespace Generation.H2ModelTreeNodeGeneration
                     if (node.Tag == newNode.Tag)
                     {
                         recursive = false;
+                        force_generate_all = false;
                         break;
                     }
                 }
