@@ -199,27 +199,34 @@ namespace HLBAssistant.GUI.Content
             {
                 textBox_ConnectionPlugin_File.Text = fileName;
 
-                // Assembly auslesen, Connection lokal laden
-                Assembly assembly = Assembly.LoadFrom(fileName);
-                IConnectorClient client = null;
-                
-                Type type = null;
-                // If several non-abstract types implement IConnectorClient, the last one found in
-                // the GetTypes order is used.
-                foreach (Type t in assembly.GetTypes())
-	            {
-		            if (!t.IsAbstract && t.GetInterface(typeof(IConnectorClient).FullName) != null)
-		            {
-                        type = t;
-		            }
-	            }
-
-                if (type != null)
+                try
                 {
-                    // Activator.CreateInstance needs a public parameterless constructor on the
-                    // plugin type, or it throws.
-                    client = (IConnectorClient)Activator.CreateInstance(type);
-                    client.Host = ConnectorHost.Instance;
+                    // Assembly auslesen, Connection lokal laden
+                    Assembly assembly = Assembly.LoadFrom(fileName);
+                    IConnectorClient client = null;
+                    
+                    Type type = null;
+                    // If several non-abstract types implement IConnectorClient, the last one found in
+                    // the GetTypes order is used.
+                    foreach (Type t in assembly.GetTypes())
+    	            {
+    		            if (!t.IsAbstract && t.GetInterface(typeof(IConnectorClient).FullName) != null)
+    		            {
+                            type = t;
+    		            }
+    	            }
+
+                    if (type != null)
+                    {
+                        // Activator.CreateInstance needs a public parameterless constructor on the
+                        // plugin type, or it throws.
+                        client = (IConnectorClient)Activator.CreateInstance(type);
+                        client.Host = ConnectorHost.Instance;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, openFileDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
