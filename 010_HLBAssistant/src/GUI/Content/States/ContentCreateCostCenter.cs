@@ -130,7 +130,7 @@ namespace HLBAssistant.GUI.Content.States
 
         internal ICollection<CostCenter> ListBoxH2Elements
         {
-            get { return listBoxH2Elements.Items as ICollection<CostCenter>; }
+            get { return listBoxH2Elements.DataSource as ICollection<CostCenter>; }
             set 
             {
                 // DisplayMember is set after DataSource, and the list box uses it to choose the
@@ -142,7 +142,7 @@ namespace HLBAssistant.GUI.Content.States
         }
         internal ICollection<CostCenter> ListBoxConnectionPluginElements
         {
-            get { return listBoxConnectionPluginElements.Items as ICollection<CostCenter>; }
+            get { return listBoxConnectionPluginElements.DataSource as ICollection<CostCenter>; }
             set 
             {
                 listBoxConnectionPluginElements.DataSource = value;

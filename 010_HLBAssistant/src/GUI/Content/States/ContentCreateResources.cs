@@ -133,14 +133,14 @@ namespace HLBAssistant.GUI.Content.States
         }
 
         /// <summary>
-        /// The getter casts the Items collection; when that collection does not implement
-        /// ICollection&lt;Resource&gt;, the result is null rather than the bound list.
+        /// The getter returns the bound DataSource as ICollection&lt;Resource&gt;, or null when
+        /// no such list is bound.
         /// </summary>
         internal ICollection<Resource> ListBoxConnectionPluginElements
         {
             get
             {
-                return listBoxConnectionPluginElements.Items as ICollection<Resource>;
+                return listBoxConnectionPluginElements.DataSource as ICollection<Resource>;
             }
             set
             {                
@@ -157,7 +157,7 @@ namespace HLBAssistant.GUI.Content.States
         {
             get
             {
-                return listBoxH2Elements.Items as ICollection<Resource>;
+                return listBoxH2Elements.DataSource as ICollection<Resource>;
             }
             set
             {
