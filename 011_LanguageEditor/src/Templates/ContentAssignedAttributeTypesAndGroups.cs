@@ -315,8 +315,12 @@ namespace LanguageEditor.Templates
             if (ooi is IAttributeTypeGroup)
             {
                 // The changed group is looked up by its tag, and only that node is regenerated.
-                UpdateTreeNodeAssignedATG(Utils.FindTreeNodeByTag(
-                    treeViewAssignedATATGs.Nodes, ooi, true));
+                TreeNode atg_node = Utils.FindTreeNodeByTag(
+                    treeViewAssignedATATGs.Nodes, ooi, true);
+                if (atg_node != null)
+                {
+                    UpdateTreeNodeAssignedATG(atg_node);
+                }
 
                 return;
             }
@@ -435,10 +439,9 @@ namespace LanguageEditor.Templates
         private void UpdateTreeViewAssignedATATGs()
         {
             UnregisterAll(treeViewAssignedATATGs.Nodes);
-            treeViewAssignedATATGs.Nodes.Clear();
-
             if (_current_otd == null)
             {
+                treeViewAssignedATATGs.Nodes.Clear();
                 return;
             }
 
@@ -493,7 +496,7 @@ namespace LanguageEditor.Templates
 
             // The merge is bracketed by Pre- and PostConformation on the tree view.
             PreConformation(treeViewAssignedATATGs);
-            Utils.ConformTreeNodeCollection(root.Nodes, treeViewAssignedATATGs.Nodes, true, true);
+            Utils.ConformTreeNodeCollection(root.Nodes, treeViewAssignedATATGs.Nodes, true, false);
             PostConformation(treeViewAssignedATATGs);
 
             UpdateUI();
@@ -772,10 +775,15 @@ namespace LanguageEditor.Templates
             }
             catch (LockingNotPossibleRemotingException ex)
             {
-                // Only locking errors are caught here; a rights error raised by the add call is
-                // not caught in this handler.
+                // Locking errors raised by the add call are reported here, rights errors below.
                 MessageBox.Show(
                     ex.Message, "Zugriffsverletzung:",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (InsufficientRightsRemotingException ex)
+            {
+                MessageBox.Show(
+                    ex.Message, "Zugriffsrechteverletzung:",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
