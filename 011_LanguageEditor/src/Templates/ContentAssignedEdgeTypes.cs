@@ -323,6 +323,9 @@ namespace LanguageEditor.Templates {
             catch (LockingNotPossibleRemotingException err) {
                 MessageBox.Show(err.Message, "Zugriffsverletzung:", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            catch (InsufficientRightsRemotingException err) {
+                MessageBox.Show(err.Message, "Zugriffsrechteverletzung:", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             if (suits)                            
                 FlashAndFade(listViewAssignedETs, Color.LightGreen);            
