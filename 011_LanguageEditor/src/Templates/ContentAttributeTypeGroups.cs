@@ -618,12 +618,27 @@ namespace LanguageEditor.Templates
 
 			// The new group is created in the language only; the tree is rebuilt when the language
 			// reports the change through NotifyOnChange.
-			if(is_new)
-				Language.NewAttributeTypeGroup(new_text);
-			else if(atg != null)
+			try
 			{
-				atg.Name = new_text;
-				atg.FlushAndNotify();
+				if(is_new)
+					Language.NewAttributeTypeGroup(new_text);
+				else if(atg != null)
+				{
+					atg.Name = new_text;
+					atg.FlushAndNotify();
+				}
+			}
+			catch (LockingNotPossibleRemotingException ex)
+			{
+				e.CancelEdit = true;
+				if(is_new) tn.Remove();
+				MessageBox.Show(ex.Message, "Zugriffsverletzung:", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			catch (InsufficientRightsRemotingException ex)
+			{
+				e.CancelEdit = true;
+				if(is_new) tn.Remove();
+				MessageBox.Show(ex.Message, "Zugriffsrechteverletzung", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
