@@ -475,16 +475,29 @@ namespace LanguageEditor.Templates
                 return;
             }
 
-            if (new_at)
+            try
             {
-                // The placeholder row is not updated here; it is replaced when the language change
-                // notification triggers UpdateListViewATs.
-                Language.NewAttributeType(name);
+                if (new_at)
+                {
+                    // The placeholder row is not updated here; it is replaced when the language change
+                    // notification triggers UpdateListViewATs.
+                    Language.NewAttributeType(name);
+                }
+                else
+                {
+                    at.Name = name;
+                    at.FlushAndNotify();
+                }
             }
-            else
+            catch (RemoteObjects.Exceptions.LockingNotPossibleRemotingException ex)
             {
-                at.Name = name;
-                at.FlushAndNotify();
+                MessageBox.Show(ex.Message, "Zugriffsverletzung:", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                e.CancelEdit = true; if (new_at) item.Remove();
+            }
+            catch (RemoteObjects.Exceptions.InsufficientRightsRemotingException ex)
+            {
+                MessageBox.Show(ex.Message, "Zugriffsrechteverletzung", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                e.CancelEdit = true; if (new_at) item.Remove();
             }
         }
 
