@@ -510,7 +510,7 @@ namespace LanguageEditor.Templates
         {
             Point cur_client_pos = listViewATs.PointToClient(Control.MousePosition);
             ListViewItem item = listViewATs.GetItemAt(cur_client_pos.X, cur_client_pos.Y);
-            if (item == null) return;
+            if (item == null || item.Tag == null) return;
 
             this.DoDragDrop(item.Tag, DragDropEffects.Link);
         }

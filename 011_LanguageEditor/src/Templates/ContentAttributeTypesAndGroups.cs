@@ -830,9 +830,9 @@ namespace LanguageEditor.Templates
     {
       Point point = treeViewATATGs.PointToClient(Control.MousePosition);
       TreeNode node = treeViewATATGs.GetNodeAt(point);
-      if (node == null) return;
-      // The node's Tag is the drag payload, so a dragged group or placeholder fails the type check
-      // in TryGet and cannot be dropped.
+      if (node == null || node.Tag == null) return;
+      // The node's Tag is the drag payload, so a dragged group fails the type check in TryGet and
+      // cannot be dropped.
       DoDragDrop(node.Tag, DragDropEffects.Link);
     }
 

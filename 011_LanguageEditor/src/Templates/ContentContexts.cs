@@ -1139,7 +1139,7 @@ namespace LanguageEditor.Templates
 		private void treeViewCTs_ItemDrag( object sender, System.Windows.Forms.ItemDragEventArgs e )
 		{
 			TreeNode node = this.treeViewCTs.GetNodeAt( this.treeViewCTs.PointToClient( Control.MousePosition ) );
-			if( node == null )
+			if( node == null || node.Tag == null )
 			{
 				return;
 			}

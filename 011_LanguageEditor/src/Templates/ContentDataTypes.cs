@@ -445,7 +445,7 @@ namespace LanguageEditor.Templates
       Point mouse_point = listViewDTs.PointToClient(Control.MousePosition);
       ListViewItem dragged_item = listViewDTs.GetItemAt(mouse_point.X, mouse_point.Y);
 
-      if (dragged_item == null)
+      if (dragged_item == null || dragged_item.Tag == null)
         return;
 
       // Drags the data type object itself, with Link only, so targets reference it rather than

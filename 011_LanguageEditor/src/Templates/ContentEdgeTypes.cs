@@ -748,7 +748,7 @@ namespace LanguageEditor.Templates
             Point _p = listViewETs.PointToClient(Control.MousePosition);
             ListViewItem _item = listViewETs.GetItemAt(_p.X, _p.Y);
 
-            if (_item == null) return;
+            if (_item == null || _item.Tag == null) return;
 
             // The edge type object itself is dragged, with a link effect, so drop targets receive
             // a reference to it rather than a copy of the row.

@@ -835,7 +835,7 @@ namespace LanguageEditor.Templates
         {
             Point cursor_point = listViewOTDs.PointToClient(Cursor.Position);
             ListViewItem item = listViewOTDs.GetItemAt(cursor_point.X, cursor_point.Y);
-            if (item == null)
+            if (item == null || item.Tag == null)
             {
                 return;
             }

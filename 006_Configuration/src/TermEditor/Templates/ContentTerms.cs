@@ -275,7 +275,7 @@ namespace Configuration.TermEditor.Templates
 
       ListViewItem item = listViewTerms.GetItemAt(pt.X, pt.Y);
 
-      if (item == null)
+      if (item == null || item.Tag == null)
         return;
 
       // The term object itself is the drag payload, offered only as a link.
