@@ -799,6 +799,12 @@ namespace LanguageEditor.Templates
         return;
       }
 
+      if (Language.Protected)
+      {
+        e.CancelEdit = true;
+        return;
+      }
+
       // The real node for a new type or group is not built here; it appears when the language
       // reports the change and the tree is rebuilt.
       try

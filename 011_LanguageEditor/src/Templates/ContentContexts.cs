@@ -1064,6 +1064,12 @@ namespace LanguageEditor.Templates
 				return;
 			}
 
+			if( this.Language.Protected )
+			{
+				e.CancelEdit = true;
+				return;
+			}
+
 			try
 			{
 				if( creation )

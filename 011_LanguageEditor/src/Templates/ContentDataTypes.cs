@@ -427,6 +427,12 @@ namespace LanguageEditor.Templates
         return;
       }
 
+      if (Language.Protected)
+      {
+        e.CancelEdit = true;
+        return;
+      }
+
       // The new row itself stays untagged; the language notification rebuilds the list with the
       // real data type.
       if (is_new_dt)

@@ -705,6 +705,12 @@ namespace LanguageEditor.Templates
 				return;
 			}
 
+			if (Language.Protected)
+			{
+				e.CancelEdit = true;
+				return;
+			}
+
 			try 
 			{
 				if (null_edgetype)

@@ -483,6 +483,12 @@ namespace LanguageEditor.Templates
 				return;
 			}
 
+			if (Language.Protected)
+			{
+				e.CancelEdit = true;
+				return;
+			}
+
 			if (hls != null)
 			{
 				hls.Name = node_text;

@@ -772,6 +772,12 @@ namespace LanguageEditor.Templates
                 return;
             }
 
+            if (Language.Protected)
+            {
+                e.CancelEdit = true;
+                return;
+            }
+
             try
             {
                 if (is_new)
