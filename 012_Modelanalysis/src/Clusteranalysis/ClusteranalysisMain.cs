@@ -480,6 +480,10 @@ namespace Modelanalysis.Clusteranalysis
         {
             
             TreeNode tn = treeViewVerfügbareMerkmale.SelectedNode;
+            if (tn == null)
+            {
+                return;
+            }
             // A TreeNode can belong to only one TreeView, so it is removed from the source before
             // it is added to the target.
             treeViewVerfügbareMerkmale.Nodes.Remove(tn);
@@ -495,6 +499,10 @@ namespace Modelanalysis.Clusteranalysis
         private void buttonRemove_Click(object sender, EventArgs e)
         {
             TreeNode tn = treeViewAusgewählteMerkmale.SelectedNode;
+            if (tn == null)
+            {
+                return;
+            }
             treeViewAusgewählteMerkmale.Nodes.Remove(tn);
             treeViewVerfügbareMerkmale.Nodes.Add(tn);
         }
