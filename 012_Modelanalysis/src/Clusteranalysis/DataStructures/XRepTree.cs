@@ -194,11 +194,13 @@ namespace Modelanalysis.Clusteranalysis.DataStructures
         {
             foreach (TreeNode<T> xnode in nodes)
             {
-                // A node counts as present when it and its parent match by value; a null parent on
-                // either side throws.
+                // A node counts as present when it and its parent match by value; two nodes without
+                // a parent match, one without a parent does not.
                 if (node.Value.Equals(xnode.Value))
                 {
-                    if (node.Parent.Value.Equals(xnode.Parent.Value))
+                    if (node.Parent == null || xnode.Parent == null
+                        ? node.Parent == null && xnode.Parent == null
+                        : node.Parent.Value.Equals(xnode.Parent.Value))
                     {
                         return true;
                     }
