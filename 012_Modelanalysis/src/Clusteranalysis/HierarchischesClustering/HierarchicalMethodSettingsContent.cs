@@ -271,10 +271,11 @@ namespace Modelanalysis.Clusteranalysis.HierarchischesClustering
 			// Setze die entsprechenden Auswahlen
 			if (_settings.ClusterSimilarityRate != null)
 			{
-				// Runs after the distance branch, so when both rates are stored the similarity
-				// button wins and ends up checked.
+				// Runs after the distance branch; when both rates are stored, the button of the
+				// rate last used ends up checked.
 				this.comboBoxBinary.SelectedItem = _settings.ClusterSimilarityRate;
-				this.radioButtonÄhnlichkeit.Checked = true;
+				if (_settings.ClusterDistaceRate == null || _settings.ClusterRateUsed != "Distanz")
+					this.radioButtonÄhnlichkeit.Checked = true;
 			}
 			else
 			{
