@@ -451,28 +451,27 @@ namespace Modelanalysis.Clusteranalysis.TreeBasedClustering
                         // save nodes
                         if (markingVector[i] == -1)
 			            {			
-                            // These are the original node objects from the source tree. Clearing
-                            // their Childs alters that tree, and inserting them links the same
-                            // object into the new tree.
+                            // These are the original node objects from the source tree. A new
+                            // leaf node with the same value is inserted, so that tree stays as it is.
                             TreeNode<string> unmatched = nodeList[i];                            
-                            unmatched.Childs.Clear();
                             
                             if (unmatched != null && !merge.Contains(unmatched))
                             {
                                 TreeNode<string> parentOfUnmatched = merge.FindNode(unmatched.Parent.Value);
-                                parentOfUnmatched.Childs.Add(unmatched);
-                                merge.Add(unmatched);
+                                TreeNode<string> unmatchedCopy = new TreeNode<string>(unmatched.Value, parentOfUnmatched);
+                                parentOfUnmatched.Childs.Add(unmatchedCopy);
+                                merge.Add(unmatchedCopy);
                             }
 		                }
                         else
                         {
 			                TreeNode<string> matched = nodeList[i];
-                            matched.Childs.Clear();
                             if (matched != null && !merge.Contains(matched))
                             {              
                                 TreeNode<string> parentMatched = merge.FindNode(matched.Parent.Value);
-                                parentMatched.Childs.Add(matched);                
-                                merge.Add(matched);
+                                TreeNode<string> matchedCopy = new TreeNode<string>(matched.Value, parentMatched);
+                                parentMatched.Childs.Add(matchedCopy);                
+                                merge.Add(matchedCopy);
                             }
                         }
                     }
@@ -713,6 +712,7 @@ namespace Modelanalysis.Clusteranalysis.TreeBasedClustering
                              l = offset;
                          }
                         offset = offset + nodeList2.Count;                         
+                        l = offset;
                     }
                 }
                 return matrix;
