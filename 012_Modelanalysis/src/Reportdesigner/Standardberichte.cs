@@ -164,9 +164,15 @@ namespace Modelanalysis.Reportdesigner
             statement.Connection = connection;
 
             SQLiteDataReader result = statement.ExecuteReader();
-            // Only the first matching row is read. This needs a selected name that exists in the
-            // table; with no selection, Convert.ToString yields an empty string as the name.
-            result.Read();
+            // Only the first matching row is read; without a matching row nothing is opened. With
+            // no selection, Convert.ToString yields an empty string as the name.
+            if (!result.Read())
+            {
+                result.Close();
+                connection.Close();
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                return;
+            }
             string dbresult = result.GetValue(0).ToString();
 
             XmlDocument doc = new XmlDocument();
@@ -248,7 +254,13 @@ namespace Modelanalysis.Reportdesigner
             statement.Connection = connection;
 
             SQLiteDataReader result = statement.ExecuteReader();
-            result.Read();
+            if (!result.Read())
+            {
+                result.Close();
+                connection.Close();
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                return;
+            }
             string dbresult = result.GetValue(0).ToString();
 
             XmlDocument doc = new XmlDocument();
