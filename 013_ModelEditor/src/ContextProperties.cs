@@ -160,7 +160,7 @@ namespace ModelEditor
             TimeSpan ueberschreitung = heute - frist;
 
             //Frist wurde überschritten
-            if ((ueberziehung.Days) > 0)
+            if (_context.TimeLimit != "11.11.1111" && (ueberziehung.Days) > 0)
             {
                 textBoxFristueberschreitung.Text = "Die Frist wurde um " + ueberziehung.Days + " Tag(e) überschritten.";
             }
@@ -172,7 +172,7 @@ namespace ModelEditor
 
             // When there is no completion date, the overrun is measured against the current time
             // instead, and this overrides the message set above.
-            if (_context.DateOfCompletion == "11.11.1111" && (ueberschreitung.Days) > 0)
+            if (_context.DateOfCompletion == "11.11.1111" && _context.TimeLimit != "11.11.1111" && (ueberschreitung.Days) > 0)
             {
                 textBoxFristueberschreitung.Text = "Die Frist wurde um " + ueberschreitung.Days + " Tag(e) überschritten.";
             }
@@ -736,7 +736,7 @@ namespace ModelEditor
             TimeSpan ueberschreitung = heute - frist;
 
             //Frist wurde überschritten
-            if ((ueberziehung.Days) > 0)
+            if (_context.TimeLimit != "11.11.1111" && (ueberziehung.Days) > 0)
             {
                 textBoxFristueberschreitung.Text = "Die Frist wurde um " + ueberziehung.Days + " Tag(e) überschritten.";
             }

@@ -855,7 +855,7 @@ namespace Modelanalysis.Reportdesigner
                                 var now = DateTime.Now;
                                 var diffNow = TimeSpan.Zero;
 
-                                if (!ctx.TimeLimit.Equals(""))
+                                if (!ctx.TimeLimit.Equals("") && ctx.TimeLimit != "11.11.1111")
                                 {
                                     ziel = Convert.ToDateTime(ctx.TimeLimit);
                                     ist = ctx.DateOfCompletion.Equals("") ? ziel : Convert.ToDateTime(ctx.DateOfCompletion);
