@@ -1310,8 +1310,14 @@ namespace ModelEditor.Templates
 
         private void cmdDeleteObj()
         {
-            // The snapshot may be empty when no mouse press happened or nothing was selected then,
-            // and the command then does nothing.
+            // The snapshot is taken from the current selection. When nothing is selected the
+            // command does nothing.
+            _temp_selected_nodes2delete.Clear();
+            foreach (EditorNode node in h2ModelTreeView.SelectedNodes)
+            {
+                _temp_selected_nodes2delete.Add(node.Index, node);
+            }
+
             if (_temp_selected_nodes2delete.Count == 0)
             {
                 return;
@@ -1673,16 +1679,6 @@ namespace ModelEditor.Templates
 
         private void h2ModelTreeView_MouseDown(object sender, MouseEventArgs e)
         {
-            // The selection is captured on every mouse press, before the press may change it.
-            // Delete acts on this snapshot, not on the live selection. The Delete key and the
-            // toolbar button therefore use whatever was selected at the last mouse press in the
-            // tree.
-            _temp_selected_nodes2delete.Clear();
-            foreach (EditorNode node in h2ModelTreeView.SelectedNodes)
-            {
-                _temp_selected_nodes2delete.Add(node.Index, node);
-            }
-
             _dd_info.start_x = -1;
             _dd_info.start_y = -1;
             _dd_info.dragging = false;
