@@ -203,6 +203,8 @@ namespace PlugIns
                 // not implement IPlugIn makes the cast throw, which the catch turns into a false
                 // result.
                 _plug_in = (IPlugIn)a.CreateInstance(info.TypeName, true);
+                if (_plug_in == null)
+                    throw new System.TypeLoadException(info.TypeName);
 
                 _type_name = info.TypeName;
                 // The recorded domain is always the current one, whatever app_domain was passed.
