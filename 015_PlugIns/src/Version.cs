@@ -217,13 +217,14 @@ namespace PlugIns
             string n = "(\\d|\\d\\d|[01]?\\d\\d|2[0-4]\\d|25[0-5])";
             string regex_string =
                 "^"
-                + n + "?\\.?"
-                + n + "?\\.?"
-                + n + "?\\.?"
+                + n + "?(?:\\.|$)"
+                + n + "?(?:\\.|$)"
+                + n + "?(?:\\.|$)"
                 + n + "?$";
             System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(regex_string);
             System.Text.RegularExpressions.Match match = regex.Match(version);
-            // Every group and dot is optional, so the empty string matches and yields 0.0.
+            // Every group is optional and is followed by a dot or the end, so the empty string
+            // matches and yields 0.0.
             // Anything else that fails the pattern throws.
             if (!match.Success)
                 throw new System.ArgumentException();
