@@ -259,7 +259,7 @@ namespace RemoteClient.CachedObjectTree.Model
 					// The type and the context rule are looked up in the language cache, so a new
 					// wrapper shares the same cached instances as other objects.
 					cdt = (CDataType)Language.FindDataType(d.DataType.ID);
-					ccr = (CContextRule)Language.FindContextRule(d.ContextRule.ID);
+					ccr = (d.ContextRule == null ? null : (CContextRule)Language.FindContextRule(d.ContextRule.ID));
 
 					_datas.Add(id, new CData(Cus, d, this, cdt, ccr));
 				}
