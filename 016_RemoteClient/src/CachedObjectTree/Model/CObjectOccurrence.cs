@@ -724,6 +724,8 @@ namespace RemoteClient.CachedObjectTree.Model
       // The server picks the match; its ID is then used to return the cached wrapper, so both
       // sides must agree on IDs.
       IAttribute attribute = Remote.FindAttribute(remote_at, remote_ctr);
+      if (attribute == null)
+        return null;
       return FindAttribute(attribute.ID);
     }
 
@@ -768,6 +770,8 @@ namespace RemoteClient.CachedObjectTree.Model
       IEdgeType remote_et = et == null ? null : ((CEdgeType)et).Remote;
       // The server result is mapped to the cached wrapper by edge ID.
       IEdge edge = Remote.FindEdge(remote_et);
+      if (edge == null)
+        return null;
       return FindObj<IEdge>(_edges, edge.ID);
     }
     public string getLastChildOccurenceModification() 
