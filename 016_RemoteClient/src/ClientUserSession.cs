@@ -192,13 +192,21 @@ namespace RemoteClient
 			else
 				foreach (IObjectOfInterest ooi in changedOBJ)
 				{
-					// The watcher table is read here without the observer lock.
-					if (_observers.ContainsKey(ooi))
+					// The watcher table is copied here under the observer lock.
+					List<IRemoteObserver> obs = new List<IRemoteObserver>();
+					try
 					{
-						// might be modified during iteration
-						List<IRemoteObserver> obs = new List<IRemoteObserver>();
-						foreach (IRemoteObserver remObserver0 in _observers[ooi])
-							obs.Add(remObserver0);
+						_observer_locker.AcquireReaderLock(-1);
+						if (_observers.ContainsKey(ooi))
+							foreach (IRemoteObserver remObserver0 in _observers[ooi])
+								obs.Add(remObserver0);
+					}
+					finally
+					{
+						_observer_locker.ReleaseReaderLock();
+					}
+					if (obs.Count > 0)
+					{
 						
 						foreach (IRemoteObserver remObserver in obs)
 							try
@@ -236,7 +244,16 @@ namespace RemoteClient
 
 		private void GetRemoteChangesCallback(IAsyncResult result)
 		{
-			IList<IObjectOfInterest> changedOBJ = _getRemoteChanges.EndInvoke(result);
+			IList<IObjectOfInterest> changedOBJ;
+			try
+			{
+				changedOBJ = _getRemoteChanges.EndInvoke(result);
+			}
+			catch
+			{
+				_logging.BeginInvoke("Fehler bei getRemoteChanges()", null, null);
+				return;
+			}
 			AddChangesToQueue(changedOBJ);
 		}
 
