@@ -90,19 +90,24 @@ namespace RemoteClient {
 				// registering it again without that step would fail.
 				ChannelServices.RegisterChannel(_channel, false);
 
-				IServiceLayer _serviceLayer = Activator.GetObject(typeof(IServiceLayer), _adress) as IServiceLayer;
+				try {
+					IServiceLayer _serviceLayer = Activator.GetObject(typeof(IServiceLayer), _adress) as IServiceLayer;
 
-				if (_serviceLayer == null) {
-					throw new RemotingException("Kann nicht zu Host verbinden!");
+					if (_serviceLayer == null) {
+						throw new RemotingException("Kann nicht zu Host verbinden!");
+					}
+
+					// The server compares the versions and public key tokens of the five client
+					// assemblies. Connect aborts before any session is created if they do not match.
+					if (!_serviceLayer.CheckClientLibraries(CreateListOfClientLibraries())) {
+						throw new RemotingException("Diese Client-Version ist nicht für die Server-Version der H2-Toolset-Solution geeignet!" + "\n" + "Bitte wenden Sie sich an Ihren Administrator!");
+					}
+
+					_clientUserSession = new ClientUserSession(_serviceLayer.CreateRemoteUserSession(), this);
+				} catch {
+					ChannelServices.UnregisterChannel(_channel);
+					throw;
 				}
-
-				// The server compares the versions and public key tokens of the five client
-				// assemblies. Connect aborts before any session is created if they do not match.
-				if (!_serviceLayer.CheckClientLibraries(CreateListOfClientLibraries())) {
-					throw new RemotingException("Diese Client-Version ist nicht für die Server-Version der H2-Toolset-Solution geeignet!" + "\n" + "Bitte wenden Sie sich an Ihren Administrator!");
-				}
-
-				_clientUserSession = new ClientUserSession(_serviceLayer.CreateRemoteUserSession(), this);
 
 				if (OnConnect != null) {
 					OnConnect();
