@@ -148,7 +148,7 @@ namespace Security
 		{
 			// One-way methods never get a response back, so the state machine has to be completed
 			// here on the client.
-			bool methodIsOneWay = this.IsMethodOneWay((String)msg.Properties["__MethodName"], (String)msg.Properties["__TypeName"]);
+			bool methodIsOneWay = ((IMethodMessage)msg).MethodBase.IsDefined(typeof(OneWayAttribute), false);
 
 			if (methodIsOneWay)
 			{
