@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Remoting.Channels;
+using System.Runtime.Serialization;
 
 namespace Security.Exceptions
 {
@@ -10,6 +11,11 @@ namespace Security.Exceptions
 	public class SecuritySinkMessageHeaderException : SecuritySinkException
 	{
 		public SecuritySinkMessageHeaderException()
+		{
+		}
+
+		protected SecuritySinkMessageHeaderException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
 		{
 		}
 
