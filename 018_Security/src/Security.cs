@@ -305,7 +305,19 @@ namespace Security
 
 			// The transaction stays in the list after this returns; AsyncProcessResponse removes
 			// it when the response comes in.
-			clientAuthenticationManager.AsyncProcessRequest(sinkStack, msg, headers, stream);
+			try
+			{
+				clientAuthenticationManager.AsyncProcessRequest(sinkStack, msg, headers, stream);
+			}
+			catch
+			{
+				this._clientAuthenticationSessionList.RemoveTransaction(transactionGuid);
+				if (this._clientConfiguration.ImpersonationLevel == ImpersonationLevel.Impersonate)
+				{
+					this.RevertPrincipal();
+				}
+				throw;
+			}
 
 			if (this._clientConfiguration.ImpersonationLevel == ImpersonationLevel.Impersonate)
 			{
@@ -385,14 +397,19 @@ namespace Security
 
 			// The state machine may send extra authentication round trips before and after the
 			// real call.
-			clientAuthenticationManager.ProcessMessage(msg, requestHeaders, requestStream, out responseHeaders, out responseStream);
-
-			this._clientAuthenticationSessionList.RemoveTransaction(transactionGuid);
-			clientAuthenticationManager = null;
-
-			if (this._clientConfiguration.ImpersonationLevel == ImpersonationLevel.Impersonate)
+			try
 			{
-				this.RevertPrincipal();
+				clientAuthenticationManager.ProcessMessage(msg, requestHeaders, requestStream, out responseHeaders, out responseStream);
+			}
+			finally
+			{
+				this._clientAuthenticationSessionList.RemoveTransaction(transactionGuid);
+				clientAuthenticationManager = null;
+
+				if (this._clientConfiguration.ImpersonationLevel == ImpersonationLevel.Impersonate)
+				{
+					this.RevertPrincipal();
+				}
 			}
 
 			System.Diagnostics.Debug.WriteLine("ProcessMessage() - Sync-Methoden-Aufruf  - beendet!");

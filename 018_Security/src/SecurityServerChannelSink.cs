@@ -104,12 +104,18 @@ namespace Security
             H2Message outputMessage;
             // The manager runs the state machine and, when the call is allowed, forwards the
             // request to the next sink.
-            ServerProcessing result = serverAuthenticationManager.ProcessMessage(sinkStack, message, requestMsg, requestHeaders, requestStream, out outputMessage, out responseMsg, out responseHeaders, out responseStream);
-
-            // The transaction is removed and its manager disposed after every request, so none
-            // outlives its call.
-            _serverAuthenticationList.RemoveTransaction(messageEnvelope.TransactionGuid);
-            serverAuthenticationManager.Dispose();
+            ServerProcessing result;
+            try
+            {
+                result = serverAuthenticationManager.ProcessMessage(sinkStack, message, requestMsg, requestHeaders, requestStream, out outputMessage, out responseMsg, out responseHeaders, out responseStream);
+            }
+            finally
+            {
+                // The transaction is removed and its manager disposed after every request, so none
+                // outlives its call.
+                _serverAuthenticationList.RemoveTransaction(messageEnvelope.TransactionGuid);
+                serverAuthenticationManager.Dispose();
+            }
             
             return result;
         }
