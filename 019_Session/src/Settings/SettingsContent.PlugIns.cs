@@ -299,7 +299,8 @@ namespace Session.Settings
             if( null == node ) return result;
             if( node.TreeView != treeViewFoundPlugIns ) return result;
 
-            if( ( node.Tag is PlugInInfo ) && false == Session.PlugIns.PlugInLoaded( node.Tag as PlugInInfo ) )
+            if( ( node.Tag is PlugInInfo ) && false == Session.PlugIns.PlugInLoaded( node.Tag as PlugInInfo )
+                && null == Utils.FindTreeNodeByTag( treeViewLoadedPlugIns.Nodes, node.Tag, false ) )
             {
                 TreeNode new_node = new TreeNode( node.Text ) { Tag = node.Tag, ImageIndex = ICON_INDEX_PLUG_IN,
                     SelectedImageIndex = ICON_INDEX_PLUG_IN, ToolTipText = node.ToolTipText };
@@ -345,7 +346,8 @@ namespace Session.Settings
             if( null == node ) return result;
             if( node.TreeView != treeViewFoundPlugIns ) return result;
 
-            if( node.Tag is PlugInInfo && false == Session.PlugIns.PlugInLoaded( node.Tag as PlugInInfo ) )
+            if( node.Tag is PlugInInfo && false == Session.PlugIns.PlugInLoaded( node.Tag as PlugInInfo )
+                && null == Utils.FindTreeNodeByTag( treeViewLoadedPlugIns.Nodes, node.Tag, false ) )
             {
                 result++;
             }
@@ -377,6 +379,7 @@ namespace Session.Settings
             if( result > 0 ) 
             {
                 OnChange();
+                buttonAdd.Enabled = 0 < GetNumberOfLoadablePlugIns( node );
 
                 if( check_position )
                 {
@@ -397,6 +400,7 @@ namespace Session.Settings
 
             int result = ShutDownRecursive( node );
             if( result > 0 ) OnChange();
+            buttonAdd.Enabled = 0 < GetNumberOfLoadablePlugIns( treeViewFoundPlugIns.SelectedNode );
         }
 
         private void buttonMoveUp_Click( object sender, EventArgs e )
