@@ -223,9 +223,9 @@ namespace Session.Settings
         /// </summary>
         internal static bool String2Float(string s, out float f)
         {
-            // NumberStyles.Any also accepts group separators, so "1,5" parses as 15 under this
-            // culture rather than 1.5.
-            return float.TryParse(s, NumberStyles.Any, GetFloatFormatProvider(), out f);
+            // NumberStyles.Float does not accept group separators, so "1,5" fails to parse under
+            // this culture rather than reading as 15.
+            return float.TryParse(s, NumberStyles.Float, GetFloatFormatProvider(), out f);
         }
         /// <summary>
         /// float to string conversion helper method
