@@ -267,6 +267,11 @@ namespace Tests
             Assert.Equal(delphiPost, Convert.ToInt32(nextPost["beitragID"]));
             Assert.Equal(db.Query("SELECT datumzeit FROM beitrag WHERE typ = 'delphifrage' AND verweisID = ?", question).Rows[0][0], nextPost["datumzeit"]);
             Assert.Empty(db.Query("SELECT ID FROM delphi WHERE ersteller = 'tmp'").Rows);
+
+            // the plug-in's escaping keeps a text with backslashes as typed
+            string path = @"C:\Modelle\";
+            db.Exec("UPDATE delphifrage SET text = '" + new Functions().addslashes(path) + "' WHERE ID = ?", next["ID"]);
+            Assert.Equal(path, db.Query("SELECT text FROM delphifrage WHERE ID = ?", next["ID"]).Rows[0][0]);
         }
 
         [Fact]

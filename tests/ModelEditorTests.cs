@@ -180,6 +180,14 @@ namespace Tests
 			Assert.Equal(new[] { "Versand", "Einkauf" }, Names(_model));
 			Assert.Equal(new[] { "Versand", "Einkauf" }, tree.Nodes.Cast<EditorNode>().Select(n => n.Text.Split(' ')[0]));
 
+			// Delete takes the selection as the arrow keys left it, not as the last click did
+			Run(content, "new_sibling_obj");
+			Type(tree, tree.Nodes[tree.Nodes.Count - 1], "Lager");
+			Click(tree, Node(tree, "Einkauf"));
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.Down) });
+			Run(content, "delete_obj");
+			Assert.Equal(new[] { "Versand", "Einkauf" }, Names(_model));
+
 			// the attribute menu adds the attribute and opens its editor; OK writes the value
 			Click(tree, Node(tree, "Einkauf"));
 			ContextMenu menu = tree.ContextMenu;
@@ -195,6 +203,11 @@ namespace Tests
 			Assert.Equal(new[] { "Versand", "Einkauf" }, Names(seen));
 			IObjectOccurrence einkauf = seen.GetContextualObjectOccurrences(seen.Language.FindContext("Ablauf")).Single(o => o.ObjectDefinition.Name == "Einkauf");
 			Assert.Equal("Kauft Ware ein", einkauf.Attributes.Single(a => a.Name == "Beschreibung").Value);
+
+			// the context's properties: with no deadline entered, none is overrun
+			string overrun = null;
+			Ui.Drive(f => { if (f is ContextProperties) { overrun = Ui.Find<TextBox>(f, "textBoxFristueberschreitung").Text; f.Close(); } }, () => Run(content, "context_properties"));
+			Assert.Equal("Die Frist wurde nicht überschritten.", overrun);
 		}
 
 		[Fact]

@@ -149,6 +149,12 @@ namespace Tests
 			Assert.Equal(0, data.DistanceSimilarityMatrix[0, 1], 6);
 			// Two of three paths shared: 1 - 2/3.
 			Assert.Equal(1 / 3.0, data.DistanceSimilarityMatrix[0, 2], 6);
+
+			// the merge step matches each level of two equal trees node for node
+			int[,] matching = (int[,])typeof(Modelanalysis.Clusteranalysis.TreeBasedClustering.XRepClustering).GetMethod("calculateMatchingMatrix",
+				System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(new Modelanalysis.Clusteranalysis.TreeBasedClustering.XRepClustering(settings, data), new object[] { Tree("x", "B"), Tree("y", "B") });
+			Assert.Equal(new[] { 1, 1, 1 }, new[] { matching[0, 0], matching[1, 1], matching[2, 2] });
 		}
 	}
 	/// <summary>

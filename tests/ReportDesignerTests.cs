@@ -139,6 +139,9 @@ namespace Tests
 			};
 			ComboBox reports = list();
 			Assert.Contains(name, reports.Items.Cast<object>());
+			// with no report chosen, editing and opening do nothing
+			Call(reports.FindForm(), "buttonBearbeiten_Click", null, EventArgs.Empty);
+			Call(reports.FindForm(), "ÖffnenButton_Click", null, EventArgs.Empty);
 
 			reports.SelectedItem = name;
 			Call(reports.FindForm(), "buttonLöschen_Click", null, EventArgs.Empty);

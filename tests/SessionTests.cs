@@ -100,6 +100,7 @@ namespace Tests
             TreeView found = Find<TreeView>(form, "treeViewFoundPlugIns");
             found.SelectedNode = AllNodes(found.Nodes).Single(n => n.Text == "SessionTestPlugIn");
             Find<Button>(form, "buttonAdd").PerformClick();
+            Find<Button>(form, "buttonAdd").PerformClick();   // a second press adds it no second time
             Find<TreeView>(form, "treeViewLoadedPlugIns").Nodes.Cast<TreeNode>().Single().Checked = true;
             Assert.True(form.ClickApplyButton());
             form.Close();
@@ -124,6 +125,8 @@ namespace Tests
         {
             SettingsForm form = OpenSettings(NewSession());
             ChooseStore(form, "radioButtonLocalFileCurrentUser");
+            Find<TextBox>(form, "textBoxPopupBubbleFactor").Text = "1,5";   // refused, not read as 15
+            Assert.False(form.ClickApplyButton());
             Find<TextBox>(form, "textBoxPopupBubbleFactor").Text = "2.5";
             Assert.True(form.ClickApplyButton());
             form.Close();
