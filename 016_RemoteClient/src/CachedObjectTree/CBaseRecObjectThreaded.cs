@@ -11,7 +11,7 @@ namespace RemoteClient.CachedObjectTree
     where T : IBaseRecObjectThreaded
   {
     /// <summary>
-    /// Declares IFlushable; the class is partial, so its members are not in this file.
+    /// Declares IFlushable; its members are in CBaseRecObjectThreaded.Flushable.cs.
     /// </summary>
     internal CBaseRecObjectThreaded(ClientUserSession cus, 
                                     T remote, 
