@@ -60,7 +60,7 @@ namespace CalculatingTool.BaseClasses
                     double summe = 0;
                     foreach (IObjectOccurrence intervall in kind.ChildOccurrences)
                     {
-                        summe += setzeZeitpunkt(intervall.ID);
+                        summe += dauerInTagen(intervall.ID);
                     }
                     dauer = Math.Max(dauer, summe);
                 }
@@ -158,7 +158,7 @@ namespace CalculatingTool.BaseClasses
                         _arrList.Add(intervall);
                         _arrListID.Add(intervall.ID);
                         _arrListStart.Add(ende);
-                        ende += setzeZeitpunkt(intervall.ID);
+                        ende += dauerInTagen(intervall.ID);
                         _arrListEnd.Add(ende);
                     }
                 }
@@ -173,7 +173,7 @@ namespace CalculatingTool.BaseClasses
         /// Dauer eines Intervalls in ganzen Tagen aus "Dauer" und "Regelmäßigkeit" (Jahr(e) = 360,
         /// Monat(e) = 30, sonst Tage), aufgerundet wie in Ressourcen.
         /// </summary>
-        private int setzeZeitpunkt(int id)
+        private int dauerInTagen(int id)
         {
             int regelmaessigkeit = 1;
             double dauer = 0;

@@ -164,7 +164,7 @@ namespace CalculatingTool.BaseClasses
                         // previous one ended. Example: phase start 100, child durations 30 and 60
                         // give the intervals 100–130 and 130–190.
                         _time[0] = _time[1];
-                        _time[1] += setzeZeitpunkt(enmLzp.Current.ID);
+                        _time[1] += dauerInTagen(enmLzp.Current.ID);
 
                         IEnumerator<IObjectOccurrence> enmKinder = enmLzp.Current.ChildOccurrences.GetEnumerator();
                         while (enmKinder.MoveNext())
@@ -407,7 +407,7 @@ namespace CalculatingTool.BaseClasses
         /// </summary>
         /// <param name="id">ID der Aktivität, woraus die Attribute gesucht werden</param>
         /// <returns></returns>
-        private int setzeZeitpunkt(int id)
+        private int dauerInTagen(int id)
         {
             // Duration is in days: years count as 360 days, months as 30, and any other or missing
             // unit counts as 1 (days).

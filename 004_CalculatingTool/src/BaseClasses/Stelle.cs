@@ -153,7 +153,7 @@ namespace CalculatingTool.BaseClasses
                         // Shifts the window: the last end becomes the new start, then the
                         // interval's length is added to get the new end.
                         _time[0] = _time[1];
-                        _time[1] += setzeZeitpunkt(childObjOcc.ID);
+                        _time[1] += dauerInTagen(childObjOcc.ID);
                         foreach (IObjectOccurrence childObjOcc1 in childObjOcc.ChildOccurrences)
                         {
                             if (childObjOcc1.ContextRule.ToString() == "Organisationseinheit")
@@ -362,7 +362,7 @@ namespace CalculatingTool.BaseClasses
         /// 360 and "Monat"/"Monate" as 30; any other or missing "Regelmäßigkeit" counts as 1. A
         /// Dauer that is missing or fails to parse stays 0.
         /// </summary>
-        private int setzeZeitpunkt(int id)
+        private int dauerInTagen(int id)
         {
             int regelmaessigkeit = 1;
             double dauer = 0;

@@ -54,10 +54,10 @@ namespace ModelEditor.AttributeControls
 
 				// Width starts at the current width and grows to the widest measured line, but
 				// never beyond 280 px.
-				const int minWidth = 280;
+				const int maxWidth = 280;
 
-				if (w > minWidth) {
-					w = minWidth;
+				if (w > maxWidth) {
+					w = maxWidth;
 				}
 
 				h = lineHeight * (numberOfLines + 1);
