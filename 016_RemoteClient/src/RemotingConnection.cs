@@ -37,8 +37,8 @@ namespace RemoteClient {
 				throw new ArgumentNullException("Parameter d\x00fcrfen nicht null oder leer sein!");
 			}
 
-			if (port < 1 || port > 65535) {
-				throw new ArgumentException("Der angegebene Port liegt nicht innerhalb des zul\x00e4ssigen Bereich von " + 1 + " bis " + 65535);
+			if (port < RemoteClientConstants.Remoting_PortRangeMin || port > RemoteClientConstants.Remoting_PortRangeMax) {
+				throw new ArgumentException("Der angegebene Port liegt nicht innerhalb des zul\x00e4ssigen Bereich von " + RemoteClientConstants.Remoting_PortRangeMin + " bis " + RemoteClientConstants.Remoting_PortRangeMax);
 			}
 
 			// Resolves the host up front so that an unresolvable name fails in the constructor
@@ -229,23 +229,23 @@ namespace RemoteClient {
 		private String ParseRemotingAdress(String host, int port, RemotingChannel channel) {
 			// Returns null for a missing host or an out-of-range port. Any channel other than TCP
 			// or HTTP produces a URL with no scheme prefix.
-			if (String.IsNullOrEmpty(host) || port < 1 || port > 65535) {
+			if (String.IsNullOrEmpty(host) || port < RemoteClientConstants.Remoting_PortRangeMin || port > RemoteClientConstants.Remoting_PortRangeMax) {
 				return null;
 			}
 
-			string _channel = null;
+			string url = null;
 
 			if (channel == RemotingChannel.TCP) {
-				_channel = "tcp://";
+				url = "tcp://";
 			}
 
 			if (channel == RemotingChannel.HTTP) {
-				_channel = "http://";
+				url = "http://";
 			}
 
-			_channel = _channel + host + ":" + port + "/" + (string)_remotingConnectionProvider.BaseRemotingProperties["remoteUrl"];
+			url = url + host + ":" + port + "/" + (string)_remotingConnectionProvider.BaseRemotingProperties["remoteUrl"];
 
-			return _channel;
+			return url;
 		}
 	}
 }

@@ -239,27 +239,9 @@ namespace Security
 		{
 			//Die Informationen der Sicherheitsschicht stehen in den Headers, nicht im Stream.
 			//Der Stream wird daher unverändert weitergereicht.
-			Stream whyTheFuck = stream;
-			sinkStack.AsyncProcessResponse(headers, whyTheFuck);
+			sinkStack.AsyncProcessResponse(headers, stream);
 		}
 
 		#endregion
-		private bool IsMethodOneWay(string methodName, string typeName)
-		{
-			//Auslesen von OneWay und entsprechend Async verschicken..
-			Type remotingObjectType = Type.GetType(typeName); // was given through a hastable __TypeName
-			// GetMethod throws when the name matches several overloads.
-			MethodInfo methInfo = remotingObjectType.GetMethod(methodName);
-
-			//methInfo kann Null sein, wenn die Methode private/protected ist und somit gar nicht remoted werden kann!
-			if (methInfo == null)
-			{
-				throw new Exceptions.SecuritySinkProtocolException("Methode " + methodName + " ist als OneWay deklariert. Methodeninformationen fehlen jedoch im Header!");
-			}
-
-			// Only an attribute declared directly on the method counts, not inherited ones.
-			bool result = methInfo.IsDefined(typeof(OneWayAttribute), false);
-			return result;
-		}
 	}
 }

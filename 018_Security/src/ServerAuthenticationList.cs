@@ -69,11 +69,11 @@ namespace Security
 		/// Stale sessions are swept at most once every 25 seconds, and only when some session
 		/// method is called.
 		/// </summary>
-		private TimeSpan _removalInterval = new TimeSpan(0, 0, 25);
+		private TimeSpan _removalInterval = new TimeSpan(SecurityConstants.ServerAuthenticationList_RemovalIntervalHours, SecurityConstants.ServerAuthenticationList_RemovalIntervalMinutes, SecurityConstants.ServerAuthenticationList_RemovalIntervalSeconds);
 		/// <summary>
 		/// A session that has not been used for more than 5 minutes is removed by the next sweep.
 		/// </summary>
-		private TimeSpan _sessionLifetime = new TimeSpan(0, 5, 0);
+		private TimeSpan _sessionLifetime = new TimeSpan(SecurityConstants.ServerAuthenticationList_SessionLifetimeHours, SecurityConstants.ServerAuthenticationList_SessionLifetimeMinutes, SecurityConstants.ServerAuthenticationList_SessionLifetimeSeconds);
 		
 		// Constructor
 		private ServerAuthenticationList()
