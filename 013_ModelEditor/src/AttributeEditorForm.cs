@@ -63,9 +63,8 @@ namespace ModelEditor
 		{
 			try {
 				foreach (IAttributeControl control in _controls) {
-					IAttribute_Data attribute = (IAttribute_Data)control.Attribute;
-					if (attribute.Value != control.Value) {
-						attribute.Value = control.Value;
+					if (control.Attribute.Value != control.Value) {
+						control.Attribute.Value = control.Value;
 						control.Attribute.FlushAndNotify();
 					}
 				}

@@ -68,7 +68,7 @@ namespace RemoteServer.Configuration
 				lock (Server.Sync)
 				{
 					DemandChange();
-					if (((RefModel)Parent).ConfigParams.Any(cp => cp != this && RefModel_Same(cp, value)))
+					if (((RefModel)Parent).ConfigParams.Any(cp => cp != this && NameOrMnemonicMatches(cp, value)))
 						return;
 					_mnemonic = value ?? "";
 					NotifyObservers();
@@ -76,7 +76,7 @@ namespace RemoteServer.Configuration
 			}
 		}
 
-		private static bool RefModel_Same(IConfigParam cp, string mnemonic)
+		private static bool NameOrMnemonicMatches(IConfigParam cp, string mnemonic)
 		{
 			return Configuration.RefModel.Same(cp.Mnemonic, mnemonic) || Configuration.RefModel.Same(cp.Name, mnemonic);
 		}
