@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A community database on the MariaDB that 005_CommunityPlugin/setup-mariadb.sh starts
+    /// A community database on the MariaDB that CommunityPlugin/setup-mariadb.sh starts
     /// (127.0.0.1:3306, user community), created through "Neue Community" and dropped at the end.
     /// </summary>
     public class CommunityDb : IDisposable

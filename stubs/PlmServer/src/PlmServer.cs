@@ -1,4 +1,4 @@
-// Stand-in for the PLM Services 2.0 server that 014_PlmServices2Lib talks to (the real server
+// Stand-in for the PLM Services 2.0 server that PlmServices2Lib talks to (the real server
 // can't be had). It answers, as SOAP 1.1 over HTTP on 127.0.0.1, the calls the library makes:
 //   .../axis2/services/PLM_connection_factory: get_general_connection_properties_descriptors,
 //       get_general_connection (properties "user" and "password", checked against the command line)
