@@ -100,6 +100,18 @@ namespace CommunityPlugin
             return bitmap;
         }
 
+        // Gives the type image list the size of the image just added. Setting ImageSize drops the
+        // list's images, so they are added again in the same order and their indices stay valid.
+        private void typbilder_vergroessern(Image curImage)
+        {
+            List<Image> vorhandene = new List<Image>();
+            for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
+            vorhandene.Add(curImage);
+            typbilder.ImageSize = curImage.Size;
+            typbilder.Images.Clear();
+            foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
+        }
+
         // Text für SQL-Literale maskieren
         private static string sql_text(string wert)
         {
@@ -305,12 +317,7 @@ namespace CommunityPlugin
                     // of the largest image so far.
                     if (groesse.Height < curImage.Height)
                     {
-                        List<Image> vorhandene = new List<Image>();
-                        for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
-                        vorhandene.Add(curImage);
-                        typbilder.ImageSize = curImage.Size;
-                        typbilder.Images.Clear();
-                        foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
+                        typbilder_vergroessern(curImage);
                     }
 
                     int imgindex = typbilder.Images.Count - 1;
@@ -344,12 +351,7 @@ namespace CommunityPlugin
                     typbilder.Images.Add(curImage);
                     if (typbilder.ImageSize.Height < curImage.Height)
                     {
-                        List<Image> vorhandene = new List<Image>();
-                        for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
-                        vorhandene.Add(curImage);
-                        typbilder.ImageSize = curImage.Size;
-                        typbilder.Images.Clear();
-                        foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
+                        typbilder_vergroessern(curImage);
                     }
 
                     int imgindex = typbilder.Images.Count - 1;
@@ -387,12 +389,7 @@ namespace CommunityPlugin
                 typbilder.Images.Add(curImage);
                 if (typbilder.ImageSize.Height < curImage.Height)
                 {
-                    List<Image> vorhandene = new List<Image>();
-                    for (int j = 0; j < typbilder.Images.Count - 1; j++) vorhandene.Add(typbilder.Images[j]);
-                    vorhandene.Add(curImage);
-                    typbilder.ImageSize = curImage.Size;
-                    typbilder.Images.Clear();
-                    foreach (Image bild in vorhandene) typbilder.Images.Add(bild);
+                    typbilder_vergroessern(curImage);
                 }
 
                 int imgindex = typbilder.Images.Count - 1;
