@@ -37,15 +37,8 @@ namespace EditorTreeView
 
         public void Reset()
         {
-            if (this.myCollection.Count > 0)
-            {
-                // Reset lands before the first node, so the next MoveNext returns that node.
-                this.current = null;
-            }
-            else
-            {
-                this.current = null;
-            }
+            // Reset lands before the first node, so the next MoveNext returns that node.
+            this.current = null;
         }
 
         public object Current
