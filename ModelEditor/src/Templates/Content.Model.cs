@@ -36,10 +36,6 @@ namespace ModelEditor.Templates
         private DragDropInfo _dd_info;
         private IObjectOccurrence _last_object_occurrence;
         private EditorTree _dummy;
-        /// <summary>
-        /// Keyed by sibling Index; filled on each mouse press from the current selection.
-        /// </summary>
-        private SortedList<int, EditorNode> _temp_selected_nodes2delete;
         private PopupBubbleProperties _popup_bubble_select_context;
 
         private System.ComponentModel.IContainer components;
@@ -99,7 +95,6 @@ namespace ModelEditor.Templates
             this.h2ModelTreeView.ShowTreeLines = true;
 
             _dummy = new EditorTree();
-            _temp_selected_nodes2delete = new SortedList<int, EditorNode>();
             _dd_info = new DragDropInfo();
             _last_object_occurrence = null;
 
@@ -1310,15 +1305,15 @@ namespace ModelEditor.Templates
 
         private void cmdDeleteObj()
         {
-            // The snapshot is taken from the current selection. When nothing is selected the
-            // command does nothing.
-            _temp_selected_nodes2delete.Clear();
+            // The current selection, keyed by sibling Index. When nothing is selected the command
+            // does nothing.
+            SortedList<int, EditorNode> selected_nodes = new SortedList<int, EditorNode>();
             foreach (EditorNode node in h2ModelTreeView.SelectedNodes)
             {
-                _temp_selected_nodes2delete.Add(node.Index, node);
+                selected_nodes.Add(node.Index, node);
             }
 
-            if (_temp_selected_nodes2delete.Count == 0)
+            if (selected_nodes.Count == 0)
             {
                 return;
             }
@@ -1328,7 +1323,7 @@ namespace ModelEditor.Templates
             // them.
             var deletion_temp = new Queue<IObjectOccurrence>();
 
-            foreach (EditorNode node in _temp_selected_nodes2delete.Values)
+            foreach (EditorNode node in selected_nodes.Values)
             {
                 IObjectOccurrence occ = node.Tag as IObjectOccurrence;
                 if (occ != null)
@@ -1336,11 +1331,6 @@ namespace ModelEditor.Templates
                     deletion_temp.Enqueue(occ);
                 }
             }
-
-            // The snapshot is cleared before the remote deletes. A failure part-way leaves the
-            // earlier deletions in place and discards the remaining ones, so a retry needs a new
-            // selection.
-            _temp_selected_nodes2delete.Clear();
 
             try
             {
