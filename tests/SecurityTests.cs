@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using System.Threading;
@@ -72,6 +73,45 @@ namespace Tests
                 Thread.CurrentPrincipal = saved;
                 ChannelServices.UnregisterChannel(client);
                 ChannelServices.UnregisterChannel(server);
+            }
+        }
+
+        [Fact]
+        public void SinksThatImpersonateDifferentUsersEachLogOnAsTheirOwn()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            IChannel[] channels = new IChannel[4];
+            for (int i = 0; i < 2; i++)
+            {
+                SecurityServerChannelSinkProvider server_sinks = new SecurityServerChannelSinkProvider(new Hashtable { { "authenticationHandler", new Users() } }, null);
+                server_sinks.Next = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
+                Hashtable server_properties = new Hashtable { { "name", "server" + (port + i) }, { "port", port + i }, { "bindTo", "127.0.0.1" } };
+                channels[i] = i == 0 ? (IChannel)new TcpServerChannel(server_properties, server_sinks) : new HttpServerChannel(server_properties, server_sinks);
+                // anna over TCP, bert (unknown to the server) over HTTP
+                BinaryClientFormatterSinkProvider client_sinks = new BinaryClientFormatterSinkProvider();
+                client_sinks.Next = new SecurityClientChannelSinkProvider(new Hashtable { { "impersonationLevel", "impersonate" }, { "username", i == 0 ? "anna" : "bert" }, { "password", "geheim" } }, null);
+                Hashtable client_properties = new Hashtable { { "name", "client" + (port + i) } };
+                channels[2 + i] = i == 0 ? (IChannel)new TcpClientChannel(client_properties, client_sinks) : new HttpClientChannel(client_properties, client_sinks);
+            }
+            foreach (IChannel channel in channels)
+                ChannelServices.RegisterChannel(channel, false);
+            try
+            {
+                RemotingServices.Marshal(new Greeter(), "Impersonated.rem");
+                Greeter over_tcp = (Greeter)Activator.GetObject(typeof(Greeter), "tcp://127.0.0.1:" + port + "/Impersonated.rem");
+                Greeter over_http = (Greeter)Activator.GetObject(typeof(Greeter), "http://127.0.0.1:" + (port + 1) + "/Impersonated.rem");
+
+                Assert.StartsWith("anna@", over_tcp.Greet());
+                Assert.Throws<SecuritySinkInvalidCredentialsException>(() => over_http.Greet());
+            }
+            finally
+            {
+                foreach (IChannel channel in channels)
+                    ChannelServices.UnregisterChannel(channel);
             }
         }
     }

@@ -268,7 +268,7 @@ namespace Security
 		System.Security.Principal.IPrincipal _oldPrincipal = null;
 		/// <summary>
 		/// Static, so every client sink in the process shares one impersonated principal and the
-		/// session guid it carries.
+		/// session guid it carries. A sink configured for another user builds its own in its place.
 		/// </summary>
 		private static H2Principal _impersonatedPrincipal;
 
@@ -431,8 +431,8 @@ namespace Security
 			{
 				this._rwLock.AcquireReaderLock(100);
 				// Checked under the reader lock, and the writer lock is taken only when a
-				// principal still has to be built.
-				if (_impersonatedPrincipal == null)
+				// principal still has to be built for this sink's user.
+				if (_impersonatedPrincipal == null || ((H2Identity)_impersonatedPrincipal.Identity).Username != this._clientConfiguration.Username)
 				{
 					// The upgrade can release the reader lock for a moment, so another thread may
 					// build the principal at the same time.
