@@ -63,6 +63,8 @@ namespace Tests
                 Thread.CurrentPrincipal = new H2Principal(new H2Identity("anna", "geheim", "127.0.0.1"));
                 Assert.Equal("anna@127.0.0.1 (Modellierer)", greeter.Greet());
                 Assert.NotEqual(Guid.Empty, ((H2Principal)Thread.CurrentPrincipal).SessionGuid);
+                // another sink of the provider is disposed; the channel's own sink goes on
+                ((IDisposable)server_sinks.CreateSink(server)).Dispose();
                 Assert.Equal("anna@127.0.0.1 (Modellierer)", greeter.Greet());
 
                 Thread.CurrentPrincipal = new H2Principal(new H2Identity("anna", "falsch", "127.0.0.1"));

@@ -104,7 +104,7 @@ namespace Security
             H2Message outputMessage;
             // The manager runs the state machine and, when the call is allowed, forwards the
             // request to the next sink.
-            ServerProcessing result;
+            ServerProcessing result = ServerProcessing.Complete;
             try
             {
                 result = serverAuthenticationManager.ProcessMessage(sinkStack, message, requestMsg, requestHeaders, requestStream, out outputMessage, out responseMsg, out responseHeaders, out responseStream);
@@ -112,9 +112,13 @@ namespace Security
             finally
             {
                 // The transaction is removed and its manager disposed after every request, so none
-                // outlives its call.
-                _serverAuthenticationList.RemoveTransaction(messageEnvelope.TransactionGuid);
-                serverAuthenticationManager.Dispose();
+                // outlives its call; an async call stays in the list for AsyncProcessResponse,
+                // which removes it once it has answered.
+                if (result != ServerProcessing.Async)
+                {
+                    _serverAuthenticationList.RemoveTransaction(messageEnvelope.TransactionGuid);
+                    serverAuthenticationManager.Dispose();
+                }
             }
             
             return result;
@@ -137,11 +141,10 @@ namespace Security
         }
 
         /// <summary>
-        /// Disposes the list shared by all sinks, not just this sink's part.
+        /// Drops this sink's references; the list shared by all sinks stays for the others.
         /// </summary>
         public void Dispose()
         {
-            _serverAuthenticationList.Dispose();
             _serverAuthenticationList = null;
             _nextChannelSink = null;
             _serverConfiguration = null;
