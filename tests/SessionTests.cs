@@ -93,6 +93,9 @@ namespace Tests
             ServerEntry server = session.ServerEntryList.Values.Single();
             Assert.Equal("127.0.0.1:31337 TCP", server.Host + ":" + server.Port + " " + server.Channel);
             Assert.False(session.PlugIns.LoadedPlugIns.MoveNext());
+            // a plug-in's file is stored relative to the program folder, and only when it lies below it
+            Assert.Equal(Path.Combine("PlugIns", "a.dll"), session.GetRelativeStartupPath(Path.Combine(dir, "a.dll")));
+            Assert.Equal(Application.StartupPath + "2", session.GetRelativeStartupPath(Application.StartupPath + "2"));
 
             // the Plugins tab lists the plug-in; it is taken over with auto-load and saved to a store
             SettingsForm form = OpenSettings(session);

@@ -1,6 +1,7 @@
 namespace BaseGeneric.Session
 {
     using System;
+    using System.IO;
     using System.Windows.Forms;
     using BaseGeneric;
     using BaseGeneric.Settings;
@@ -77,9 +78,9 @@ namespace BaseGeneric.Session
         {
             string appPath = Application.StartupPath;
 
-            // A path equal to the startup path itself has no trailing separator, so Substring then
-            // throws.
-            if (path.StartsWith(appPath))
+            // Only a path below the startup folder is shortened; the folder itself and a sibling
+            // whose name starts with the same text are returned unchanged.
+            if (path.StartsWith(appPath + Path.DirectorySeparatorChar))
                 path = path.Substring(appPath.Length + 1);
 
             return path;
