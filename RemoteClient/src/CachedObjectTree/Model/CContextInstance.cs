@@ -54,10 +54,10 @@ namespace RemoteClient.CachedObjectTree.Model
         }
 
         /// <summary>
-        /// Keyed by occurrence ID, so ObjectOccurrences enumerates in ascending ID order, not in
-        /// the server's order. It stays null until first requested.
+        /// Keyed by occurrence ID and filled in the server's order, which ObjectOccurrences
+        /// enumerates. It stays null until first requested.
         /// </summary>
-        private SortedList<int, IObjectOccurrence> _object_occurrences;
+        private Dictionary<int, IObjectOccurrence> _object_occurrences;
 
         public ICollection<IObjectOccurrence> ObjectOccurrences
         {
@@ -121,12 +121,12 @@ namespace RemoteClient.CachedObjectTree.Model
         /// </summary>
         internal void RefreshObjectOccurrences()
         {
-            SortedList<int, IObjectOccurrence> new_object_occurrences;
+            Dictionary<int, IObjectOccurrence> new_object_occurrences;
             // The old list is held until the new one is complete, so readers see either the whole
             // old list or the whole new one.
-            SortedList<int, IObjectOccurrence> old_list = _object_occurrences;
+            Dictionary<int, IObjectOccurrence> old_list = _object_occurrences;
 
-            new_object_occurrences = new SortedList<int, IObjectOccurrence>();
+            new_object_occurrences = new Dictionary<int, IObjectOccurrence>();
 
             foreach (IObjectOccurrence oo in Remote.ObjectOccurrences)
             {
@@ -192,8 +192,7 @@ namespace RemoteClient.CachedObjectTree.Model
             if (Remote.SortObjectOccurrences(comparer))
             {
                 // After a sort or move the occurrences are reloaded before observers are notified,
-                // so observers read the new order. The local list is keyed by ID, so its order
-                // does not follow the server's order.
+                // so observers read the new order.
                 RefreshObjectOccurrences();
 
                 // Notify
