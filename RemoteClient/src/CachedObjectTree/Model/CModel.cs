@@ -476,7 +476,7 @@ namespace RemoteClient.CachedObjectTree.Model
 
             #region others
             public IContextInstance  GetContextInstance (IContext ct) {
-                 return LoadContextInstance(((IInducible) ct).ID);
+                 return ct == null ? null : LoadContextInstance(((IInducible) ct).ID);
             }
             /// <summary>
             /// Client wrappers are unwrapped to their remote objects before the server is asked;
