@@ -127,6 +127,14 @@ namespace Tests
 			Assert.Equal("D,A,C", Names(process2.ChildOccurrences));
 			Assert.Equal(new[] { 0, 1, 2 }, process2.ChildOccurrences.Select(o => o.ElementOrder));
 			Assert.Equal(4, model2.ObjectDefinitions.Count);
+
+			// the top occurrences of a context follow a move too
+			Use(c1);
+			IContextInstance instance = model.GetContextInstance(top.Context);
+			IObjectOccurrence sales = model.NewObjectDefinition("Verkauf", top, null);
+			Assert.Equal("Einkauf,Verkauf", Names(instance.ObjectOccurrences));
+			Assert.True(instance.MoveTop(sales));
+			Assert.Equal("Verkauf,Einkauf", Names(instance.ObjectOccurrences));
 		}
 
 		[Fact]
@@ -196,6 +204,9 @@ namespace Tests
 			Assert.Same(refers, reference.ContextRule);
 			Assert.Null(clerk.DefiningOccurrence);
 			Assert.Equal(2, model.ObjectDefinitions.Count);
+			// the defining context read before is gone once cleared
+			Assert.True(refers.ClearDefiningContext());
+			Assert.Null(refers.DefiningContext);
 
 			// a defining occurrence takes its object and its other occurrences along
 			Assert.True(model.DeleteObjectOccurrence(clerk));

@@ -56,6 +56,8 @@ namespace RemoteClient.CachedObjectTree.Language
          {
             // An empty stored name means the rule takes its name from the child object type
             // definition.
+            if (!_name.IsLoaded)
+               Refresh(false);
             if ((_name.Value == null || _name.Value.Length == 0)
                 && _child_object_type_definition != null)
             {
@@ -374,6 +376,7 @@ namespace RemoteClient.CachedObjectTree.Language
       public bool ClearDefiningContext()
       {
          bool success = Remote.ClearDefiningContext();
+         RefreshDefiningContext();
          ((CContext)Context).RefreshContextRules();
          ((CContext)Context).NotifyObservers();
          return success;
