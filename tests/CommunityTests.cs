@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -272,6 +273,35 @@ namespace Tests
             string path = @"C:\Modelle\";
             db.Exec("UPDATE delphifrage SET text = '" + new Functions().addslashes(path) + "' WHERE ID = ?", next["ID"]);
             Assert.Equal(path, db.Query("SELECT text FROM delphifrage WHERE ID = ?", next["ID"]).Rows[0][0]);
+
+            // a GoM question ended: its result goes into the quality file, which starts with an XML declaration
+            delphi = db.Exec("INSERT INTO delphi (ersteller) VALUES (?)", user);
+            db.Exec("INSERT INTO beitrag (beitragID, autor, threadID, typ, verweisID, datumzeit) VALUES (0, ?, ?, 'delphi', ?, NOW())", user, thread, delphi);
+            db.Exec("INSERT INTO teilmodellids (teilmodellid, modellID) SELECT 42, frage.modellID FROM frage, beitrag WHERE beitrag.threadID = ? AND beitrag.typ = 'frage' AND frage.ID = beitrag.verweisID", thread);
+            question = db.Exec("INSERT INTO delphifrage (delphiID, runde, status, typ, text, verweis) VALUES (?, 1, 1, 'gom', 'Ist das Modell richtig?', ?)", delphi, scale);
+            db.Exec("INSERT INTO delphiuserantwort (frageID, userID, wahl, argument) VALUES (?, 1, '2', NULL), (?, 2, '4', NULL)", question, question);
+            string quality = Path.Combine(Application.StartupPath, "PlugIns", "teilmodellqualität.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(quality));
+            File.WriteAllText(quality, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<modelle />");
+            try
+            {
+                form = new Delphizwischenrunde(delphi);
+                form.Show();
+                questions = Ui.Find<ListView>(form, "FragenlistView");
+                questions.Items.Cast<ListViewItem>().Single().Focused = true;
+                typeof(ListView).GetMethod("OnItemActivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(questions, new object[] { EventArgs.Empty });
+                Ui.Find<RadioButton>(form, "FragebeendetradioButton").Checked = true;
+                Ui.Click(form, "fragespeichernbutton");
+                Ui.Drive(f => { }, () => Ui.Click(form, "fertigbutton"));
+                form.Dispose();
+                System.Xml.XmlDocument written = new System.Xml.XmlDocument();
+                written.Load(quality);
+                Assert.Equal(3m, Convert.ToDecimal(written.SelectSingleNode("/modelle/Modell-Vertrieb/TeilmodellID-42/goms/gom[frage='Ist das Modell richtig?']/mittel").InnerText));
+            }
+            finally
+            {
+                File.Delete(quality);
+            }
         }
 
         [Fact]

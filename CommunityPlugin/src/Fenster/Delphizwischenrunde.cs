@@ -250,13 +250,14 @@ namespace CommunityPlugin.Fenster
                             {
                                 fehler = true;
                             }
-                            if (fehler || doc.FirstChild == null || doc.FirstChild.Name != "modelle")
+                            if (fehler || doc.DocumentElement == null || doc.DocumentElement.Name != "modelle")
                             {
+                                doc.RemoveAll();
                                 doc.AppendChild(doc.CreateElement("modelle"));
                             }
 
 
-                            node = doc.FirstChild;
+                            node = doc.DocumentElement;
                         }
                         else
                         {
