@@ -92,8 +92,9 @@ namespace CalculatingTool.Kostenkalkulation.Settings
         public void deleteTab(DataGridView datagridviews, CheckBox[] checkboxen, TextBox[] textboxen)
         {
             // Setting DataSource to null does not clear rows added by hand through
-            // setDataGridView.
+            // setDataGridView, so they are cleared as well.
             datagridviews.DataSource = null;
+            datagridviews.Rows.Clear();
             this.deleteTextboxen(textboxen);
             this.uncheckCheckboxen(checkboxen);
         }
@@ -106,6 +107,7 @@ namespace CalculatingTool.Kostenkalkulation.Settings
         public void deleteTab(DataGridView datagridviews, TextBox[] textboxen)
         {
             datagridviews.DataSource = null;
+            datagridviews.Rows.Clear();
             this.deleteTextboxen(textboxen);
         }
 
