@@ -120,6 +120,15 @@ namespace Tests
 			{
 				anzeige.Close();
 			}
+
+			// a metric dropped on the rows' empty space joins its group that the rows already hold
+			designer = new Berichtsdesigner(null, model, new[] { new[] { "Größe", "# eingesetzter Elemente" } }, new string[0][], "Rollen");
+			TreeView rows = (TreeView)Field(designer, "treeViewZeilen");
+			TreeNode level = ((TreeView)Field(designer, "treeViewUnabhKen")).Nodes.Cast<TreeNode>()
+				.SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == "Maximale Hierarchiestufe");
+			Call(designer, "treeViewZeilen_DragDrop", rows, new DragEventArgs(new DataObject(level), 0, -10000, -10000, DragDropEffects.Copy, DragDropEffects.Copy));
+			Assert.Equal(new[] { "# eingesetzter Elemente", "Maximale Hierarchiestufe" }, rows.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text));
+			designer.Dispose();
 		}
 
 		[Fact]

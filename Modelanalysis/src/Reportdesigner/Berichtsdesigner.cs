@@ -1143,7 +1143,8 @@ namespace Modelanalysis.Reportdesigner {
         /// <summary>
         /// Takes the ancestor path from the stack, outermost on top, and attaches it level by level
         /// below destination, or at the root of tv when destination is null. A level whose text
-        /// already exists among its siblings is not added a second time.
+        /// already exists among its siblings is not added a second time; the next level goes below
+        /// the existing node.
         /// </summary>
         private void addBOStructure(TreeNode destination, Stack<TreeNode> stack, TreeView tv) {
 
@@ -1156,6 +1157,7 @@ namespace Modelanalysis.Reportdesigner {
                     TreeNode nod = destination.Nodes[i];
                     if (nod.Text == parentNode.Text) {
                         allreadyPresent = true;
+                        parentNode = nod;
                     }
                 }
                 if (!allreadyPresent && parentNode != null) {
@@ -1170,6 +1172,7 @@ namespace Modelanalysis.Reportdesigner {
                     TreeNode nod = tv.Nodes[i];
                     if (nod.Text == parentNode.Text) {
                         allreadyPresent = true;
+                        parentNode = nod;
                     }
                 }
                 if (!allreadyPresent && parentNode != null) {
