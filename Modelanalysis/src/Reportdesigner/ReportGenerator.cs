@@ -1068,12 +1068,13 @@ namespace Modelanalysis.Reportdesigner
         {
             int max = 0;
             int tmp = 0;
+            this._hierarchieLevels = new int[5];
             foreach (IObjectOccurrence occurence in this._model.GetContextualObjectOccurrences(context))
             {
                 if (occurence.IsRoot)
                 {
-                    // _hierarchieLevels is reset for each context column. The buckets are filled
-                    // only when the "Maximale Hierarchiestufe" label comes before the
+                    // _hierarchieLevels is reset for each context column and each computation. The
+                    // buckets are filled only when the "Maximale Hierarchiestufe" label comes before the
                     // "# Hierarchiestufe" labels in the row. Because the size row is read in its
                     // given order rather than sorted, the label order in that row matters.
                     tmp = this.getHierarchieLevel(occurence, 0);
