@@ -156,6 +156,22 @@ namespace Tests
 				.Invoke(new Modelanalysis.Clusteranalysis.TreeBasedClustering.XRepClustering(settings, data), new object[] { Tree("x", "B"), Tree("y", "B") });
 			Assert.Equal(new[] { 1, 1, 1 }, new[] { matching[0, 0], matching[1, 1], matching[2, 2] });
 		}
+
+		[Fact]
+		public void SGraphDistanceOfTwoGraphsWithoutEdgesIsZero()
+		{
+			ClusteringData data = new ClusteringData();
+			data.ClusterObjects = new IObjectOccurrence[2];
+			data.StructureGraphs = new[] { new StructureGraph<string>("x"), new StructureGraph<string>("y") };
+			data.StructureGraphs[0].AddNode("Prozess");
+			data.StructureGraphs[1].AddNode("Prozess");
+			ClusterSettings settings = NewSettings("Distanz", "S-Graph Algorithmus");
+			settings.ClusterDistaceRate = "S-Graph Distanz";
+
+			new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(new ProgressBar());
+
+			Assert.Equal(0, data.DistanceSimilarityMatrix[0, 1]);
+		}
 	}
 	/// <summary>
 	/// Raw data and distance matrix of 012 on a model built through the client on the server
@@ -198,7 +214,7 @@ namespace Tests
 			// P1 has R1 and R2, P2 has R1 and R3, P3 has R3.
 			IObjectOccurrence p1 = model.NewObjectDefinition("P1", prozessRule);
 			IObjectOccurrence r1 = model.NewObjectDefinition("R1", rolleRule, p1);
-			model.NewObjectDefinition("R2", rolleRule, p1);
+			IObjectOccurrence r2 = model.NewObjectDefinition("R2", rolleRule, p1);
 			IObjectOccurrence p2 = model.NewObjectDefinition("P2", prozessRule);
 			model.NewObjectOccurrence(r1, context, p2);
 			IObjectOccurrence r3 = model.NewObjectDefinition("R3", rolleRule, p2);
@@ -232,6 +248,23 @@ namespace Tests
 			Assert.Equal(1 - 1 / 2.0, data.DistanceSimilarityMatrix[row("P3"), row("P2")], 6);
 			Assert.Equal(1, data.DistanceSimilarityMatrix[row("P1"), row("P3")], 6);
 			Assert.Equal(-1, data.DistanceSimilarityMatrix[row("P2"), row("P2")]);
+
+			// Tanimoto similarity with a hierarchy in which R2 and R3 stand at the top: the first
+			// entry that finds a feature decides, so the same entry given twice changes nothing
+			IContext organisation = language.NewContext("Organisation");
+			organisation.NewContextRule(rolle, false);
+			model.NewObjectOccurrence(r2, organisation, null);
+			model.NewObjectOccurrence(r3, organisation, null);
+			settings.ClusterRateUsed = "Ähnlichkeit";
+			settings.ClusterSimilarityRate = "Tanimoto - Koeffizient";
+			Func<int, double> similarity = entries =>
+			{
+				settings.HierarchyList = Enumerable.Repeat(new[] { "", "Organisation", "0.5", "Up" }, entries).ToList();
+				new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(progress = new ProgressBar());
+				progress.Dispose();
+				return data.DistanceSimilarityMatrix[row("P1"), row("P2")];
+			};
+			Assert.Equal(similarity(1), similarity(2), 6);
 		}
 	}
 }

@@ -207,8 +207,8 @@ namespace Modelanalysis.Clusteranalysis.Utils
                             }
 
                             // Distance = 1 - matches / total edges of both graphs: 3 matches over
-                            // 4 + 6 edges gives 0.7. Two edgeless graphs divide by zero.
-                            getRate = 1 - simi / (StGraph1.EdgeCount + StGraph2.EdgeCount);
+                            // 4 + 6 edges gives 0.7. Two edgeless graphs differ in no edge: 0.
+                            getRate = StGraph1.EdgeCount + StGraph2.EdgeCount == 0 ? 0 : 1 - simi / (StGraph1.EdgeCount + StGraph2.EdgeCount);
 
                             // Distance Matrix(Dreiecksmatrix) wird gefüllt
                             _data.DistanceSimilarityMatrix[i, j] = getRate;
@@ -351,7 +351,7 @@ namespace Modelanalysis.Clusteranalysis.Utils
                                                     simi = simi + Convert.ToDouble(hirarchie[2]);
                                                     distance++;
 
-                                                    continue;
+                                                    break;
                                                 }
                                                 else
                                                 {
@@ -360,7 +360,7 @@ namespace Modelanalysis.Clusteranalysis.Utils
                                                 // The first hierarchy entry whose context finds the
                                                 // feature decides; later entries are not tried. If
                                                 // none finds it, the denominator is not increased.
-                                                continue;
+                                                break;
                                             }
                                         }
                                     }
@@ -397,14 +397,14 @@ namespace Modelanalysis.Clusteranalysis.Utils
                                                 {
                                                     simi = simi + Convert.ToDouble(hirarchie[2]);
                                                     distance++;
-                                                    continue;
+                                                    break;
                                                 }
                                                 else
                                                 {
                                                     distance++;
 
                                                 }
-                                                continue;
+                                                break;
                                             }
                                         }
                                     }
