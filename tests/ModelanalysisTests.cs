@@ -158,7 +158,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SGraphDistanceOfTwoGraphsWithoutEdgesIsZero()
+		public void TwoObjectsWithNothingToCompareAreAlike()
 		{
 			ClusteringData data = new ClusteringData();
 			data.ClusterObjects = new IObjectOccurrence[2];
@@ -171,6 +171,16 @@ namespace Tests
 			new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(new ProgressBar());
 
 			Assert.Equal(0, data.DistanceSimilarityMatrix[0, 1]);
+
+			// two objects without any of the chosen features
+			data.RawDataMatrix = new int[2, 3];
+			settings.ClusterDistaceRate = "Tanimoto-Distanz";
+			new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(new ProgressBar());
+			Assert.Equal(0, data.DistanceSimilarityMatrix[0, 1]);
+			settings.ClusterRateUsed = "Ähnlichkeit";
+			settings.ClusterSimilarityRate = "Tanimoto - Koeffizient";
+			new DaSGenerator(settings, data).calculateDistanceSimilarityMatrix(new ProgressBar());
+			Assert.Equal(1, data.DistanceSimilarityMatrix[0, 1]);
 		}
 	}
 	/// <summary>

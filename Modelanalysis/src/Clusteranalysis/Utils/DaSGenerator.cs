@@ -158,9 +158,10 @@ namespace Modelanalysis.Clusteranalysis.Utils
 
                                 }
                             }
-                            //Tanimoto-Koeffizient als Wert in die Distanzmatrix
-                            _data.DistanceSimilarityMatrix[j, i] = 1 - simi / distance;
-                            _data.DistanceSimilarityMatrix[i, j] = 1 - simi / distance;
+                            //Tanimoto-Koeffizient als Wert in die Distanzmatrix; two objects
+                            // without any of the features differ in none: 0.
+                            _data.DistanceSimilarityMatrix[j, i] = distance == 0 ? 0 : 1 - simi / distance;
+                            _data.DistanceSimilarityMatrix[i, j] = distance == 0 ? 0 : 1 - simi / distance;
                         }
                         progBar.moveStep();
                     }
@@ -414,9 +415,10 @@ namespace Modelanalysis.Clusteranalysis.Utils
                                     }
                                 }
                             }
-                            //Tanimoto-Koeffizient als Wert in die Distanzmatrix
-                            _data.DistanceSimilarityMatrix[j, i] = simi / distance;
-                            _data.DistanceSimilarityMatrix[i, j] = simi / distance;
+                            //Tanimoto-Koeffizient als Wert in die Distanzmatrix; with nothing
+                            // counted the two objects are alike: 1.
+                            _data.DistanceSimilarityMatrix[j, i] = distance == 0 ? 1 : simi / distance;
+                            _data.DistanceSimilarityMatrix[i, j] = distance == 0 ? 1 : simi / distance;
                         }
                         progBar.moveStep();
                     }
