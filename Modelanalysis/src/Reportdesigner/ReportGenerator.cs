@@ -1073,10 +1073,11 @@ namespace Modelanalysis.Reportdesigner
             {
                 if (occurence.IsRoot)
                 {
-                    // _hierarchieLevels is reset for each context column and each computation. The
-                    // buckets are filled only when the "Maximale Hierarchiestufe" label comes before the
-                    // "# Hierarchiestufe" labels in the row. Because the size row is read in its
-                    // given order rather than sorted, the label order in that row matters.
+                    // _hierarchieLevels is reset for each context column and each computation.
+                    // The buckets are filled only when the "Maximale Hierarchiestufe" label comes
+                    // before the "# Hierarchiestufe" labels in the row. Because the size row is
+                    // read in its given order rather than sorted, the label order in that row
+                    // matters.
                     tmp = this.getHierarchieLevel(occurence, 0);
                     if (tmp > max)
                     {
