@@ -38,13 +38,19 @@ namespace Tests
             public bool IsConnectingEndpointAuthorized(EndPoint endpoint) { return true; }
         }
 
-        [Fact]
-        public void TheSinksLetTheRightPasswordThroughAndRefuseAWrongOne()
+        static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void TheSinksLetTheRightPasswordThroughAndRefuseAWrongOne()
+        {
+            int port = FreePort();
 
             SecurityServerChannelSinkProvider server_sinks = new SecurityServerChannelSinkProvider(new Hashtable { { "authenticationHandler", new Users() } }, null);
             server_sinks.Next = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
@@ -81,10 +87,7 @@ namespace Tests
         [Fact]
         public void SinksThatImpersonateDifferentUsersEachLogOnAsTheirOwn()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
 
             IChannel[] channels = new IChannel[4];
             for (int i = 0; i < 2; i++)
